@@ -1,15 +1,13 @@
 using System.Runtime.Serialization;
 using System.Text.Json.Serialization;
 
-namespace lanleRa.Microservice.Shared;
+namespace lanleRa.Microservice.Shared.Enums;
 
 /// <summary>
 /// Values travel between services by their underlying number unless a member carries an EnumMember
 /// name, so reordering or inserting members shifts every later number and changes what stored or
 /// sent values mean.
 /// </summary>
-public static class Enums
-{
     public enum ActionType
     {
         Add,
@@ -269,7 +267,11 @@ public static class Enums
         IntegerList,
         File,
         Dimension,
-        Array
+        Array,
+        DateTime,
+        Option,
+        Flag,
+        Decimal
     }
 
     public enum FileFormat
@@ -558,4 +560,3 @@ public static class Enums
         HourMinute,
         HourMinuteSecond
     }
-}

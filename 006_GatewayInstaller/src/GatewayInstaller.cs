@@ -48,7 +48,7 @@ namespace GatewayInstaller
             string password = Encrypt(Context.Parameters["AUTH_BASIC_PASSWORD"],"ENCRYPTION_KEY_PLACEHOLDER");
             string username = Context.Parameters["AUTH_BASIC_USERNAME"];
 
-            string token = Encrypt(Context.Parameters["AUTH_TOKEN"], "ENCRYPTION_KEY_PLACEHOLDER");
+            string token = string.IsNullOrEmpty(Context.Parameters["AUTH_TOKEN"]) ? "" : Encrypt(Context.Parameters["AUTH_TOKEN"], "ENCRYPTION_KEY_PLACEHOLDER");
 
             string server = Context.Parameters["GP_SERVER"];
             string database = Context.Parameters["GP_DATABASE"];
@@ -125,7 +125,7 @@ namespace GatewayInstaller
         private static  string Encrypt(string input, string encryptionKey)
         {
             byte[] encryptedBytes;
-            // A missing setup parameter arrives as null and throws here, which stops the install.
+            // A missing password parameter arrives as null and throws here, which stops the install.
             var clearBytes = Encoding.UTF8.GetBytes(input);
             var aes = GetAes(encryptionKey);
             using (var ms = new MemoryStream())

@@ -1,4 +1,4 @@
-using lanleRa.Microservice.Shared.CalculatedField.Enums;
+using lanleRa.Microservice.Shared.Enums;
 
 namespace lanleRa.Microservice.Shared.CalculatedField
 {

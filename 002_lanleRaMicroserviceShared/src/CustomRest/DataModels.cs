@@ -111,6 +111,13 @@ public class RestApiKeyAuthSettings
     public RestEnums.ParameterType ParameterType { get; set; }
 }
 
+public class RestBasicAuthSettings
+{
+    public string? Username { get; set; }
+
+    public string? Password { get; set; }
+}
+
 public class RestBearerAuthSettings
 {
     public string? Token { get; set; }
@@ -378,6 +385,10 @@ public class RestPaging
     public RestEnums.PagingParameterType? PageSizeParameterType { get; set; }
 
     public RestEnums.PagingParameterType? NextPagePathType { get; set; }
+}
+
+public class RestActionRequest : BaseRequest
+{
 }
 
 public class RestQuery : BaseRequest

@@ -1,4 +1,4 @@
-using Enums;
+using lanleRa.Microservice.Shared.Enums;
 
 namespace lanleRa.Microservice.Shared.Helpers;
 

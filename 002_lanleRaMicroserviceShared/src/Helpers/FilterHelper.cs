@@ -86,7 +86,7 @@ namespace lanleRa.Microservice.Shared.Helpers
 			}
 
 			var client = new RestClient(url);
-			var request = new RestRequest("api/Filter", Method.POST);
+			var request = new RestRequest("api/Filter", Method.Post);
 			request.AddQueryParameter("code", code);
 			request.AddJsonBody(parameters.ToString());
 
@@ -143,7 +143,7 @@ namespace lanleRa.Microservice.Shared.Helpers
 			}
 
 			var client = new RestClient(url);
-			var request = new RestRequest("api/Filter", Method.POST);
+			var request = new RestRequest("api/Filter", Method.Post);
 			request.AddQueryParameter("code", code);
 			request.AddJsonBody(parameters.ToString());
 

@@ -1,5 +1,4 @@
 using System;
-using lanleRa.Microservice.Shared.Cache;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 using Newtonsoft.Json.Linq;

@@ -41,7 +41,7 @@ namespace lanleRa.Microservice.Shared.Request
 
         // Default: Array
         [JsonProperty("returnType", NullValueHandling = NullValueHandling.Ignore)]
-        public ReturnType? ReturnType { get; set; } = ReturnType.Array;
+        public ReturnType? ReturnType { get; set; } = Enums.ReturnType.Array;
 
         [JsonProperty("upload", NullValueHandling = NullValueHandling.Ignore)]
         public UploadFileRequest Upload { get; set; }

@@ -79,6 +79,6 @@ namespace lanleRa.Microservice.Shared.Request
         /// Initialised to Array. Because the property is nullable, a payload that sends null
         /// replaces that default with null.
         /// </summary>
-        public ReturnType? ReturnType { get; set; } = ReturnType.Array;
+        public ReturnType? ReturnType { get; set; } = Enums.ReturnType.Array;
     }
 }

@@ -52,6 +52,6 @@ namespace lanleRa.Microservice.Shared.Request
         /// Same default as QueryRequest.ReturnType: Array, unless the payload sends another value
         /// or null.
         /// </summary>
-        public ReturnType? ReturnType { get; set; } = ReturnType.Array;
+        public ReturnType? ReturnType { get; set; } = Enums.ReturnType.Array;
     }
 }

@@ -1,4 +1,3 @@
-using lanleRa.Microservice.Shared.Interface;
 
 namespace lanleRa.Microservice.Shared.Response;
 

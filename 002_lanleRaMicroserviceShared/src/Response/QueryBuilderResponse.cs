@@ -71,6 +71,7 @@ namespace lanleRa.Microservice.Shared.Response
 		public bool? AllFiltersHandled { get; set; }
 		public bool? IsCompressed { get; set; }
 		public List<RestSampleContentResponse> RestSampleResponses { get; set; }
+		public int Count => Data?.Count ?? 0;
 
 		/// <summary>
 		/// Leaves ErrorNumber at its default.

@@ -1,4 +1,3 @@
-using lanleRa.Microservice.Shared.Response.Enums;
 using System;
 using System.Collections.Generic;
 

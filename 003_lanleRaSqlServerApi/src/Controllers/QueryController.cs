@@ -1,10 +1,12 @@
 using System;
+using System.Linq;
 using System.Threading.Tasks;
 using Bugsnag;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
+using IConfiguration = Microsoft.Extensions.Configuration.IConfiguration;
 using Newtonsoft.Json.Linq;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Database.Shared;
@@ -53,14 +55,7 @@ namespace lanleRa.SqlServer.Api.Controllers
                 request.Credentials = ConnectionHelper.GetCredentialSettings(_config);
                 var serverMapPath = _hostingEnvironment.ContentRootPath;
                 var connector = new Connector(request.Service, request.Credentials, serverMapPath);
-                var response = await connector.RunQuery(request, _bugsnag);
-
-                // A null result becomes an empty array, so callers always get Count 0 and an empty
-                // Data, never null.
-                if (response == null)
-                {
-                    response = new JArray();
-                }
+                var response = new JArray(await connector.RunQuery(request, _bugsnag).ToListAsync());
 
                 // For example, two rows give {"Status":"ok","Count":2,"Data":[{...},{...}]}. Count
                 // is the number of top-level array elements.

@@ -5,6 +5,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
+using IConfiguration = Microsoft.Extensions.Configuration.IConfiguration;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Database.Shared;
 using lanleRa.Database.Shared.Helpers;
@@ -60,10 +61,8 @@ namespace lanleRa.SqlServer.Api.Controllers
                 {
                     return new BadRequestObjectResult("Syntax file not found");
                 }
-                // GetServiceSettings always adds the Database key, so this is null only when the
-                // setting itself is missing.
-                string? database = request.Service.ContainsKey("Database") ? request.Service["Database"] : null;
-                var script = QueryHelper.GetQuerySql(request, database, connector.Syntax, _bugsnag);
+                // The connector's own script, with its schema, is the one Query runs.
+                var script = connector.GetQuerySql(request, _bugsnag);
 
                 return new OkObjectResult(script);
             }

@@ -6,6 +6,7 @@ using lanleRa.Microservice.Shared.Response;
 using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
+using IConfiguration = Microsoft.Extensions.Configuration.IConfiguration;
 
 namespace lanleRa.SqlServer.Api.Controllers
 {

@@ -7,6 +7,7 @@ using Microsoft.AspNetCore.Authorization;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc;
 using Microsoft.Extensions.Configuration;
+using IConfiguration = Microsoft.Extensions.Configuration.IConfiguration;
 using lanleRa.Database.Shared;
 
 namespace lanleRa.SqlServer.Api.Controllers
@@ -28,7 +29,8 @@ namespace lanleRa.SqlServer.Api.Controllers
         }
 
         /// <summary>
-        /// Checks a script through the connector and returns its result unchanged.
+        /// Checks a script through the connector and answers with a ValidateResponse, as
+        /// ValidateCalculation does.
         /// </summary>
         [HttpPost]
         public async Task<object> Post(ValidateScriptRequest request)
@@ -54,7 +56,7 @@ namespace lanleRa.SqlServer.Api.Controllers
                 var serverMapPath = _hostingEnvironment.ContentRootPath;
                 var connector = new Connector(request.Service, request.Credentials, serverMapPath);
                 var respone = await connector.ValidateScript(request.Script, _bugsnag);
-                return new OkObjectResult(respone);
+                return new OkObjectResult(new ValidateResponse(respone, connector.ErrorMessage));
             }
             catch (Exception ex)
             {

@@ -1,8 +1,7 @@
 using Bugsnag;
-using Bugsnag.Payload;
 using lanleRa.ConnectorLib;
 using lanleRa.ConnectorLib.Filters;
-using lanleRa.ConnectorLib.Sql.Syntax;
+using lanleRa.Database.Shared.Models.Syntax;
 using lanleRa.Database.Shared.Helpers;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Query;
@@ -207,7 +206,7 @@ public partial class Connector
         {
             if (term.StartsWith('"') && term.EndsWith('"'))
             {
-                searchValues.Add(new Tuple<string, RestrictionType>(term.Replace("\"", ""), RestrictionType.Equal));
+                searchValues.Add(new Tuple<string, RestrictionType>(term.Replace("\"", ""), RestrictionType.Equals));
             }
             else
             {
@@ -246,7 +245,7 @@ public partial class Connector
 
         if (restrictions.Count > 0)
         {
-            restrictions[0].Conjunctive = RestrictionConjunctive.Unused;
+            restrictions[0].Conjunctive = RestrictionConjunctive.None;
         }
         return restrictions;
     }
@@ -255,7 +254,7 @@ public partial class Connector
     {
         return request.Type switch
         {
-            MetadataType.Database => GetConnectorMetadata(),
+            MetadataType.Connector => GetConnectorMetadata(),
             MetadataType.Entity => await GetEntityMetadata(bugsnag),
             MetadataType.Field => string.IsNullOrWhiteSpace(request.Script)
                 ? await GetTableFieldMetadata(request.Entity!, bugsnag)
@@ -263,7 +262,7 @@ public partial class Connector
             MetadataType.Table => await GetTableMetadata(bugsnag, request.IncludeViews ?? false),
             MetadataType.View => await GetViewMetadata(bugsnag),
             MetadataType.Action => new ActionMetadataResponse { Actions = [] },
-            MetadataType.WebhookEvent => new FieldMetadataResponse { Fields = [] },
+            MetadataType.Webhook => new FieldMetadataResponse { Fields = [] },
             _ => null,
         };
     }

@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Text;
 using Bugsnag;
-using lanleRa.ConnectorLib.Sql.Syntax;
+using lanleRa.Database.Shared.Models.Syntax;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Query;
 using lanleRa.Microservice.Shared.Request;
@@ -217,7 +217,7 @@ public static class QueryHelper
             JoinMethod.Inner => syntax.Join.Inner,
             JoinMethod.Left  => syntax.Join.Left,
             JoinMethod.Right => syntax.Join.Right,
-            JoinMethod.Outer => syntax.Join.Outer,
+            JoinMethod.Full => syntax.Join.Outer,
             _ => string.Empty
         };
     }
@@ -392,32 +392,32 @@ public static class QueryHelper
     {
         return baseUnit switch
         {
-            TimeSpanUnit.Seconds => displayUnit switch
+            TimeSpanUnit.Second => displayUnit switch
             {
-                TimeSpanUnit.Minutes => string.Format(syntax.TimeSpan.FromSecondsToMinutes, fieldSql),
-                TimeSpanUnit.Hours => string.Format(syntax.TimeSpan.FromSecondsToHours, fieldSql),
-                TimeSpanUnit.Days => string.Format(syntax.TimeSpan.FromSecondsToDays, fieldSql),
+                TimeSpanUnit.Minute => string.Format(syntax.TimeSpan.FromSecondsToMinutes, fieldSql),
+                TimeSpanUnit.Hour => string.Format(syntax.TimeSpan.FromSecondsToHours, fieldSql),
+                TimeSpanUnit.Day => string.Format(syntax.TimeSpan.FromSecondsToDays, fieldSql),
                 _ => fieldSql
             },
-            TimeSpanUnit.Minutes => displayUnit switch
+            TimeSpanUnit.Minute => displayUnit switch
             {
-                TimeSpanUnit.Seconds => string.Format(syntax.TimeSpan.FromMinutesToSeconds, fieldSql),
-                TimeSpanUnit.Hours => string.Format(syntax.TimeSpan.FromMinutesToHours, fieldSql),
-                TimeSpanUnit.Days => string.Format(syntax.TimeSpan.FromMinutesToDays, fieldSql),
+                TimeSpanUnit.Second => string.Format(syntax.TimeSpan.FromMinutesToSeconds, fieldSql),
+                TimeSpanUnit.Hour => string.Format(syntax.TimeSpan.FromMinutesToHours, fieldSql),
+                TimeSpanUnit.Day => string.Format(syntax.TimeSpan.FromMinutesToDays, fieldSql),
                 _ => fieldSql
             },
-            TimeSpanUnit.Hours => displayUnit switch
+            TimeSpanUnit.Hour => displayUnit switch
             {
-                TimeSpanUnit.Seconds => string.Format(syntax.TimeSpan.FromHoursToSeconds, fieldSql),
-                TimeSpanUnit.Minutes => string.Format(syntax.TimeSpan.FromHoursToMinutes, fieldSql),
-                TimeSpanUnit.Days => string.Format(syntax.TimeSpan.FromHoursToDays, fieldSql),
+                TimeSpanUnit.Second => string.Format(syntax.TimeSpan.FromHoursToSeconds, fieldSql),
+                TimeSpanUnit.Minute => string.Format(syntax.TimeSpan.FromHoursToMinutes, fieldSql),
+                TimeSpanUnit.Day => string.Format(syntax.TimeSpan.FromHoursToDays, fieldSql),
                 _ => fieldSql
             },
-            TimeSpanUnit.Days => displayUnit switch
+            TimeSpanUnit.Day => displayUnit switch
             {
-                TimeSpanUnit.Seconds => string.Format(syntax.TimeSpan.FromDaysToSeconds, fieldSql),
-                TimeSpanUnit.Minutes => string.Format(syntax.TimeSpan.FromDaysToMinutes, fieldSql),
-                TimeSpanUnit.Hours => string.Format(syntax.TimeSpan.FromDaysToHours, fieldSql),
+                TimeSpanUnit.Second => string.Format(syntax.TimeSpan.FromDaysToSeconds, fieldSql),
+                TimeSpanUnit.Minute => string.Format(syntax.TimeSpan.FromDaysToMinutes, fieldSql),
+                TimeSpanUnit.Hour => string.Format(syntax.TimeSpan.FromDaysToHours, fieldSql),
                 _ => fieldSql
             },
             _ => fieldSql
@@ -495,15 +495,15 @@ public static class QueryHelper
             case RestrictionType.OneOf:
             case RestrictionType.NotOneOf:
             case RestrictionType.ContainsOneOf:
-            case RestrictionType.NotContainsOneOf:
+            case RestrictionType.DoesNotContainOneOf:
             case RestrictionType.StartsWithOneOf:
-            case RestrictionType.NotStartsWithOneOf:
+            case RestrictionType.DoesNotStartWithOneOf:
             case RestrictionType.EndsWithOneOf:
-            case RestrictionType.NotEndsWithOneOf:
+            case RestrictionType.DoesNotEndWithOneOf:
                 var valueList = GetWhereValueList(restriction.Values, restriction.Field, restriction.Type, syntax);
                 return string.Format(GetWhereComparison(restriction.Type, syntax), fieldSql, valueList);
-            case RestrictionType.IsNull:
-            case RestrictionType.IsNotNull:
+            case RestrictionType.Null:
+            case RestrictionType.NotNull:
                 return string.Format(GetWhereComparison(restriction.Type, syntax), fieldSql);
             default:
                 var value = GetWhereValue(restriction.Value, restriction.Field, restriction.Type, syntax);
@@ -524,27 +524,27 @@ public static class QueryHelper
             RestrictionType.Between => syntax.Where.Between,
             RestrictionType.Contains => syntax.Where.Contains,
             RestrictionType.ContainsOneOf => syntax.Where.ContainsOneOf,
-            RestrictionType.NotContains => syntax.Where.NotContains,
-            RestrictionType.NotContainsOneOf => syntax.Where.NotContainsOneOf,
-            RestrictionType.NotEndsWith => syntax.Where.NotEndsWith,
-            RestrictionType.NotEndsWithOneOf => syntax.Where.NotEndsWithOneOf,
+            RestrictionType.DoesNotContain => syntax.Where.NotContains,
+            RestrictionType.DoesNotContainOneOf => syntax.Where.NotContainsOneOf,
+            RestrictionType.DoesNotEndWith => syntax.Where.NotEndsWith,
+            RestrictionType.DoesNotEndWithOneOf => syntax.Where.NotEndsWithOneOf,
             RestrictionType.DoesNotEqual => syntax.Where.DoesNotEqual,
-            RestrictionType.NotStartsWith => syntax.Where.NotStartsWith,
-            RestrictionType.NotStartsWithOneOf => syntax.Where.NotStartsWithOneOf,
+            RestrictionType.DoesNotStartWith => syntax.Where.NotStartsWith,
+            RestrictionType.DoesNotStartWithOneOf => syntax.Where.NotStartsWithOneOf,
             RestrictionType.EndsWith => syntax.Where.EndsWith,
             RestrictionType.EndsWithOneOf => syntax.Where.EndsWithOneOf,
-            RestrictionType.IsEqual => syntax.Where.IsEqual,
+            RestrictionType.Equals => syntax.Where.IsEqual,
             RestrictionType.GreaterThan => syntax.Where.GreaterThan,
-            RestrictionType.GreaterThanEquals => syntax.Where.GreaterThanEquals,
+            RestrictionType.GreaterThanOrEqualTo => syntax.Where.GreaterThanEquals,
             RestrictionType.LessThan => syntax.Where.LessThan,
-            RestrictionType.LessThanEquals => syntax.Where.LessThanEquals,
+            RestrictionType.LessThanOrEqualTo => syntax.Where.LessThanEquals,
             RestrictionType.NotBetween => syntax.Where.NotBetween,
             RestrictionType.NotOneOf => syntax.Where.NotOneOf,
             RestrictionType.OneOf => syntax.Where.OneOf,
             RestrictionType.StartsWith => syntax.Where.StartsWith,
             RestrictionType.StartsWithOneOf => syntax.Where.StartsWithOneOf,
-            RestrictionType.IsNull => syntax.Where.IsNull,
-            RestrictionType.IsNotNull => syntax.Where.IsNotNull,
+            RestrictionType.Null => syntax.Where.IsNull,
+            RestrictionType.NotNull => syntax.Where.IsNotNull,
             _ => string.Empty
         };
     }
@@ -580,7 +580,7 @@ public static class QueryHelper
                 };
             case RestrictionValueType.Field:
                 return FormatField(value.Field, syntax, false, true);
-            case RestrictionValueType.Date:
+            case RestrictionValueType.DateTimeValue:
                 return GetWhereDateValue(value.DateValue, syntax);
             default:
                 return string.Empty;
@@ -608,9 +608,9 @@ public static class QueryHelper
         return restrictionType is RestrictionType.Contains
             or RestrictionType.StartsWith
             or RestrictionType.EndsWith
-            or RestrictionType.NotContains
-            or RestrictionType.NotStartsWith
-            or RestrictionType.NotEndsWith;
+            or RestrictionType.DoesNotContain
+            or RestrictionType.DoesNotStartWith
+            or RestrictionType.DoesNotEndWith;
     }
 
     private static string GetWhereDateValue(DateValue? dateType, DatabaseSyntax syntax)
