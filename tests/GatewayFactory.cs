@@ -13,10 +13,21 @@ namespace Backend.Tests;
 public class GatewayFactory : WebApplicationFactory<Program>
 {
     public static readonly string Root = FindRoot();
+    private readonly string _contentRoot;
+
+    public GatewayFactory() : this(Path.Combine(Root, "003_lanleRaSqlServerApi"))
+    {
+    }
+
+    /// <summary>Starts the gateway from another folder holding its appsettings.json.</summary>
+    internal GatewayFactory(string contentRoot)
+    {
+        _contentRoot = contentRoot;
+    }
 
     protected override void ConfigureWebHost(IWebHostBuilder builder)
     {
-        builder.UseContentRoot(Path.Combine(Root, "003_lanleRaSqlServerApi"));
+        builder.UseContentRoot(_contentRoot);
     }
 
     /// <summary>A client that signs in with the Basic credentials of appsettings.json.</summary>
