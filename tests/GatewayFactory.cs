@@ -1,6 +1,7 @@
 using lanleRa.SqlServer.Api;
 using Microsoft.AspNetCore.Hosting;
 using Microsoft.AspNetCore.Mvc.Testing;
+using Microsoft.Extensions.Configuration;
 using System.Net.Http.Headers;
 using System.Text;
 
@@ -25,9 +26,13 @@ public class GatewayFactory : WebApplicationFactory<Program>
         _contentRoot = contentRoot;
     }
 
+    /// <summary>Settings that override appsettings.json.</summary>
+    public Dictionary<string, string> Settings { get; } = new();
+
     protected override void ConfigureWebHost(IWebHostBuilder builder)
     {
         builder.UseContentRoot(_contentRoot);
+        builder.ConfigureAppConfiguration((_, config) => config.AddInMemoryCollection(Settings));
     }
 
     /// <summary>A client that signs in with the Basic credentials of appsettings.json.</summary>

@@ -26,7 +26,7 @@ public static class QueryHelper
             foreach (var restriction in query.Query.Restrictions)
             {
                 restriction.Field.TableName = syntax.ScriptAlias;
-                foreach (var restrictionValue in restriction.Values)
+                foreach (var restrictionValue in restriction.Values ?? [restriction.Value])
                 {
                     if (restrictionValue?.Field == null)
                     {
