@@ -49,7 +49,7 @@ namespace lanleRa.DynamicsGp.Shared
             }
             // Only a non-blank Action selects the per-action field metadata; a TypeAttribute
             // request without one falls through to the general metadata lookup below.
-            if (request.Type == MetadataType.TypeAttribute && !string.IsNullOrWhiteSpace(request.Action))
+            if (request.Type == MetadataType.ActionField && !string.IsNullOrWhiteSpace(request.Action))
             {
                 return await GetActionFieldMetadata(request);
             }

@@ -213,9 +213,9 @@ internal static class ActionKeyHelper
 
 			query.Restrictions.Add(new()
 			{
-				Conjunctive = query.Restrictions.Count == 0 ? RestrictionConjunctive.AND : RestrictionConjunctive.OR,
+				Conjunctive = query.Restrictions.Count == 0 ? RestrictionConjunctive.And : RestrictionConjunctive.Or,
 				Field = new() { TableName = field.TableName, Name = field.Field, Type = GetFieldType(field) },
-				Type = RestrictionType.EqualTo,
+				Type = RestrictionType.Equals,
 				Value = new(GetText(value))
 			});
 		}

@@ -5,6 +5,7 @@ using System.Data.Common;
 using System.Linq;
 using System.Net;
 using lanleRa.DynamicsGp.Shared.Models;
+using lanleRa.DynamicsSL.Shared.Models;
 using lanleRa.Gateway.Client;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Response;

@@ -96,10 +96,10 @@ public static class ModuleHelper
         // join key.
         if (string.IsNullOrWhiteSpace(addressCode))
             return new TableMetadata($"select * from SY01200 with (NOLOCK) where Master_Type = '{safeType}'", 
-                alias, joinToTable, JoinMethod.InnerJoin, "Master_ID", masterId);
+                alias, joinToTable, JoinMethod.Inner, "Master_ID", masterId);
         else
             return new TableMetadata($"select * from SY01200 with (NOLOCK) where Master_Type = '{safeType}'", 
-                alias, joinToTable, JoinMethod.InnerJoin, "Master_ID", masterId, "ADRSCODE", addressCode);
+                alias, joinToTable, JoinMethod.Inner, "Master_ID", masterId, "ADRSCODE", addressCode);
     }
 
     public static FormMetadata GetEditNoteForm(string name, string entity, string action) => new FormMetadata

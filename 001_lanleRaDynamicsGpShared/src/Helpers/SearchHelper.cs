@@ -146,9 +146,9 @@ public static class SearchHelper
         foreach (var part in stringParts)
             // if the part is quoted, parse out the quotes and make sure we'll do an exact match
             if (part.StartsWith("\"") && part.EndsWith("\""))
-                results.Add(new Tuple<string, RestrictionType>(part.Replace("\"", ""), RestrictionType.Equality));
+                results.Add(new Tuple<string, RestrictionType>(part.Replace("\"", ""), RestrictionType.Equals));
             // otherwise, use a like match
-            else results.Add(new Tuple<string, RestrictionType>(part, RestrictionType.Like));
+            else results.Add(new Tuple<string, RestrictionType>(part, RestrictionType.Contains));
 
         //return the results
         return results;
@@ -185,7 +185,7 @@ public static class SearchHelper
                 Type = type,
                 Value = new QueryRestrictionValueModel
                 {
-                    Type = RestrictionValueType.ConstantValue,
+                    Type = RestrictionValueType.Constant,
                     ConstantValue = val
                 }
             };

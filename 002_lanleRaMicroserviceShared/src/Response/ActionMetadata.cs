@@ -25,6 +25,16 @@ public class ActionMetadata
         Entity = entity;
     }
 
+    /// <summary>
+    /// An action of the entity route, with no type.
+    /// </summary>
+    public ActionMetadata(string action, string name, string route)
+    {
+        Action = action;
+        Name = name;
+        Entity = route;
+    }
+
     /// <summary>The request path to use, including a leading /.</summary>
     public string? Action { get; set; }
     /// <summary>The value to show on the button or link.</summary>
@@ -38,4 +48,22 @@ public class ActionMetadata
     public string? ConfirmationPrompt { get; set; }
     public string? ConfirmationButton { get; set; }
     public string? CancelButton { get; set; }
+
+    public string? DisplayName { get; set; }
+
+    /// <summary>
+    /// Other names for Action (ActionId), Entity (ParentEntityId, Parent) and Type (ActionType).
+    /// </summary>
+    [JsonIgnore]
+    public string? ActionId { get => Action; set => Action = value; }
+    [JsonIgnore]
+    public string? ParentEntityId { get => Entity; set => Entity = value; }
+    [JsonIgnore]
+    public string? Parent { get => Entity; set => Entity = value; }
+    [JsonIgnore]
+    public ActionType? ActionType
+    {
+        get => Enum.TryParse<ActionType>(Type, out var type) ? type : null;
+        set => Type = value == null ? null : Enum.GetName(value.Value);
+    }
 }

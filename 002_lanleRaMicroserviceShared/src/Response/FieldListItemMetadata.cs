@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Reflection;
+using Newtonsoft.Json;
 
 namespace lanleRa.Microservice.Shared.Response
 {
@@ -57,5 +58,15 @@ namespace lanleRa.Microservice.Shared.Response
 		/// Defines ordering for link list items
 		/// </summary>
 		public long Index { get; set; }
+
+		/// <summary>
+		/// Other names for Value (Id) and Label (Name, DisplayName).
+		/// </summary>
+		[JsonIgnore]
+		public string Id { get => Value; set => Value = value; }
+		[JsonIgnore]
+		public string Name { get => Label; set => Label = value; }
+		[JsonIgnore]
+		public string DisplayName { get => Label; set => Label = value; }
 	}
 }

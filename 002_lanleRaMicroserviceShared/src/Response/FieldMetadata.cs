@@ -48,6 +48,10 @@ namespace lanleRa.Microservice.Shared.Response
 			DateTranslationMethod = field.DateTranslationMethod;
 			Return = field.Return;
             DoNotInstall = field.DoNotInstall;
+			DisplayName = field.DisplayName;
+			Description = field.Description;
+			Label = field.Label;
+			CanGroup = field.CanGroup;
 		}
 
 		public FieldMetadata(string field, string name, FieldType type, int keyNumber, bool defaultField = false) {
@@ -121,6 +125,20 @@ namespace lanleRa.Microservice.Shared.Response
 			TableName = table;
 			DecimalPlaces = GetDefaultDecimalPlaces(type);
 			SummaryMethod = GetDefaultSummaryMethod(type);
+		}
+
+		/// <summary>
+		/// A String field; required sets Required.
+		/// </summary>
+		public FieldMetadata(string field, string name, bool required = false) : this(field, name, Enums.FieldType.String) {
+			Required = required;
+		}
+
+		/// <summary>
+		/// A String field of table; a unique key field gets KeyNumber 1.
+		/// </summary>
+		public FieldMetadata(string table, string field, string name, bool isUniqueKey = false) : this(table, field, name, Enums.FieldType.String) {
+			KeyNumber = isUniqueKey ? 1 : null;
 		}
 
 		private int GetDefaultDecimalPlaces(FieldType fieldType)
@@ -274,6 +292,20 @@ namespace lanleRa.Microservice.Shared.Response
 
         //Only valid for Array field
         public List<FieldMetadata> Schema { get; set; }
+
+		/// <summary>
+		/// Another name for Field.
+		/// </summary>
+		[JsonIgnore]
+		public string FieldId { get => Field; set => Field = value; }
+
+		public string DisplayName { get; set; }
+
+		public string Description { get; set; }
+
+		public string Label { get; set; }
+
+		public bool? CanGroup { get; set; }
 		#endregion
 
 		#region Convenience Methods

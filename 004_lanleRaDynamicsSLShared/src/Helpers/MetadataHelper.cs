@@ -352,7 +352,7 @@ public static class MetadataHelper
         }
 
         //Get the SQL view to use for the given entity
-        var sql = $"select top 1 ColumnsRemovedMoved, CompanyColumn, SQLView " +
+        var sql = $"select top 1 ColumnsRemovedMoved, CompanyColumn, SQLView, NoteColumns " +
             $"from {QuoteDatabaseName(service["Database"])}..QVCatalog where QVCatalog.QueryViewName = '{entity.Replace("'", "''")}'";
         var ds = DatabaseHelper.GetDataSet(connection, sql);
         if (ds?.Tables.Count > 0 && ds.Tables[0].Rows.Count > 0)
@@ -444,9 +444,6 @@ public static class MetadataHelper
             //Add notes if there are any (API only)
             try
             {
-                // NoteColumns is not part of the select list above, so this row lookup can throw.
-                // The surrounding catch turns that case into "no note fields" instead of a failed
-                // request.
                 foreach (var column in (row["NoteColumns"]?.ToString() ?? "").Split(',')
                     .Where(column => !string.IsNullOrWhiteSpace(column))
                     .Select(column => column.Trim()).ToList())
@@ -768,7 +765,7 @@ public static class MetadataHelper
         // When no company is given, the query names no database, so GLSetup is read from the
         // database the connection was opened on. A company name is bracket-quoted with any ']'
         // doubled, in the same way as QuoteDatabaseName.
-        sql += " from " + (string.IsNullOrEmpty(company) ? "" : "[" + company.Replace("]", "]]") + "]") + "..GLSetup";
+        sql += " from " + (string.IsNullOrEmpty(company) ? "" : "[" + company.Split(':')[0].Replace("]", "]]") + "]") + "..GLSetup";
 
         //Execute the SQL
         var ds = DatabaseHelper.GetDataSet(connection, sql);

@@ -139,7 +139,7 @@ public static partial class SearchHelper
             }
             else
             {
-                searchValues.Add(new Tuple<string, RestrictionType>(term,RestrictionType.BeginsWith));
+                searchValues.Add(new Tuple<string, RestrictionType>(term,RestrictionType.StartsWith));
             }
         }
         

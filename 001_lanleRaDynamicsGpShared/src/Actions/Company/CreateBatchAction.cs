@@ -1,7 +1,5 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.DynamicsGp.Shared.Common;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.Microservice.Shared.Exceptions;
 using lanleRa.Microservice.Shared.Extensions;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;

@@ -1,10 +1,8 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.DynamicsGp.Shared.Common;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Extensions;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
-using lanleRa.Microservice.Shared.ValueObjects;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Company;
 

@@ -1,5 +1,4 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.DynamicsGp.Shared.Common;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Extensions;
 using lanleRa.Microservice.Shared.Request;

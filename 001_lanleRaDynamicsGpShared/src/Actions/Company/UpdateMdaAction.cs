@@ -1,4 +1,3 @@
-using lanleRa.ConnectorLib.Abstract;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared;
 using lanleRa.Microservice.Shared.Enums;

@@ -33,7 +33,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                 DisplayName = "Create rma",
                 Name = "taFSRMAMaster-create",
                 Parent = "srv-rma",
-                Type = ActionType.Document
+                Type = nameof(ActionType.Document)
             };
         }
         /// <summary>
@@ -56,7 +56,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Record_Type",
                     Name = "I_vReturn_Record_Type",
                     Required = false,
-                    Type = FieldType.IntegerList
+                    Type = nameof(FieldType.IntegerList)
                 },
                 new()
                 {
@@ -64,7 +64,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETDOCID",
                     Name = "I_vRETDOCID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -92,7 +92,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     },
                     Name = "I_vRETORIG",
                     Required = false,
-                    Type = FieldType.List
+                    Type = nameof(FieldType.List)
                 },
                 new()
                 {
@@ -100,7 +100,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETREF",
                     Name = "I_vRETREF",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -108,7 +108,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETSTAT",
                     Name = "I_vRETSTAT",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -116,7 +116,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETTYPE",
                     Name = "I_vRETTYPE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -124,7 +124,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vENTDTE",
                     Name = "I_vENTDTE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -132,7 +132,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vENTTME",
                     Name = "I_vENTTME",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -140,7 +140,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vETADTE",
                     Name = "I_vETADTE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -148,7 +148,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vETATME",
                     Name = "I_vETATME",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -156,7 +156,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCommit_Date",
                     Name = "I_vCommit_Date",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -164,7 +164,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCommit_Time",
                     Name = "I_vCommit_Time",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -172,7 +172,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETUDATE",
                     Name = "I_vRETUDATE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -180,7 +180,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Time",
                     Name = "I_vReturn_Time",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -188,7 +188,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCOMPDTE",
                     Name = "I_vCOMPDTE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -196,7 +196,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCOMPTME",
                     Name = "I_vCOMPTME",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -204,7 +204,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSERID",
                     Name = "I_vUSERID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -212,7 +212,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vOFFID",
                     Name = "I_vOFFID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -220,7 +220,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vLOCNCODE",
                     Name = "I_vLOCNCODE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -228,7 +228,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRTRNNAME",
                     Name = "I_vRTRNNAME",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -236,7 +236,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETADDR1",
                     Name = "I_vRETADDR1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -244,7 +244,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETADDR2",
                     Name = "I_vRETADDR2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -252,7 +252,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETADDR3",
                     Name = "I_vRETADDR3",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -260,7 +260,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRTRNCITY",
                     Name = "I_vRTRNCITY",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -268,7 +268,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_Return_State",
                     Name = "I_vSVC_Return_State",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -276,7 +276,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRTRNZIP",
                     Name = "I_vRTRNZIP",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -284,7 +284,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Country",
                     Name = "I_vReturn_Country",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -292,7 +292,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCUSTNMBR",
                     Name = "I_vCUSTNMBR",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -300,7 +300,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADRSCODE",
                     Name = "I_vADRSCODE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -323,7 +323,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     },
                     Name = "I_vCKHOLD",
                     Required = false,
-                    Type = FieldType.List
+                    Type = nameof(FieldType.List)
                 },
                 new()
                 {
@@ -331,7 +331,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCUSTNAME",
                     Name = "I_vCUSTNAME",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -339,7 +339,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCONTACT",
                     Name = "I_vCONTACT",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -347,7 +347,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADDRESS1",
                     Name = "I_vADDRESS1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -355,7 +355,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADDRESS2",
                     Name = "I_vADDRESS2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -363,7 +363,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADDRESS3",
                     Name = "I_vADDRESS3",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -371,7 +371,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCITY",
                     Name = "I_vCITY",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -379,7 +379,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSTATE",
                     Name = "I_vSTATE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -387,7 +387,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vZIPCODE",
                     Name = "I_vZIPCODE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -395,7 +395,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCOUNTRY",
                     Name = "I_vCOUNTRY",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -403,7 +403,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vNOTETXT",
                     Name = "I_vNOTETXT",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -411,7 +411,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vBill_of_Lading",
                     Name = "I_vBill_of_Lading",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -419,7 +419,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSHIPMTHD",
                     Name = "I_vSHIPMTHD",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -427,7 +427,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vBill_To_Customer",
                     Name = "I_vBill_To_Customer",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -435,7 +435,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_Bill_To_Address_Code",
                     Name = "I_vSVC_Bill_To_Address_Code",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -443,7 +443,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSERDEF1",
                     Name = "I_vUSERDEF1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -451,7 +451,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSERDEF2",
                     Name = "I_vUSERDEF2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -459,7 +459,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEF03",
                     Name = "I_vUSRDEF03",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -467,7 +467,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEF04",
                     Name = "I_vUSRDEF04",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -475,7 +475,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEF05",
                     Name = "I_vUSRDEF05",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -483,7 +483,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCSTPONBR",
                     Name = "I_vCSTPONBR",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -491,7 +491,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_RMA_Reason_Code",
                     Name = "I_vSVC_RMA_Reason_Code",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -499,7 +499,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_RMA_From_Service",
                     Name = "I_vSVC_RMA_From_Service",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -507,7 +507,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_FO_ID",
                     Name = "I_vSVC_FO_ID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -515,7 +515,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCURNCYID",
                     Name = "I_vCURNCYID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -544,7 +544,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     },
                     Name = "I_vUpdateIfExists",
                     Required = false,
-                    Type = FieldType.List
+                    Type = nameof(FieldType.List)
                 },
                 new()
                 {
@@ -552,7 +552,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRequesterTrx",
                     Name = "I_vRequesterTrx",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -560,7 +560,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND1",
                     Name = "I_vUSRDEFND1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -568,7 +568,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND2",
                     Name = "I_vUSRDEFND2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -576,7 +576,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND3",
                     Name = "I_vUSRDEFND3",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -584,7 +584,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND4",
                     Name = "I_vUSRDEFND4",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -592,7 +592,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND5",
                     Name = "I_vUSRDEFND5",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 }
             };
         }

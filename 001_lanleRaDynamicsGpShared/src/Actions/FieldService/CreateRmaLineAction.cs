@@ -32,7 +32,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                 DisplayName = "Create rma line",
                 Name = "taFSRMALine-create",
                 Parent = "srv-rma-line",
-                Type = ActionType.Document
+                Type = nameof(ActionType.Document)
             };
         }
         /// <summary>
@@ -57,7 +57,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Record_Type",
                     Name = "I_vReturn_Record_Type",
                     Required = false,
-                    Type = FieldType.IntegerList
+                    Type = nameof(FieldType.IntegerList)
                 },
                 new()
                 {
@@ -65,7 +65,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETDOCID",
                     Name = "I_vRETDOCID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -73,7 +73,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vLNSEQNBR",
                     Name = "I_vLNSEQNBR",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -81,7 +81,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETTYPE",
                     Name = "I_vRETTYPE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -89,7 +89,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETSTAT",
                     Name = "I_vRETSTAT",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -97,7 +97,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCUSTNMBR",
                     Name = "I_vCUSTNMBR",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -105,7 +105,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADRSCODE",
                     Name = "I_vADRSCODE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -113,7 +113,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vITEMNMBR",
                     Name = "I_vITEMNMBR",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -121,7 +121,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vITEMDESC",
                     Name = "I_vITEMDESC",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -129,7 +129,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vLOCNCODE",
                     Name = "I_vLOCNCODE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -137,7 +137,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_Ready_To_Close",
                     Name = "I_vSVC_Ready_To_Close",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -145,7 +145,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_RMA_Reason_Code",
                     Name = "I_vSVC_RMA_Reason_Code",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -153,7 +153,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vNOTETXT",
                     Name = "I_vNOTETXT",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -181,7 +181,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     },
                     Name = "I_vRETORIG",
                     Required = false,
-                    Type = FieldType.List
+                    Type = nameof(FieldType.List)
                 },
                 new()
                 {
@@ -189,7 +189,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETREF",
                     Name = "I_vRETREF",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -197,7 +197,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vEQPLINE",
                     Name = "I_vEQPLINE",
                     Required = false,
-                    Type = FieldType.IntegerList
+                    Type = nameof(FieldType.IntegerList)
                 },
                 new()
                 {
@@ -205,7 +205,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vLNITMSEQ",
                     Name = "I_vLNITMSEQ",
                     Required = false,
-                    Type = FieldType.IntegerList
+                    Type = nameof(FieldType.IntegerList)
                 },
                 new()
                 {
@@ -213,7 +213,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_RMA_From_Service",
                     Name = "I_vSVC_RMA_From_Service",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -221,7 +221,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCMPNTSEQ",
                     Name = "I_vCMPNTSEQ",
                     Required = false,
-                    Type = FieldType.IntegerList
+                    Type = nameof(FieldType.IntegerList)
                 },
                 new()
                 {
@@ -229,7 +229,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSOP_Line_Item_Sequence",
                     Name = "I_vSOP_Line_Item_Sequence",
                     Required = false,
-                    Type = FieldType.IntegerList
+                    Type = nameof(FieldType.IntegerList)
                 },
                 new()
                 {
@@ -237,7 +237,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vENTDTE",
                     Name = "I_vENTDTE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -245,7 +245,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vENTTME",
                     Name = "I_vENTTME",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -253,7 +253,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vETADTE",
                     Name = "I_vETADTE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -261,7 +261,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vETATME",
                     Name = "I_vETATME",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -269,7 +269,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCommit_Date",
                     Name = "I_vCommit_Date",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -277,7 +277,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCommit_Time",
                     Name = "I_vCommit_Time",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -285,7 +285,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETUDATE",
                     Name = "I_vRETUDATE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -293,7 +293,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Time",
                     Name = "I_vReturn_Time",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -301,7 +301,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCOMPDTE",
                     Name = "I_vCOMPDTE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -309,7 +309,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCOMPTME",
                     Name = "I_vCOMPTME",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -317,7 +317,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vPRMDATE",
                     Name = "I_vPRMDATE",
                     Required = false,
-                    Type = FieldType.Date
+                    Type = nameof(FieldType.Date)
                 },
                 new()
                 {
@@ -325,7 +325,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSERID",
                     Name = "I_vUSERID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -333,7 +333,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vOFFID",
                     Name = "I_vOFFID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -341,7 +341,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRTRNNAME",
                     Name = "I_vRTRNNAME",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -349,7 +349,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETADDR1",
                     Name = "I_vRETADDR1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -357,7 +357,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETADDR2",
                     Name = "I_vRETADDR2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -365,7 +365,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETADDR3",
                     Name = "I_vRETADDR3",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -373,7 +373,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRTRNCITY",
                     Name = "I_vRTRNCITY",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -381,7 +381,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_Return_State",
                     Name = "I_vSVC_Return_State",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -389,7 +389,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRTRNZIP",
                     Name = "I_vRTRNZIP",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -397,7 +397,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Country",
                     Name = "I_vReturn_Country",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -405,7 +405,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCUSTNAME",
                     Name = "I_vCUSTNAME",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -413,7 +413,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCONTACT",
                     Name = "I_vCONTACT",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -421,7 +421,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADDRESS1",
                     Name = "I_vADDRESS1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -429,7 +429,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADDRESS2",
                     Name = "I_vADDRESS2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -437,7 +437,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vADDRESS3",
                     Name = "I_vADDRESS3",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -445,7 +445,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCITY",
                     Name = "I_vCITY",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -453,7 +453,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSTATE",
                     Name = "I_vSTATE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -461,7 +461,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vZIPCODE",
                     Name = "I_vZIPCODE",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -469,7 +469,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCOUNTRY",
                     Name = "I_vCOUNTRY",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -477,7 +477,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCSTPONBR",
                     Name = "I_vCSTPONBR",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -485,7 +485,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vQUANTITY",
                     Name = "I_vQUANTITY",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -493,7 +493,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUOFM",
                     Name = "I_vUOFM",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -501,7 +501,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUNITCOST",
                     Name = "I_vUNITCOST",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -509,7 +509,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUNITPRCE",
                     Name = "I_vUNITPRCE",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -517,7 +517,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vXTNDPRCE",
                     Name = "I_vXTNDPRCE",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -525,7 +525,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCUSTOWN",
                     Name = "I_vCUSTOWN",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -533,7 +533,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vFACTSEAL",
                     Name = "I_vFACTSEAL",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -541,7 +541,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vFlat_Rate_Repair_Price",
                     Name = "I_vFlat_Rate_Repair_Price",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -549,7 +549,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRepair_Price",
                     Name = "I_vRepair_Price",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -557,7 +557,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vNTE_Price",
                     Name = "I_vNTE_Price",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -565,7 +565,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRepair_Cost",
                     Name = "I_vRepair_Cost",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -573,7 +573,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vBill_of_Lading",
                     Name = "I_vBill_of_Lading",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -581,7 +581,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSHIPMTHD",
                     Name = "I_vSHIPMTHD",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -589,7 +589,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vLocation_Code_Replacemen",
                     Name = "I_vLocation_Code_Replacemen",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -597,7 +597,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReplace_Item_Number",
                     Name = "I_vReplace_Item_Number",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -605,7 +605,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReplace_U_Of_M",
                     Name = "I_vReplace_U_Of_M",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -613,7 +613,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReplace_Price_Level",
                     Name = "I_vReplace_Price_Level",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -621,7 +621,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReplace_QTY",
                     Name = "I_vReplace_QTY",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -629,7 +629,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReplace_Cost",
                     Name = "I_vReplace_Cost",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -637,7 +637,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReplace_Price",
                     Name = "I_vReplace_Price",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -645,7 +645,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vItem_Number_Invoice",
                     Name = "I_vItem_Number_Invoice",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -653,7 +653,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSERDEF1",
                     Name = "I_vUSERDEF1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -661,7 +661,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSERDEF2",
                     Name = "I_vUSERDEF2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -669,7 +669,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEF03",
                     Name = "I_vUSRDEF03",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -677,7 +677,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEF04",
                     Name = "I_vUSRDEF04",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -685,7 +685,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEF05",
                     Name = "I_vUSRDEF05",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -693,7 +693,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vCURNCYID",
                     Name = "I_vCURNCYID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -701,7 +701,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Item_Number",
                     Name = "I_vReturn_Item_Number",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -709,7 +709,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Item_Description",
                     Name = "I_vReturn_Item_Description",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -717,7 +717,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_Location_Code",
                     Name = "I_vReturn_Location_Code",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -725,7 +725,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_QTY",
                     Name = "I_vReturn_QTY",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -733,7 +733,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vReturn_U_Of_M",
                     Name = "I_vReturn_U_Of_M",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -741,7 +741,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRETCOST",
                     Name = "I_vRETCOST",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -749,7 +749,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_Return_Price_Level",
                     Name = "I_vSVC_Return_Price_Level",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -757,7 +757,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_Return_Price",
                     Name = "I_vSVC_Return_Price",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -765,7 +765,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_Extended_Return_Pric",
                     Name = "I_vSVC_Extended_Return_Pric",
                     Required = false,
-                    Type = FieldType.Float
+                    Type = nameof(FieldType.Float)
                 },
                 new()
                 {
@@ -773,7 +773,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_FO_ID",
                     Name = "I_vSVC_FO_ID",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -781,7 +781,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vSVC_SCM_Complete",
                     Name = "I_vSVC_SCM_Complete",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -810,7 +810,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     },
                     Name = "I_vUpdateIfExists",
                     Required = false,
-                    Type = FieldType.List
+                    Type = nameof(FieldType.List)
                 },
                 new()
                 {
@@ -818,7 +818,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vRequesterTrx",
                     Name = "I_vRequesterTrx",
                     Required = false,
-                    Type = FieldType.Bool
+                    Type = nameof(FieldType.Bool)
                 },
                 new()
                 {
@@ -826,7 +826,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND1",
                     Name = "I_vUSRDEFND1",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -834,7 +834,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND2",
                     Name = "I_vUSRDEFND2",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -842,7 +842,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND3",
                     Name = "I_vUSRDEFND3",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -850,7 +850,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND4",
                     Name = "I_vUSRDEFND4",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 },
                 new()
                 {
@@ -858,7 +858,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                     DisplayName = "I_vUSRDEFND5",
                     Name = "I_vUSRDEFND5",
                     Required = false,
-                    Type = FieldType.Text
+                    Type = nameof(FieldType.Text)
                 }
             };
         }

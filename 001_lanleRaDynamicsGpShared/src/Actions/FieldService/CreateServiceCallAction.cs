@@ -21,7 +21,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
         /// </summary>
         public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request) =>
             new("taFSServiceCallMaster-create", "Create service call",
-                entityName: "srv-service-call");
+                route: "srv-service-call");
 
         /// <summary>
         /// Builds a fresh list on every call, so callers may change the returned list without

@@ -20,7 +20,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
         /// </summary>
         public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request) =>
             new("taFSServiceCallCodesEquipment-create", "Create service call equipment",
-                entityName: "srv-service-call");
+                route: "srv-service-call");
 
         /// <summary>
         /// A smaller field set than the service call: equipment entries have no address, dates or

@@ -20,7 +20,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
         /// </summary>
         public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request) =>
             new("taFSServiceCallLine-create", "Create service call line",
-                entityName: "srv-service-call-line");
+                route: "srv-service-call-line");
 
         /// <summary>
         /// I_vEQPLINE and I_vLNITMSEQ are integer sequences that sit next to the call number and

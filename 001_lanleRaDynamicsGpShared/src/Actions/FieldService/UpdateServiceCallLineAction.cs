@@ -1,4 +1,3 @@
-using lanleRa.DynamicsGp.Shared.Base;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;

@@ -1,5 +1,4 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.Microservice.Shared.Attributes;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;

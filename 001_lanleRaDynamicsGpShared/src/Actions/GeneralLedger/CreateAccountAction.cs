@@ -19,10 +19,10 @@ public class CreateAccountAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            Name: "taUpdateCreateAccountRcd-create",
-            Description: "Create account",
-            ActionType: ActionType.Create,
-            Entity: "gl-account");
+            action: "taUpdateCreateAccountRcd-create",
+            name: "Create account",
+            type: ActionType.Create,
+            entity: "gl-account");
     }
 
     /// <summary>
@@ -40,245 +40,245 @@ public class CreateAccountAction : GpBaseAction
         return new List<FieldMetadata>
         {
             new FieldMetadata(
-                Name: "I_vACTNUMST",
-                Description: "Account number string",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vACTNUMST",
+                name: "Account number string",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vACTALIAS",
-                Description: "Account alias",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vACTALIAS",
+                name: "Account alias",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vACCTTYPE",
-                Description: "Account type",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vACCTTYPE",
+                name: "Account type",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Posting"),
-                    new FieldListItemMetadata(Value: "2", Display: "Unit account"),
-                    new FieldListItemMetadata(Value: "3", Display: "Posting allocation"),
-                    new FieldListItemMetadata(Value: "4", Display: "Unit allocation"),
+                    new FieldListItemMetadata(value: "1", label: "Posting"),
+                    new FieldListItemMetadata(value: "2", label: "Unit account"),
+                    new FieldListItemMetadata(value: "3", label: "Posting allocation"),
+                    new FieldListItemMetadata(value: "4", label: "Unit allocation"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vACTDESCR",
-                Description: "Account description",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vACTDESCR",
+                name: "Account description",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vPSTNGTYP",
-                Description: "Posting type",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vPSTNGTYP",
+                name: "Posting type",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Balance sheet"),
-                    new FieldListItemMetadata(Value: "1", Display: "Profit & loss account"),
+                    new FieldListItemMetadata(value: "0", label: "Balance sheet"),
+                    new FieldListItemMetadata(value: "1", label: "Profit & loss account"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vCATEGORY",
-                Description: "Account category",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vCATEGORY",
+                name: "Account category",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vACTIVE",
-                Description: "Active",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vACTIVE",
+                name: "Active",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Inactive"),
-                    new FieldListItemMetadata(Value: "1", Display: "Active"),
+                    new FieldListItemMetadata(value: "0", label: "Inactive"),
+                    new FieldListItemMetadata(value: "1", label: "Active"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vTPCLBLNC",
-                Description: "Typical balance",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vTPCLBLNC",
+                name: "Typical balance",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Debit"),
-                    new FieldListItemMetadata(Value: "1", Display: "Credit"),
+                    new FieldListItemMetadata(value: "0", label: "Debit"),
+                    new FieldListItemMetadata(value: "1", label: "Credit"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vDECPLACS",
-                Description: "Decimal places",
-                FieldType: FieldType.Int,
-                Required: false),
+                field: "I_vDECPLACS",
+                name: "Decimal places",
+                type: FieldType.Int,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vFXDORVAR",
-                Description: "Fixed or variable",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vFXDORVAR",
+                name: "Fixed or variable",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Fixed"),
-                    new FieldListItemMetadata(Value: "2", Display: "Variable"),
+                    new FieldListItemMetadata(value: "1", label: "Fixed"),
+                    new FieldListItemMetadata(value: "2", label: "Variable"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vBALFRCLC",
-                Description: "Balance for calculation",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vBALFRCLC",
+                name: "Balance for calculation",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Year to date"),
-                    new FieldListItemMetadata(Value: "1", Display: "Transaction period"),
+                    new FieldListItemMetadata(value: "0", label: "Year to date"),
+                    new FieldListItemMetadata(value: "1", label: "Transaction period"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vUSERDEF1",
-                Description: "User defined 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSERDEF1",
+                name: "User defined 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSERDEF2",
-                Description: "User defined 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSERDEF2",
+                name: "User defined 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vPostSlsIn",
-                Description: "Post sales in",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vPostSlsIn",
+                name: "Post sales in",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Detail"),
-                    new FieldListItemMetadata(Value: "2", Display: "Summary"),
+                    new FieldListItemMetadata(value: "1", label: "Detail"),
+                    new FieldListItemMetadata(value: "2", label: "Summary"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vPostIvIn",
-                Description: "Post inventory in",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vPostIvIn",
+                name: "Post inventory in",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Detail"),
-                    new FieldListItemMetadata(Value: "2", Display: "Summary"),
+                    new FieldListItemMetadata(value: "1", label: "Detail"),
+                    new FieldListItemMetadata(value: "2", label: "Summary"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vPostPurchIn",
-                Description: "Post purchasing in",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vPostPurchIn",
+                name: "Post purchasing in",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Detail"),
-                    new FieldListItemMetadata(Value: "2", Display: "Summary"),
+                    new FieldListItemMetadata(value: "1", label: "Detail"),
+                    new FieldListItemMetadata(value: "2", label: "Summary"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vPostPRIn",
-                Description: "Post payroll in",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vPostPRIn",
+                name: "Post payroll in",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Detail"),
-                    new FieldListItemMetadata(Value: "2", Display: "Summary"),
+                    new FieldListItemMetadata(value: "1", label: "Detail"),
+                    new FieldListItemMetadata(value: "2", label: "Summary"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vACCTENTR",
-                Description: "Allow account entry",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vACCTENTR",
+                name: "Allow account entry",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFS1",
-                Description: "User defined string 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFS1",
+                name: "User defined string 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFS2",
-                Description: "User defined string 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFS2",
+                name: "User defined string 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUpdateIfExists",
-                Description: "Update if exists",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vUpdateIfExists",
+                name: "Update if exists",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Create only"),
-                    new FieldListItemMetadata(Value: "1", Display: "Update if exists"),
-                    new FieldListItemMetadata(Value: "2", Display: "Create, do not update"),
+                    new FieldListItemMetadata(value: "0", label: "Create only"),
+                    new FieldListItemMetadata(value: "1", label: "Update if exists"),
+                    new FieldListItemMetadata(value: "2", label: "Create, do not update"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vNOTETEXT",
-                Description: "Notes for the dimension code",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vNOTETEXT",
+                name: "Notes for the dimension code",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vDSPLKUPSSALES",
-                Description: "Include in lookup for sales",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vDSPLKUPSSALES",
+                name: "Include in lookup for sales",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vDSPLKUPSIV",
-                Description: "Include in inventory lookup",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vDSPLKUPSIV",
+                name: "Include in inventory lookup",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vDSPLKUPSPURCH",
-                Description: "Include in lookup for purchasing",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vDSPLKUPSPURCH",
+                name: "Include in lookup for purchasing",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vDSPLKUPSPR",
-                Description: "Include in lookup for payroll",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vDSPLKUPSPR",
+                name: "Include in lookup for payroll",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vRequesterTrx",
-                Description: "Requester transaction",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vRequesterTrx",
+                name: "Requester transaction",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND1",
-                Description: "User-defined field 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND1",
+                name: "User-defined field 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND2",
-                Description: "User-defined field 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND2",
+                name: "User-defined field 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND3",
-                Description: "User-defined field 3",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND3",
+                name: "User-defined field 3",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND4",
-                Description: "User-defined field 4",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND4",
+                name: "User-defined field 4",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND5",
-                Description: "User-defined field 5",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND5",
+                name: "User-defined field 5",
+                type: FieldType.String,
+                defaultField: false),
         };
     }
 }

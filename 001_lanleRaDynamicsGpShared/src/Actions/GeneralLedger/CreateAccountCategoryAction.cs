@@ -20,10 +20,10 @@ public class CreateAccountCategoryAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            Name: "taCreateAccountCategory",
-            Description: "Create account category",
-            ActionType: ActionType.Create,
-            Entity: "account-category");
+            action: "taCreateAccountCategory",
+            name: "Create account category",
+            type: ActionType.Create,
+            entity: "account-category");
     }
 
     /// <summary>
@@ -36,40 +36,40 @@ public class CreateAccountCategoryAction : GpBaseAction
         return new List<FieldMetadata>
         {
             new FieldMetadata(
-                Name: "I_vACCATDSC",
-                Description: "Account category description",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vACCATDSC",
+                name: "Account category description",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vRequesterTrx",
-                Description: "Requester transaction",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vRequesterTrx",
+                name: "Requester transaction",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND1",
-                Description: "User-defined field 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND1",
+                name: "User-defined field 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND2",
-                Description: "User-defined field 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND2",
+                name: "User-defined field 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND3",
-                Description: "User-defined field 3",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND3",
+                name: "User-defined field 3",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND4",
-                Description: "User-defined field 4",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND4",
+                name: "User-defined field 4",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND5",
-                Description: "User-defined field 5",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND5",
+                name: "User-defined field 5",
+                type: FieldType.String,
+                defaultField: false),
         };
     }
 }

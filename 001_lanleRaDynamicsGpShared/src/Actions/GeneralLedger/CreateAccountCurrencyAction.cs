@@ -20,10 +20,10 @@ public class CreateAccountCurrencyAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            Name: "taCreateAccountCurrencies",
-            Description: "Create account currency",
-            ActionType: ActionType.Create,
-            Entity: "gl-account");
+            action: "taCreateAccountCurrencies",
+            name: "Create account currency",
+            type: ActionType.Create,
+            entity: "gl-account");
     }
 
     /// <summary>
@@ -37,69 +37,69 @@ public class CreateAccountCurrencyAction : GpBaseAction
         return new List<FieldMetadata>
         {
             new FieldMetadata(
-                Name: "I_vAccount_Number",
-                Description: "Account number",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vAccount_Number",
+                name: "Account number",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vCURNCYID",
-                Description: "Currency ID",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vCURNCYID",
+                name: "Currency ID",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vREVALUE",
-                Description: "Revalue",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vREVALUE",
+                name: "Revalue",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vREVLUHOW",
-                Description: "Revalue how",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vREVLUHOW",
+                name: "Revalue how",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Net change"),
-                    new FieldListItemMetadata(Value: "1", Display: "Period balance"),
+                    new FieldListItemMetadata(value: "0", label: "Net change"),
+                    new FieldListItemMetadata(value: "1", label: "Period balance"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vPost_Results_To",
-                Description: "Post results to",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vPost_Results_To",
+                name: "Post results to",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Payable/discount account"),
-                    new FieldListItemMetadata(Value: "1", Display: "Purchasing offset account"),
+                    new FieldListItemMetadata(value: "0", label: "Payable/discount account"),
+                    new FieldListItemMetadata(value: "1", label: "Purchasing offset account"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vUSRDEFND1",
-                Description: "User-defined field 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND1",
+                name: "User-defined field 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND2",
-                Description: "User-defined field 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND2",
+                name: "User-defined field 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND3",
-                Description: "User-defined field 3",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND3",
+                name: "User-defined field 3",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND4",
-                Description: "User-defined field 4",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND4",
+                name: "User-defined field 4",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND5",
-                Description: "User-defined field 5",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND5",
+                name: "User-defined field 5",
+                type: FieldType.String,
+                defaultField: false),
         };
     }
 }

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using lanleRa.ConnectorLib.Exceptions;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Request;

@@ -44,7 +44,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
         new FieldMetadata("I_vITMSHNAM", "Item short name"),
         new FieldMetadata("I_vITMGEDSC", "Item generic description"),
         new FieldMetadata("I_vITMCLSCD", "Item class code"),
-        new FieldMetadata("I_vITEMTYPE", "Item type", fieldType: FieldType.List)
+        new FieldMetadata("I_vITEMTYPE", "Item type", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -56,7 +56,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("6", "Flat fee"),
                       }
         },
-        new FieldMetadata("I_vVCTNMTHD", "Valuation method", fieldType: FieldType.List)
+        new FieldMetadata("I_vVCTNMTHD", "Valuation method", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -67,7 +67,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("5", "LIFO periodic"),
                       }
         },
-        new FieldMetadata("I_vTAXOPTNS", "Tax options", fieldType: FieldType.List)
+        new FieldMetadata("I_vTAXOPTNS", "Tax options", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -77,10 +77,10 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
         },
         new FieldMetadata("I_vITMTSHID", "Item tax schedule ID"), 
         new FieldMetadata("I_vUOMSCHDL", "U of m schedule"),
-        new FieldMetadata("I_vITEMSHWT", "Item shipping weight", fieldType: FieldType.Number),
+        new FieldMetadata("I_vITEMSHWT", "Item shipping weight", type: FieldType.Number),
         new FieldMetadata("I_vTCC", "Tax commodity code"),
         new FieldMetadata("I_vCNTRYORGN", "Country origin"),
-        new FieldMetadata("I_vDECPLQTY", "Decimal places qtys", fieldType: FieldType.List)
+        new FieldMetadata("I_vDECPLQTY", "Decimal places qtys", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -92,8 +92,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("6", "5"),
                       }
         },
-        new FieldMetadata("I_vDECPLCUR", "Decimal places currency", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vPurchase_Tax_Options", "Purchase tax options", fieldType: FieldType.List)
+        new FieldMetadata("I_vDECPLCUR", "Decimal places currency", type: FieldType.Integer),
+        new FieldMetadata("I_vPurchase_Tax_Options", "Purchase tax options", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -103,13 +103,13 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                       }
         },
         new FieldMetadata("I_vPurchase_Item_Tax_Schedu", "Purchase tax schedule ID"), 
-        new FieldMetadata("I_vSTNDCOST", "Standard cost", fieldType: FieldType.Number),
-        new FieldMetadata("I_vCURRCOST", "Current cost", fieldType: FieldType.Number),
-        new FieldMetadata("I_vLISTPRCE", "List price", fieldType: FieldType.Number),
+        new FieldMetadata("I_vSTNDCOST", "Standard cost", type: FieldType.Number),
+        new FieldMetadata("I_vCURRCOST", "Current cost", type: FieldType.Number),
+        new FieldMetadata("I_vLISTPRCE", "List price", type: FieldType.Number),
         new FieldMetadata("I_vNOTETEXT", "Notes for the dimension code"), 
         new FieldMetadata("I_vALTITEM1", "Alternate item 1"),
         new FieldMetadata("I_vALTITEM2", "Alternate item 2"),
-        new FieldMetadata("I_vITMTRKOP", "Item tracking option", fieldType: FieldType.List)
+        new FieldMetadata("I_vITMTRKOP", "Item tracking option", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -119,7 +119,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                       }
         },
         new FieldMetadata("I_vLOTTYPE", "Lot type"),
-        new FieldMetadata("I_vLOTEXPWARN", "Lot expire warning", fieldType: FieldType.List)
+        new FieldMetadata("I_vLOTEXPWARN", "Lot expire warning", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -127,8 +127,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("1", "Warnings enabled"),
                       }
         },
-        new FieldMetadata("I_vLOTEXPWARNDAYS", "Lot expire warning days", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vINCLUDEINDP", "Include in demand planning", fieldType: FieldType.List)
+        new FieldMetadata("I_vLOTEXPWARNDAYS", "Lot expire warning days", type: FieldType.Integer),
+        new FieldMetadata("I_vINCLUDEINDP", "Include in demand planning", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -136,11 +136,11 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("1", "Include"),
                       }
         },
-        new FieldMetadata("I_vMINSHELF1", "Minshelflife1", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vMINSHELF2", "Minshelflife2", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vALWBKORD", "Allow back orders", fieldType: FieldType.Boolean),
-        new FieldMetadata("I_vWRNTYDYS", "Warranty days", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vABCCODE", "Abc code", fieldType: FieldType.List)
+        new FieldMetadata("I_vMINSHELF1", "Minshelflife1", type: FieldType.Integer),
+        new FieldMetadata("I_vMINSHELF2", "Minshelflife2", type: FieldType.Integer),
+        new FieldMetadata("I_vALWBKORD", "Allow back orders", type: FieldType.Boolean),
+        new FieldMetadata("I_vWRNTYDYS", "Warranty days", type: FieldType.Integer),
+        new FieldMetadata("I_vABCCODE", "Abc code", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -156,10 +156,10 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
         new FieldMetadata("I_vUSCATVLS_4", "User category values[4]"), 
         new FieldMetadata("I_vUSCATVLS_5", "User category values[5]"), 
         new FieldMetadata("I_vUSCATVLS_6", "User category values[6]"), 
-        new FieldMetadata("I_vKPCALHST", "Keep calendar history", fieldType: FieldType.Boolean), 
-        new FieldMetadata("I_vKPERHIST", "Keep period history", fieldType: FieldType.Boolean), 
-        new FieldMetadata("I_vKPTRXHST", "Keep trx history", fieldType: FieldType.Boolean), 
-        new FieldMetadata("I_vKPDSTHST", "Keep distribution history", fieldType: FieldType.Boolean), 
+        new FieldMetadata("I_vKPCALHST", "Keep calendar history", type: FieldType.Boolean), 
+        new FieldMetadata("I_vKPERHIST", "Keep period history", type: FieldType.Boolean), 
+        new FieldMetadata("I_vKPTRXHST", "Keep trx history", type: FieldType.Boolean), 
+        new FieldMetadata("I_vKPDSTHST", "Keep distribution history", type: FieldType.Boolean), 
         new FieldMetadata("I_vIVIVACTNUMST", "Inventory account"),
         new FieldMetadata("I_vIVIVOFACTNUMST", "Inventory offset account"),
         new FieldMetadata("I_vIVCOGSACTNUMST", "Cost of goods sold account"),
@@ -175,7 +175,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
         new FieldMetadata("I_vUPPVACTNUMST", "Unrealized purchase price variance account"),
         new FieldMetadata("I_vIVRETACTNUMST", "Inventory returns account"),
         new FieldMetadata("I_vASMVRACTNUMST", "Assembly variance account"),
-        new FieldMetadata("I_vKTACCTSR", "Kit cogs account source", fieldType: FieldType.List)
+        new FieldMetadata("I_vKTACCTSR", "Kit cogs account source", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -184,10 +184,10 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                       }
         },
         new FieldMetadata("I_vPRCHSUOM", "Purchasing u of m"),
-        new FieldMetadata("I_vRevalue_Inventory", "Revalue inventory", fieldType: FieldType.Boolean),
-        new FieldMetadata("I_vTolerance_Percentage", "Tolerance percentage", fieldType: FieldType.Number),
+        new FieldMetadata("I_vRevalue_Inventory", "Revalue inventory", type: FieldType.Boolean),
+        new FieldMetadata("I_vTolerance_Percentage", "Tolerance percentage", type: FieldType.Number),
         new FieldMetadata("I_vLOCNCODE", "Location code"),
-        new FieldMetadata("I_vPRICMTHD", "Price method", fieldType: FieldType.List)
+        new FieldMetadata("I_vPRICMTHD", "Price method", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -200,7 +200,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                       }
         },
         new FieldMetadata("I_vPriceGroup", "Price group"),
-        new FieldMetadata("I_vUseQtyOverageTolerance", "Use quantity overage tolerance", fieldType: FieldType.List)
+        new FieldMetadata("I_vUseQtyOverageTolerance", "Use quantity overage tolerance", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -208,7 +208,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("1", "Use"),
                       }
         },
-        new FieldMetadata("I_vUseQtyShortageTolerance", "Use quantity shortage tolerance", fieldType: FieldType.List)
+        new FieldMetadata("I_vUseQtyShortageTolerance", "Use quantity shortage tolerance", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -216,10 +216,10 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("1", "Use"),
                       }
         },
-        new FieldMetadata("I_vQtyOverTolerancePercent", "Quantity over tolerance percent", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vQtyShortTolerancePercent", "Quantity short tolerance percent", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vUseItemClass", "Roll down item class settings", fieldType: FieldType.Integer),
-        new FieldMetadata("I_vUpdateIfExists", "Update if exists", fieldType: FieldType.List)
+        new FieldMetadata("I_vQtyOverTolerancePercent", "Quantity over tolerance percent", type: FieldType.Integer),
+        new FieldMetadata("I_vQtyShortTolerancePercent", "Quantity short tolerance percent", type: FieldType.Integer),
+        new FieldMetadata("I_vUseItemClass", "Roll down item class settings", type: FieldType.Integer),
+        new FieldMetadata("I_vUpdateIfExists", "Update if exists", type: FieldType.List)
         {
           ListItems = new List<FieldListItemMetadata>()
                       {
@@ -228,7 +228,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
                         new FieldListItemMetadata("2", "Create, do not update"),
                       }
         },
-        new FieldMetadata("I_vRequesterTrx", "Requester transaction", fieldType: FieldType.Boolean),
+        new FieldMetadata("I_vRequesterTrx", "Requester transaction", type: FieldType.Boolean),
 
         new FieldMetadata("I_vUSRDEFND1", "User-defined field 1"),
         new FieldMetadata("I_vUSRDEFND2", "User-defined field 2"),

@@ -1,13 +1,9 @@
-using lanleRa.ConnectorLib.BackgroundServices;
-using lanleRa.ConnectorLib.BugsnagService;
-using lanleRa.ConnectorLib.CacheService;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.DynamicsGp.Shared.Helpers;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Response;
 using Microsoft.Data.SqlClient;
 using Newtonsoft.Json;
-using Action = lanleRa.Microservice.Shared.Response.Action;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 {
@@ -38,12 +34,12 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 
             return new List<FieldMetadata>()
 			{
-				new FieldMetadata("I_vITEMNMBR", "Item number", FieldType.String, isKey: false),
-				new FieldMetadata("I_vITEMDESC", "Item description", FieldType.String, isKey: false),
-				new FieldMetadata("I_vITMSHNAM", "Item short name", FieldType.String, isKey: false),
-				new FieldMetadata("I_vITMGEDSC", "Item generic description", FieldType.String, isKey: false),
-				new FieldMetadata("I_vITMCLSCD", "Item class code", FieldType.String, isKey: false),
-				new FieldMetadata("I_vITEMTYPE", "Item type", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vITEMNMBR", "Item number", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vITEMDESC", "Item description", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vITMSHNAM", "Item short name", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vITMGEDSC", "Item generic description", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vITMCLSCD", "Item class code", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vITEMTYPE", "Item type", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -55,7 +51,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("6", "Flat fee")
 					}
 				},
-				new FieldMetadata("I_vVCTNMTHD", "Valuation method", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vVCTNMTHD", "Valuation method", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -66,7 +62,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("5", "LIFO periodic")
 					}
 				},
-				new FieldMetadata("I_vTAXOPTNS", "Tax options", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vTAXOPTNS", "Tax options", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -74,12 +70,12 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("2", "Nontaxable")
 					}
 				},
-				new FieldMetadata("I_vITMTSHID", "Item tax schedule ID", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUOMSCHDL", "U of m schedule", FieldType.String, isKey: false),
-				new FieldMetadata("I_vITEMSHWT", "Item shipping weight", FieldType.Single, isKey: false),
-				new FieldMetadata("I_vTCC", "Tax commodity code", FieldType.String, isKey: false),
-				new FieldMetadata("I_vCNTRYORGN", "Country origin", FieldType.String, isKey: false),
-				new FieldMetadata("I_vDECPLQTY", "Decimal places qtys", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vITMTSHID", "Item tax schedule ID", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUOMSCHDL", "U of m schedule", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vITEMSHWT", "Item shipping weight", FieldType.Single, defaultField: false),
+				new FieldMetadata("I_vTCC", "Tax commodity code", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vCNTRYORGN", "Country origin", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vDECPLQTY", "Decimal places qtys", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -91,8 +87,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("6", "5")
 					}
 				},
-				new FieldMetadata("I_vDECPLCUR", "Decimal places currency", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vPurchase_Tax_Options", "Purchase tax options", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vDECPLCUR", "Decimal places currency", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vPurchase_Tax_Options", "Purchase tax options", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -101,14 +97,14 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("3", "Base on vendor")
 					}
 				},
-				new FieldMetadata("I_vPurchase_Item_Tax_Schedu", "Purchase tax schedule ID", FieldType.String, isKey: false),
-				new FieldMetadata("I_vSTNDCOST", "Standard cost", FieldType.Single, isKey: false),
-				new FieldMetadata("I_vCURRCOST", "Current cost", FieldType.Single, isKey: false),
-				new FieldMetadata("I_vLISTPRCE", "List price", FieldType.Single, isKey: false),
-				new FieldMetadata("I_vNOTETEXT", "Notes for the dimension code", FieldType.String, isKey: false),
-				new FieldMetadata("I_vALTITEM1", "Alternate item 1", FieldType.String, isKey: false),
-				new FieldMetadata("I_vALTITEM2", "Alternate item 2", FieldType.String, isKey: false),
-				new FieldMetadata("I_vITMTRKOP", "Item tracking option", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vPurchase_Item_Tax_Schedu", "Purchase tax schedule ID", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vSTNDCOST", "Standard cost", FieldType.Single, defaultField: false),
+				new FieldMetadata("I_vCURRCOST", "Current cost", FieldType.Single, defaultField: false),
+				new FieldMetadata("I_vLISTPRCE", "List price", FieldType.Single, defaultField: false),
+				new FieldMetadata("I_vNOTETEXT", "Notes for the dimension code", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vALTITEM1", "Alternate item 1", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vALTITEM2", "Alternate item 2", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vITMTRKOP", "Item tracking option", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -117,8 +113,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("3", "Lots")
 					}
 				},
-				new FieldMetadata("I_vLOTTYPE", "Lot type", FieldType.String, isKey: false),
-				new FieldMetadata("I_vLOTEXPWARN", "Lot expire warning", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vLOTTYPE", "Lot type", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vLOTEXPWARN", "Lot expire warning", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -126,8 +122,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("1", "Warnings enabled")
 					}
 				},
-				new FieldMetadata("I_vLOTEXPWARNDAYS", "Lot expire warning days", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vINCLUDEINDP", "Include in demand planning", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vLOTEXPWARNDAYS", "Lot expire warning days", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vINCLUDEINDP", "Include in demand planning", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -135,11 +131,11 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("1", "Include")
 					}
 				},
-				new FieldMetadata("I_vMINSHELF1", "Minshelflife1", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vMINSHELF2", "Minshelflife2", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vALWBKORD", "Allow back orders", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vWRNTYDYS", "Warranty days", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vABCCODE", "Abc code", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vMINSHELF1", "Minshelflife1", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vMINSHELF2", "Minshelflife2", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vALWBKORD", "Allow back orders", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vWRNTYDYS", "Warranty days", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vABCCODE", "Abc code", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -149,32 +145,32 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("4", "C")
 					}
 				},
-				new FieldMetadata("I_vUSCATVLS_1", "User category values[1]", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSCATVLS_2", "User category values[2]", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSCATVLS_3", "User category values[3]", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSCATVLS_4", "User category values[4]", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSCATVLS_5", "User category values[5]", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSCATVLS_6", "User category values[6]", FieldType.String, isKey: false),
-				new FieldMetadata("I_vKPCALHST", "Keep calendar history", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vKPERHIST", "Keep period history", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vKPTRXHST", "Keep trx history", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vKPDSTHST", "Keep distribution history", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vIVIVACTNUMST", "Inventory account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVIVOFACTNUMST", "Inventory offset account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVCOGSACTNUMST", "Cost of goods sold account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVSLSACTNUMST", "Sales account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVSLDSACTNUMST", "Markdown account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVSLRNACTNUMST", "Sales return account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVINUSACTNUMST", "In use account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVINSVACTNUMST", "In service account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVDMGACTNUMST", "Damaged account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVVARACTNUMST", "Variance account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vDPSHPACTNUMST", "Drop-ship items account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vPURPVACTNUMST", "Purchase price variance account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUPPVACTNUMST", "Unrealized purchase price variance account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vIVRETACTNUMST", "Inventory returns account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vASMVRACTNUMST", "Assembly variance account", FieldType.String, isKey: false),
-				new FieldMetadata("I_vKTACCTSR", "Kit cogs account source", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vUSCATVLS_1", "User category values[1]", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSCATVLS_2", "User category values[2]", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSCATVLS_3", "User category values[3]", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSCATVLS_4", "User category values[4]", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSCATVLS_5", "User category values[5]", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSCATVLS_6", "User category values[6]", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vKPCALHST", "Keep calendar history", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vKPERHIST", "Keep period history", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vKPTRXHST", "Keep trx history", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vKPDSTHST", "Keep distribution history", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vIVIVACTNUMST", "Inventory account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVIVOFACTNUMST", "Inventory offset account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVCOGSACTNUMST", "Cost of goods sold account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVSLSACTNUMST", "Sales account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVSLDSACTNUMST", "Markdown account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVSLRNACTNUMST", "Sales return account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVINUSACTNUMST", "In use account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVINSVACTNUMST", "In service account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVDMGACTNUMST", "Damaged account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVVARACTNUMST", "Variance account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vDPSHPACTNUMST", "Drop-ship items account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vPURPVACTNUMST", "Purchase price variance account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUPPVACTNUMST", "Unrealized purchase price variance account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vIVRETACTNUMST", "Inventory returns account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vASMVRACTNUMST", "Assembly variance account", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vKTACCTSR", "Kit cogs account source", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -182,11 +178,11 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("1", "From kit item")
 					}
 				},
-				new FieldMetadata("I_vPRCHSUOM", "Purchasing u of m", FieldType.String, isKey: false),
-				new FieldMetadata("I_vRevalue_Inventory", "Revalue inventory", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vTolerance_Percentage", "Tolerance percentage", FieldType.Single, isKey: false),
-				new FieldMetadata("I_vLOCNCODE", "Location code", FieldType.String, isKey: false),
-				new FieldMetadata("I_vPRICMTHD", "Price method", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vPRCHSUOM", "Purchasing u of m", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vRevalue_Inventory", "Revalue inventory", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vTolerance_Percentage", "Tolerance percentage", FieldType.Single, defaultField: false),
+				new FieldMetadata("I_vLOCNCODE", "Location code", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vPRICMTHD", "Price method", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -198,8 +194,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("6", "Percentage margin of standard cost")
 					}
 				},
-				new FieldMetadata("I_vPriceGroup", "Price group", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUseQtyOverageTolerance", "Use quantity overage tolerance", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vPriceGroup", "Price group", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUseQtyOverageTolerance", "Use quantity overage tolerance", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -207,7 +203,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("1", "Use")
 					}
 				},
-				new FieldMetadata("I_vUseQtyShortageTolerance", "Use quantity shortage tolerance", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vUseQtyShortageTolerance", "Use quantity shortage tolerance", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -215,10 +211,10 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("1", "Use")
 					}
 				},
-				new FieldMetadata("I_vQtyOverTolerancePercent", "Quantity over tolerance percent", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vQtyShortTolerancePercent", "Quantity short tolerance percent", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vUseItemClass", "Roll down item class settings", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vQtyOverTolerancePercent", "Quantity over tolerance percent", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vQtyShortTolerancePercent", "Quantity short tolerance percent", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vUseItemClass", "Roll down item class settings", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -227,12 +223,12 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("2", "Create, do not update")
 					}
 				},
-				new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, isKey: false)
+				new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
 			};
         }
     }

@@ -1,13 +1,9 @@
-using lanleRa.ConnectorLib.BackgroundServices;
-using lanleRa.ConnectorLib.BugsnagService;
-using lanleRa.ConnectorLib.CacheService;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.DynamicsGp.Shared.Helpers;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Response;
 using Microsoft.Data.SqlClient;
 using Newtonsoft.Json;
-using Action = lanleRa.Microservice.Shared.Response.Action;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 {
@@ -37,11 +33,11 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
         {
             return new List<FieldMetadata>()
 			{
-				new FieldMetadata("I_vITEMNMBR", "Item number", FieldType.String, isKey: false),
-				new FieldMetadata("I_vCURNCYID", "Currency ID", FieldType.String, isKey: false),
-				new FieldMetadata("I_vDECPLCUR", "Decimal places currency", FieldType.Int16, isKey: false),
-				new FieldMetadata("I_vLISTPRCE", "List price", FieldType.Single, isKey: false),
-				new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vITEMNMBR", "Item number", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vCURNCYID", "Currency ID", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vDECPLCUR", "Decimal places currency", FieldType.Int16, defaultField: false),
+				new FieldMetadata("I_vLISTPRCE", "List price", FieldType.Single, defaultField: false),
+				new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -50,12 +46,12 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("2", "Create, do not update")
 					}
 				},
-				new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, isKey: false)
+				new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
 			};
         }
     }

@@ -1,13 +1,9 @@
-using lanleRa.ConnectorLib.BackgroundServices;
-using lanleRa.ConnectorLib.BugsnagService;
-using lanleRa.ConnectorLib.CacheService;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.DynamicsGp.Shared.Helpers;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Response;
 using Microsoft.Data.SqlClient;
 using Newtonsoft.Json;
-using Action = lanleRa.Microservice.Shared.Response.Action;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 {
@@ -39,8 +35,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 
             return new List<FieldMetadata>()
 			{
-				new FieldMetadata("I_vITEMNMBR", "Item number", FieldType.String, isKey: false),
-				new FieldMetadata("I_vPRICMTHD", "Price method", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vITEMNMBR", "Item number", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vPRICMTHD", "Price method", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -52,11 +48,11 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("6", "Percentage margin of standard cost")
 					}
 				},
-				new FieldMetadata("I_vPriceGroup", "Price group", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUOFM", "Unit of measure", FieldType.String, isKey: false),
-				new FieldMetadata("I_vPRCLEVEL", "Pricelevel", FieldType.String, isKey: false),
-				new FieldMetadata("I_vCURNCYID", "Currency ID", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Integer, isKey: false)
+				new FieldMetadata("I_vPriceGroup", "Price group", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUOFM", "Unit of measure", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vPRCLEVEL", "Pricelevel", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vCURNCYID", "Currency ID", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Integer, defaultField: false)
 				{
 					ListItems = new List<FieldListItemMetadata>()
 					{
@@ -65,12 +61,12 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
 						new("2", "Create, do not update")
 					}
 				},
-				new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, isKey: false),
-				new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, isKey: false),
-				new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, isKey: false)
+				new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+				new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
 			};
         }
     }

@@ -20,10 +20,10 @@ public class UpdateItemPriceListLineAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            Name: "taIVCreateItemPriceListLine-update",
-            Description: "Update item price list line",
-            ActionType: ActionType.Update,
-            Entity: "iv-item");
+            action: "taIVCreateItemPriceListLine-update",
+            name: "Update item price list line",
+            type: ActionType.Update,
+            entity: "iv-item");
     }
 
     /// <summary>
@@ -39,122 +39,122 @@ public class UpdateItemPriceListLineAction : GpBaseAction
         return new List<FieldMetadata>
         {
             new FieldMetadata(
-                Name: "I_vITEMNMBR",
-                Description: "Item number",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vITEMNMBR",
+                name: "Item number",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vCURNCYID",
-                Description: "Currency ID",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vCURNCYID",
+                name: "Currency ID",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vPRCLEVEL",
-                Description: "Pricelevel",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vPRCLEVEL",
+                name: "Pricelevel",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUOFM",
-                Description: "Unit of measure",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUOFM",
+                name: "Unit of measure",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vTOQTY",
-                Description: "To qty",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vTOQTY",
+                name: "To qty",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUOMPRICE",
-                Description: "U of m price",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vUOMPRICE",
+                name: "U of m price",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vRNDGAMNT",
-                Description: "Rounding amount",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vRNDGAMNT",
+                name: "Rounding amount",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vROUNDHOW",
-                Description: "Round how",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vROUNDHOW",
+                name: "Round how",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Multiple of"),
-                    new FieldListItemMetadata(Value: "2", Display: "Ends in"),
+                    new FieldListItemMetadata(value: "1", label: "Multiple of"),
+                    new FieldListItemMetadata(value: "2", label: "Ends in"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vROUNDTO",
-                Description: "Round to",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vROUNDTO",
+                name: "Round to",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "None"),
-                    new FieldListItemMetadata(Value: "2", Display: "Up"),
-                    new FieldListItemMetadata(Value: "3", Display: "Down"),
-                    new FieldListItemMetadata(Value: "4", Display: "To nearest"),
+                    new FieldListItemMetadata(value: "1", label: "None"),
+                    new FieldListItemMetadata(value: "2", label: "Up"),
+                    new FieldListItemMetadata(value: "3", label: "Down"),
+                    new FieldListItemMetadata(value: "4", label: "To nearest"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vUMSLSOPT",
-                Description: "U of m sales options",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vUMSLSOPT",
+                name: "U of m sales options",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "Not available"),
-                    new FieldListItemMetadata(Value: "2", Display: "Whole"),
-                    new FieldListItemMetadata(Value: "3", Display: "Whole and fractional"),
+                    new FieldListItemMetadata(value: "1", label: "Not available"),
+                    new FieldListItemMetadata(value: "2", label: "Whole"),
+                    new FieldListItemMetadata(value: "3", label: "Whole and fractional"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vUpdateIfExists",
-                Description: "Update if exists",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vUpdateIfExists",
+                name: "Update if exists",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Create only"),
-                    new FieldListItemMetadata(Value: "1", Display: "Update if exists"),
-                    new FieldListItemMetadata(Value: "2", Display: "Create, do not update"),
+                    new FieldListItemMetadata(value: "0", label: "Create only"),
+                    new FieldListItemMetadata(value: "1", label: "Update if exists"),
+                    new FieldListItemMetadata(value: "2", label: "Create, do not update"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vRequesterTrx",
-                Description: "Requester transaction",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vRequesterTrx",
+                name: "Requester transaction",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND1",
-                Description: "User-defined field 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND1",
+                name: "User-defined field 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND2",
-                Description: "User-defined field 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND2",
+                name: "User-defined field 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND3",
-                Description: "User-defined field 3",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND3",
+                name: "User-defined field 3",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND4",
-                Description: "User-defined field 4",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND4",
+                name: "User-defined field 4",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND5",
-                Description: "User-defined field 5",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND5",
+                name: "User-defined field 5",
+                type: FieldType.String,
+                defaultField: false),
         };
     }
 }

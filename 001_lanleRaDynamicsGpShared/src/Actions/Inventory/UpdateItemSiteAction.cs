@@ -20,10 +20,10 @@ public class UpdateItemSiteAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            Name: "taItemSite-update",
-            Description: "Update item site",
-            ActionType: ActionType.Update,
-            Entity: "iv-item");
+            action: "taItemSite-update",
+            name: "Update item site",
+            type: ActionType.Update,
+            entity: "iv-item");
     }
 
     /// <summary>
@@ -39,73 +39,73 @@ public class UpdateItemSiteAction : GpBaseAction
         return new List<FieldMetadata>
         {
             new FieldMetadata(
-                Name: "I_vITEMNMBR",
-                Description: "Item number",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vITEMNMBR",
+                name: "Item number",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vLOCNCODE",
-                Description: "Location code",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vLOCNCODE",
+                name: "Location code",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vBINNMBR",
-                Description: "Bin number",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vBINNMBR",
+                name: "Bin number",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vPRIMVNDR",
-                Description: "Primary vendor",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vPRIMVNDR",
+                name: "Primary vendor",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vLanded_Cost_Group_ID",
-                Description: "Landed cost group ID",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vLanded_Cost_Group_ID",
+                name: "Landed cost group ID",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vQTYRQSTN",
-                Description: "Qty requisitioned",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vQTYRQSTN",
+                name: "Qty requisitioned",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUpdateIfExists",
-                Description: "Update if exists",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vUpdateIfExists",
+                name: "Update if exists",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Create only"),
-                    new FieldListItemMetadata(Value: "1", Display: "Update if exists"),
-                    new FieldListItemMetadata(Value: "2", Display: "Create, do not update"),
+                    new FieldListItemMetadata(value: "0", label: "Create only"),
+                    new FieldListItemMetadata(value: "1", label: "Update if exists"),
+                    new FieldListItemMetadata(value: "2", label: "Create, do not update"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vUSRDEFND1",
-                Description: "User-defined field 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND1",
+                name: "User-defined field 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND2",
-                Description: "User-defined field 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND2",
+                name: "User-defined field 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND3",
-                Description: "User-defined field 3",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND3",
+                name: "User-defined field 3",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND4",
-                Description: "User-defined field 4",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND4",
+                name: "User-defined field 4",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND5",
-                Description: "User-defined field 5",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND5",
+                name: "User-defined field 5",
+                type: FieldType.String,
+                defaultField: false),
         };
     }
 }

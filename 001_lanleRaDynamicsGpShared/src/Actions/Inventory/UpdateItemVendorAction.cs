@@ -19,10 +19,10 @@ public class UpdateItemVendorAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            Name: "taCreateItemVendors-update",
-            Description: "Update item vendor",
-            ActionType: ActionType.Update,
-            Entity: "iv-item");
+            action: "taCreateItemVendors-update",
+            name: "Update item vendor",
+            type: ActionType.Update,
+            entity: "iv-item");
     }
 
     /// <summary>
@@ -38,141 +38,141 @@ public class UpdateItemVendorAction : GpBaseAction
         return new List<FieldMetadata>
         {
             new FieldMetadata(
-                Name: "I_vITEMNMBR",
-                Description: "Item number",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vITEMNMBR",
+                name: "Item number",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vVENDORID",
-                Description: "Vendor ID",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vVENDORID",
+                name: "Vendor ID",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vVNDITNUM",
-                Description: "Vendor item number",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vVNDITNUM",
+                name: "Vendor item number",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vQTYRQSTN",
-                Description: "Qty requisitioned",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vQTYRQSTN",
+                name: "Qty requisitioned",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vAVRGLDTM",
-                Description: "Average lead time",
-                FieldType: FieldType.Int,
-                Required: false),
+                field: "I_vAVRGLDTM",
+                name: "Average lead time",
+                type: FieldType.Int,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vNORCTITM",
-                Description: "Number of rcpts for item",
-                FieldType: FieldType.Int,
-                Required: false),
+                field: "I_vNORCTITM",
+                name: "Number of rcpts for item",
+                type: FieldType.Int,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vMINORQTY",
-                Description: "Minimum ord qty",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vMINORQTY",
+                name: "Minimum ord qty",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vMAXORDQTY",
-                Description: "Maximum ord qty",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vMAXORDQTY",
+                name: "Maximum ord qty",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vECORDQTY",
-                Description: "Economic ord qty",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vECORDQTY",
+                name: "Economic ord qty",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vVNDITDSC",
-                Description: "Vendor item description",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vVNDITDSC",
+                name: "Vendor item description",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vLast_Originating_Cost",
-                Description: "Last originating cost",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vLast_Originating_Cost",
+                name: "Last originating cost",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vLast_Currency_ID",
-                Description: "Last currency ID",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vLast_Currency_ID",
+                name: "Last currency ID",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vFREEONBOARD",
-                Description: "Free on board",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vFREEONBOARD",
+                name: "Free on board",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "1", Display: "None"),
-                    new FieldListItemMetadata(Value: "2", Display: "Origin"),
-                    new FieldListItemMetadata(Value: "3", Display: "Destination"),
+                    new FieldListItemMetadata(value: "1", label: "None"),
+                    new FieldListItemMetadata(value: "2", label: "Origin"),
+                    new FieldListItemMetadata(value: "3", label: "Destination"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vPRCHSUOM",
-                Description: "Purchasing u of m",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vPRCHSUOM",
+                name: "Purchasing u of m",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vPLANNINGLEADTIME",
-                Description: "Planning lead time",
-                FieldType: FieldType.Int,
-                Required: false),
+                field: "I_vPLANNINGLEADTIME",
+                name: "Planning lead time",
+                type: FieldType.Int,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vORDERMULTIPLE",
-                Description: "Order multiple",
-                FieldType: FieldType.Decimal,
-                Required: false),
+                field: "I_vORDERMULTIPLE",
+                name: "Order multiple",
+                type: FieldType.Decimal,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vMNFCTRITMNMBR",
-                Description: "Manufacture item number",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vMNFCTRITMNMBR",
+                name: "Manufacture item number",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUpdateIfExists",
-                Description: "Update if exists",
-                FieldType: FieldType.List,
-                Required: false)
+                field: "I_vUpdateIfExists",
+                name: "Update if exists",
+                type: FieldType.List,
+                defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
-                    new FieldListItemMetadata(Value: "0", Display: "Create only"),
-                    new FieldListItemMetadata(Value: "1", Display: "Update if exists"),
-                    new FieldListItemMetadata(Value: "2", Display: "Create, do not update"),
+                    new FieldListItemMetadata(value: "0", label: "Create only"),
+                    new FieldListItemMetadata(value: "1", label: "Update if exists"),
+                    new FieldListItemMetadata(value: "2", label: "Create, do not update"),
                 }
             },
             new FieldMetadata(
-                Name: "I_vRequesterTrx",
-                Description: "Requester transaction",
-                FieldType: FieldType.Bool,
-                Required: false),
+                field: "I_vRequesterTrx",
+                name: "Requester transaction",
+                type: FieldType.Bool,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND1",
-                Description: "User-defined field 1",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND1",
+                name: "User-defined field 1",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND2",
-                Description: "User-defined field 2",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND2",
+                name: "User-defined field 2",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND3",
-                Description: "User-defined field 3",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND3",
+                name: "User-defined field 3",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND4",
-                Description: "User-defined field 4",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND4",
+                name: "User-defined field 4",
+                type: FieldType.String,
+                defaultField: false),
             new FieldMetadata(
-                Name: "I_vUSRDEFND5",
-                Description: "User-defined field 5",
-                FieldType: FieldType.String,
-                Required: false),
+                field: "I_vUSRDEFND5",
+                name: "User-defined field 5",
+                type: FieldType.String,
+                defaultField: false),
         };
     }
 }

@@ -20,7 +20,7 @@ public class CreateDeductionAction : GpBaseAction
     /// </summary>
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
-        return new ActionMetadata("taCreateDeduction-create", "Create deduction", ActionType.Action, entityType: "deduction");
+        return new ActionMetadata("taCreateDeduction-create", "Create deduction", ActionType.Action, entity: "deduction");
     }
     
     /// <summary>

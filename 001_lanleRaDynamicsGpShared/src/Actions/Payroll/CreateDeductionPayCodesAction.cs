@@ -20,7 +20,7 @@ public class CreateDeductionPayCodesAction : GpBaseAction
     /// </summary>
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
-        return new ActionMetadata("taCreateDeductionBasedOnPayCodes", "Create deduction pay codes", ActionType.Action, entityType: "deduction");
+        return new ActionMetadata("taCreateDeductionBasedOnPayCodes", "Create deduction pay codes", ActionType.Action, entity: "deduction");
     }
     
     /// <summary>

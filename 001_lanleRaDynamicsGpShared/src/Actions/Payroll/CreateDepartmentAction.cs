@@ -16,7 +16,7 @@ public class CreateDepartmentAction : GpBaseAction
 {
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
-        return new ActionMetadata("taCreateDepartment-create", "Create department", ActionType.Action, entityType: "department");
+        return new ActionMetadata("taCreateDepartment-create", "Create department", ActionType.Action, entity: "department");
     }
     
     /// <summary>

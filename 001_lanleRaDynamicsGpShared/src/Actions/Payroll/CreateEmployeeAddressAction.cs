@@ -34,39 +34,39 @@ public class CreateEmployeeAddressAction : GpBaseAction
     {
         return new List<FieldMetadata>()
         {
-            new FieldMetadata(name: "I_vEMPLOYID", label: "Employee ID", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vADRSCODE", label: "Address code", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vADDRESS1", label: "Address 1", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vADDRESS2", label: "Address 2", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vADDRESS3", label: "Address 3", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vCITY", label: "City", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vSTATE", label: "State", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vZIPCODE", label: "Zip code", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vCOUNTY", label: "County", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vCOUNTRY", label: "Country", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vPHONE1", label: "Phone 1", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vPHONE2", label: "Phone 2", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vPHONE3", label: "Phone 3", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vFAX", label: "Fax", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vForeign_Address", label: "Foreign address", fieldType: FieldType.Boolean, required: false),
-            new FieldMetadata(name: "I_vForeign_StateProvince", label: "Foreign state or province", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vForeign_Postal_Code", label: "Foreign postal code", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vCCode", label: "Country code", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vUpdateIfExists", label: "Update if exists", fieldType: FieldType.List, required: false)
+            new FieldMetadata(field: "I_vEMPLOYID", name: "Employee ID", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vADRSCODE", name: "Address code", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vADDRESS1", name: "Address 1", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vADDRESS2", name: "Address 2", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vADDRESS3", name: "Address 3", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vCITY", name: "City", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vSTATE", name: "State", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vZIPCODE", name: "Zip code", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vCOUNTY", name: "County", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vCOUNTRY", name: "Country", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vPHONE1", name: "Phone 1", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vPHONE2", name: "Phone 2", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vPHONE3", name: "Phone 3", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vFAX", name: "Fax", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vForeign_Address", name: "Foreign address", type: FieldType.Boolean, defaultField: false),
+            new FieldMetadata(field: "I_vForeign_StateProvince", name: "Foreign state or province", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vForeign_Postal_Code", name: "Foreign postal code", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vCCode", name: "Country code", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vUpdateIfExists", name: "Update if exists", type: FieldType.List, defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>()
                 {
-                    new FieldListItemMetadata(value: "0", name: "Create only"),
-                    new FieldListItemMetadata(value: "1", name: "Update if exists"),
-                    new FieldListItemMetadata(value: "2", name: "Create, do not update")
+                    new FieldListItemMetadata(value: "0", label: "Create only"),
+                    new FieldListItemMetadata(value: "1", label: "Update if exists"),
+                    new FieldListItemMetadata(value: "2", label: "Create, do not update")
                 }
             },
-            new FieldMetadata(name: "I_vRequesterTrx", label: "Requester transaction", fieldType: FieldType.Boolean, required: false),
-            new FieldMetadata(name: "I_vUSRDEFND1", label: "User-defined field 1", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vUSRDEFND2", label: "User-defined field 2", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vUSRDEFND3", label: "User-defined field 3", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vUSRDEFND4", label: "User-defined field 4", fieldType: FieldType.String, required: false),
-            new FieldMetadata(name: "I_vUSRDEFND5", label: "User-defined field 5", fieldType: FieldType.String, required: false)
+            new FieldMetadata(field: "I_vRequesterTrx", name: "Requester transaction", type: FieldType.Boolean, defaultField: false),
+            new FieldMetadata(field: "I_vUSRDEFND1", name: "User-defined field 1", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vUSRDEFND2", name: "User-defined field 2", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vUSRDEFND3", name: "User-defined field 3", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vUSRDEFND4", name: "User-defined field 4", type: FieldType.String, defaultField: false),
+            new FieldMetadata(field: "I_vUSRDEFND5", name: "User-defined field 5", type: FieldType.String, defaultField: false)
         };
     }
 }

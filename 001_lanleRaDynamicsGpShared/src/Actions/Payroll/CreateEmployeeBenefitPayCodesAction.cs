@@ -19,7 +19,7 @@ public class CreateEmployeeBenefitPayCodesAction : GpBaseAction
     {
         // Shares parentId "upr-employee" with CreateEmployeeBenefitAction, so both appear under
         // the same entity.
-        return new ActionMetadata("taCreateEmployeeBenefitBasedOnPayDedCodes", "Create employee benefit pay codes", parentId: "upr-employee");
+        return new ActionMetadata("taCreateEmployeeBenefitBasedOnPayDedCodes", "Create employee benefit pay codes", route: "upr-employee");
     }
 
     /// <summary>
@@ -33,13 +33,13 @@ public class CreateEmployeeBenefitPayCodesAction : GpBaseAction
         {
             new FieldMetadata("I_vEMPLOYID", "Employee ID"),
             new FieldMetadata("I_vBENEFIT", "Benefit"),
-            new FieldMetadata("I_vBORCDTYP", "Based on record type", FieldType.Option, required: false) { ListItems = new List<FieldListItemMetadata>
+            new FieldMetadata("I_vBORCDTYP", "Based on record type", FieldType.Option, defaultField: false) { ListItems = new List<FieldListItemMetadata>
             {
                 new FieldListItemMetadata("1", "Pay codes"),
                 new FieldListItemMetadata("2", "Deductions")
             } },
             new FieldMetadata("I_vBSDONCDE", "Based on code"),
-            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, required: false),
+            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Boolean, defaultField: false),
             new FieldMetadata("I_vUSRDEFND1", "User-defined field 1"),
             new FieldMetadata("I_vUSRDEFND2", "User-defined field 2"),
             new FieldMetadata("I_vUSRDEFND3", "User-defined field 3"),

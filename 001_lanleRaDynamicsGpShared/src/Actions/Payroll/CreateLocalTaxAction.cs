@@ -3,7 +3,6 @@ using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.DynamicsGp.Shared.Tasks;
 using lanleRa.ConnectorLib;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Payroll;

@@ -21,7 +21,7 @@ public class UpdateBenefitAction : GpBaseAction
     {
         // The category string "benefit" mirrors the attribute; the display name is the only text
         // shown to users.
-        return new ActionMetadata("taCreateBenefit-update", "Update benefit", category: "benefit");
+        return new ActionMetadata("taCreateBenefit-update", "Update benefit", route: "benefit");
     }
 
     /// <summary>

@@ -18,7 +18,7 @@ public class UpdateDeductionAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         // The category "deduction" repeats the attribute's second argument.
-        return new ActionMetadata("taCreateDeduction-update", "Update deduction", category: "deduction");
+        return new ActionMetadata("taCreateDeduction-update", "Update deduction", route: "deduction");
     }
 
     public override async Task<List<FieldMetadata>> GetFields(MetadataRequest request)

@@ -17,7 +17,7 @@ public class UpdateDepartmentAction : GpBaseAction
     /// </summary>
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
-        return new ActionMetadata("taCreateDepartment-update", "Update department", category: "department");
+        return new ActionMetadata("taCreateDepartment-update", "Update department", route: "department");
     }
 
     /// <summary>

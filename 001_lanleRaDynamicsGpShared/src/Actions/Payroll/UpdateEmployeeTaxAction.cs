@@ -1,20 +1,13 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using lanleRa.ConnectorLib.Connector;
-using lanleRa.ConnectorLib.Extensions;
-using lanleRa.ConnectorLib.Gp;
-using lanleRa.ConnectorLib.Response;
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.ConnectorLib.Validation;
-using lanleRa.ConnectorLib.XmlWriter;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Extensions;
 using lanleRa.Microservice.Shared.Helpers;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 using Microsoft.Extensions.Logging;
-using lanleRa.ConnectorLib.Connector.Microsoft;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Payroll
 {

@@ -1,14 +1,7 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
 using System.Xml.Serialization;
-using lanleRa.ConnectorLib.Connector;
-using lanleRa.ConnectorLib.Connector.Microsoft;
-using lanleRa.ConnectorLib.Extensions;
-using lanleRa.ConnectorLib.Gp;
-using lanleRa.ConnectorLib.Response;
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.ConnectorLib.Validation;
-using lanleRa.ConnectorLib.XmlWriter;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Extensions;
 using lanleRa.Microservice.Shared.Helpers;

@@ -1,8 +1,4 @@
-using lanleRa.ConnectorLib.CommonResponse;
-using lanleRa.ConnectorLib.Interfaces.Inventory;
-using lanleRa.ConnectorLib.Interfaces.Payroll;
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.Microservice.Shared.Error;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 using lanleRa.DynamicsGp.Shared;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using lanleRa.ConnectorLib.Base;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;

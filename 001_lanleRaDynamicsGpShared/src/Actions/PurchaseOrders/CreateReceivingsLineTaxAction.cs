@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Threading.Tasks;
-using lanleRa.ConnectorLib.Core.Models;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Extensions;

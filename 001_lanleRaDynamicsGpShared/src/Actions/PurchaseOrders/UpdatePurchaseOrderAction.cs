@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using System.Threading.Tasks;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.Microservice.Shared.GlobalExceptions;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 

@@ -41,14 +41,14 @@ public class UpdatePaVendorAction : GpBaseAction {
         // used by the other two vendor actions.
         return new List<FieldMetadata>
         {
-            new FieldMetadata { FieldId = "I_vVENDORID", Name = "Vendor ID", FieldType = FieldType.String },
+            new FieldMetadata { FieldId = "I_vVENDORID", Name = "Vendor ID", Type = nameof(FieldType.String) },
 
-            new FieldMetadata { FieldId = "I_vVNDCLSID", Name = "Vendor class ID", FieldType = FieldType.String },
+            new FieldMetadata { FieldId = "I_vVNDCLSID", Name = "Vendor class ID", Type = nameof(FieldType.String) },
 
-            new FieldMetadata { FieldId = "I_vPAddlDefpoformatouse", Name = "Default PO format", FieldType = FieldType.Integer },
-            new FieldMetadata { FieldId = "I_vPAUnit_of_Measure", Name = "PA unit of measure", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vPAUNITCOST", Name = "PA unit costs", FieldType = FieldType.Decimal },
-            new FieldMetadata { FieldId = "I_vPATMProfitType", Name = "Project account profit type--tm", FieldType = FieldType.Choice, ListItems = new List<FieldListItemMetadata>
+            new FieldMetadata { FieldId = "I_vPAddlDefpoformatouse", Name = "Default PO format", Type = nameof(FieldType.Integer) },
+            new FieldMetadata { FieldId = "I_vPAUnit_of_Measure", Name = "PA unit of measure", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vPAUNITCOST", Name = "PA unit costs", Type = nameof(FieldType.Decimal) },
+            new FieldMetadata { FieldId = "I_vPATMProfitType", Name = "Project account profit type--tm", Type = nameof(FieldType.Choice), ListItems = new List<FieldListItemMetadata>
                 {
                     new FieldListItemMetadata { Id = "1", Name = "Billing rate"  },
                     
@@ -57,9 +57,9 @@ public class UpdatePaVendorAction : GpBaseAction {
                     new FieldListItemMetadata { Id = "8", Name = "None"  }
                     
                 } },
-            new FieldMetadata { FieldId = "I_vPATMProfitAmount", Name = "Project account profit amount--tm", FieldType = FieldType.Decimal },
-            new FieldMetadata { FieldId = "I_vPATMProfitPercent", Name = "Project account profit percent--tm", FieldType = FieldType.Decimal },
-            new FieldMetadata { FieldId = "I_vPAFFProfitType", Name = "Project account profit type--ff", FieldType = FieldType.Choice, ListItems = new List<FieldListItemMetadata>
+            new FieldMetadata { FieldId = "I_vPATMProfitAmount", Name = "Project account profit amount--tm", Type = nameof(FieldType.Decimal) },
+            new FieldMetadata { FieldId = "I_vPATMProfitPercent", Name = "Project account profit percent--tm", Type = nameof(FieldType.Decimal) },
+            new FieldMetadata { FieldId = "I_vPAFFProfitType", Name = "Project account profit type--ff", Type = nameof(FieldType.Choice), ListItems = new List<FieldListItemMetadata>
                 {
                     new FieldListItemMetadata { Id = "3", Name = "Profit fixed"  },
                     
@@ -70,14 +70,14 @@ public class UpdatePaVendorAction : GpBaseAction {
                     new FieldListItemMetadata { Id = "8", Name = "None"  }
                     
                 } },
-            new FieldMetadata { FieldId = "I_vPAFFProfitAmount", Name = "Project account profit amount--ff", FieldType = FieldType.Decimal },
-            new FieldMetadata { FieldId = "I_vPAFFProfitPercent", Name = "Project account profit percent--ff", FieldType = FieldType.Decimal },
-            new FieldMetadata { FieldId = "I_vPAProfit_Type__CP", Name = "Profit type", FieldType = FieldType.Integer },
-            new FieldMetadata { FieldId = "I_vPAProfitAmountCP", Name = "Project account profit amount--cp", FieldType = FieldType.Decimal },
-            new FieldMetadata { FieldId = "I_vPAProfitPercentCP", Name = "Project account profit percent--cp", FieldType = FieldType.Decimal },
-            new FieldMetadata { FieldId = "I_vPAUD1", Name = "PA user defined 1", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vPAUD2", Name = "PA user defined 2", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUpdateIfExists", Name = "Update if exists", FieldType = FieldType.Choice, ListItems = new List<FieldListItemMetadata>
+            new FieldMetadata { FieldId = "I_vPAFFProfitAmount", Name = "Project account profit amount--ff", Type = nameof(FieldType.Decimal) },
+            new FieldMetadata { FieldId = "I_vPAFFProfitPercent", Name = "Project account profit percent--ff", Type = nameof(FieldType.Decimal) },
+            new FieldMetadata { FieldId = "I_vPAProfit_Type__CP", Name = "Profit type", Type = nameof(FieldType.Integer) },
+            new FieldMetadata { FieldId = "I_vPAProfitAmountCP", Name = "Project account profit amount--cp", Type = nameof(FieldType.Decimal) },
+            new FieldMetadata { FieldId = "I_vPAProfitPercentCP", Name = "Project account profit percent--cp", Type = nameof(FieldType.Decimal) },
+            new FieldMetadata { FieldId = "I_vPAUD1", Name = "PA user defined 1", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vPAUD2", Name = "PA user defined 2", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUpdateIfExists", Name = "Update if exists", Type = nameof(FieldType.Choice), ListItems = new List<FieldListItemMetadata>
                 {
                     new FieldListItemMetadata { Id = "0", Name = "Create only"  },
                     

@@ -38,25 +38,25 @@ public class UpdateVendorAddressAction : GpBaseAction {
         // A new list is built on each call, with no shared state between requests.
         return new List<FieldMetadata>
         {
-            new FieldMetadata { FieldId = "I_vVENDORID", Name = "Vendor ID", FieldType = FieldType.String },
+            new FieldMetadata { FieldId = "I_vVENDORID", Name = "Vendor ID", Type = nameof(FieldType.String) },
 
-            new FieldMetadata { FieldId = "I_vADRSCODE", Name = "Address code", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUPSZONE", Name = "UPS zone", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vSHIPMTHD", Name = "Shipping method", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vTAXSCHID", Name = "Tax schedule ID", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vVNDCNTCT", Name = "Vendor contact", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vADDRESS1", Name = "Address 1", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vADDRESS2", Name = "Address 2", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vADDRESS3", Name = "Address 3", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vCOUNTRY", Name = "Country", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vCITY", Name = "City", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vSTATE", Name = "State", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vZIPCODE", Name = "Zip code", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vPHNUMBR1", Name = "Phone number 1", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vPHNUMBR2", Name = "Phone number 2", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vPHNUMBR3", Name = "Phone 3", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vFAXNUMBR", Name = "Fax number", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUpdateIfExists", Name = "Update if exists", FieldType = FieldType.Choice, ListItems = new List<FieldListItemMetadata>
+            new FieldMetadata { FieldId = "I_vADRSCODE", Name = "Address code", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUPSZONE", Name = "UPS zone", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vSHIPMTHD", Name = "Shipping method", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vTAXSCHID", Name = "Tax schedule ID", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vVNDCNTCT", Name = "Vendor contact", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vADDRESS1", Name = "Address 1", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vADDRESS2", Name = "Address 2", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vADDRESS3", Name = "Address 3", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vCOUNTRY", Name = "Country", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vCITY", Name = "City", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vSTATE", Name = "State", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vZIPCODE", Name = "Zip code", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vPHNUMBR1", Name = "Phone number 1", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vPHNUMBR2", Name = "Phone number 2", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vPHNUMBR3", Name = "Phone 3", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vFAXNUMBR", Name = "Fax number", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUpdateIfExists", Name = "Update if exists", Type = nameof(FieldType.Choice), ListItems = new List<FieldListItemMetadata>
                 {
                     new FieldListItemMetadata { Id = "0", Name = "Create only"  },
                     
@@ -65,13 +65,13 @@ public class UpdateVendorAddressAction : GpBaseAction {
                     new FieldListItemMetadata { Id = "2", Name = "Create, do not update"  }
                     
                 } },
-            new FieldMetadata { FieldId = "I_vRequesterTrx", Name = "Requester transaction", FieldType = FieldType.Boolean },
-            new FieldMetadata { FieldId = "I_vCCode", Name = "Country code", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUSRDEFND1", Name = "User-defined field 1", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUSRDEFND2", Name = "User-defined field 2", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUSRDEFND3", Name = "User-defined field 3", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUSRDEFND4", Name = "User-defined field 4", FieldType = FieldType.String },
-            new FieldMetadata { FieldId = "I_vUSRDEFND5", Name = "User-defined field 5", FieldType = FieldType.String }
+            new FieldMetadata { FieldId = "I_vRequesterTrx", Name = "Requester transaction", Type = nameof(FieldType.Boolean) },
+            new FieldMetadata { FieldId = "I_vCCode", Name = "Country code", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUSRDEFND1", Name = "User-defined field 1", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUSRDEFND2", Name = "User-defined field 2", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUSRDEFND3", Name = "User-defined field 3", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUSRDEFND4", Name = "User-defined field 4", Type = nameof(FieldType.String) },
+            new FieldMetadata { FieldId = "I_vUSRDEFND5", Name = "User-defined field 5", Type = nameof(FieldType.String) }
         };
     }
 }

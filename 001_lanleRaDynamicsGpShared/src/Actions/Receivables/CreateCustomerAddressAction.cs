@@ -1,6 +1,5 @@
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.Microservice.Shared.Interfaces;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 
@@ -20,10 +19,10 @@ public class CreateCustomerAddressAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            ActionId: "taCreateCustomerAddress-create",
-            Name: "Create customer address",
-            ActionType: ActionType.Create,
-            EntityId: "rm-customer");
+            action: "taCreateCustomerAddress-create",
+            name: "Create customer address",
+            type: ActionType.Create,
+            entity: "rm-customer");
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.Microservice.Shared.Interfaces;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 
@@ -20,10 +19,10 @@ public class CreateCustomerClassAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            ActionId: "taCreateCustomerClass",
-            Name: "Create customer class",
-            ActionType: ActionType.Create,
-            EntityId: "customer-class");
+            action: "taCreateCustomerClass",
+            name: "Create customer class",
+            type: ActionType.Create,
+            entity: "customer-class");
     }
 
     /// <summary>

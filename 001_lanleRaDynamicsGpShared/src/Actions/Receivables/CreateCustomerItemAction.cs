@@ -1,6 +1,5 @@
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.Microservice.Shared.Interfaces;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 
@@ -20,10 +19,10 @@ public class CreateCustomerItemAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            ActionId: "taCreateCustomerItems",
-            Name: "Create customer item",
-            ActionType: ActionType.Create,
-            EntityId: "rm-customer");
+            action: "taCreateCustomerItems",
+            name: "Create customer item",
+            type: ActionType.Create,
+            entity: "rm-customer");
     }
 
     /// <summary>

@@ -1,6 +1,5 @@
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.Microservice.Shared.Interfaces;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
 
@@ -19,10 +18,10 @@ public class CreateParentIdAction : GpBaseAction
     public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
     {
         return new ActionMetadata(
-            ActionId: "taCreateParentID-create",
-            Name: "Create parent id",
-            ActionType: ActionType.Create,
-            EntityId: "rm-customer");
+            action: "taCreateParentID-create",
+            name: "Create parent id",
+            type: ActionType.Create,
+            entity: "rm-customer");
     }
 
     /// <summary>

@@ -32,9 +32,9 @@ public class CreateReceivablesTransactionTaxAction : GpBaseAction
         // callers must send.
         return new List<FieldMetadata>
         {
-            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, required: false),
-            new FieldMetadata("I_vDOCNUMBR", "Document number", FieldType.String, required: false),
-            new FieldMetadata("I_vRMDTYPAL", "RM document type-all", FieldType.Enum, required: false)
+            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vDOCNUMBR", "Document number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vRMDTYPAL", "RM document type-all", FieldType.Enum, defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
@@ -44,23 +44,23 @@ public class CreateReceivablesTransactionTaxAction : GpBaseAction
                     new FieldListItemMetadata("8", "Returns")
                 }
             },
-            new FieldMetadata("I_vBACHNUMB", "Batch number", FieldType.String, required: false),
-            new FieldMetadata("I_vTAXDTLID", "Tax detail ID", FieldType.String, required: false),
-            new FieldMetadata("I_vTAXAMNT", "Tax amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vSTAXAMNT", "Sales tax amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vFRTTXAMT", "Freight tax amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vMSCTXAMT", "Misc tax amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vTAXDTSLS", "Tax detail total sales", FieldType.Number, required: false),
-            new FieldMetadata("I_vSEQNUMBR", "Sequence number", FieldType.Int, required: false),
-            new FieldMetadata("I_vACTINDX", "Account index", FieldType.Int, required: false),
-            new FieldMetadata("I_vACTNUMST", "Account number string", FieldType.String, required: false),
-            new FieldMetadata("I_vTDTTXSLS", "Tax detail total taxable sales", FieldType.Number, required: false),
-            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, required: false),
-            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, required: false)
+            new FieldMetadata("I_vBACHNUMB", "Batch number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vTAXDTLID", "Tax detail ID", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vTAXAMNT", "Tax amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vSTAXAMNT", "Sales tax amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vFRTTXAMT", "Freight tax amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vMSCTXAMT", "Misc tax amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vTAXDTSLS", "Tax detail total sales", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vSEQNUMBR", "Sequence number", FieldType.Int, defaultField: false),
+            new FieldMetadata("I_vACTINDX", "Account index", FieldType.Int, defaultField: false),
+            new FieldMetadata("I_vACTNUMST", "Account number string", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vTDTTXSLS", "Tax detail total taxable sales", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
         };
     }
 }

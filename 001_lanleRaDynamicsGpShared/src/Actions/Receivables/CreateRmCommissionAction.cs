@@ -29,7 +29,7 @@ public class CreateRmCommissionAction : GpBaseAction
     {
         return new List<FieldMetadata>
         {
-            new FieldMetadata("I_vRMDTYPAL", "RM document type-all", FieldType.Enum, required: false)
+            new FieldMetadata("I_vRMDTYPAL", "RM document type-all", FieldType.Enum, defaultField: false)
             {
                 // Offers the same four document type codes as the tax and distribution actions. If
                 // a code is added or removed, all three lists need the same change to stay
@@ -42,21 +42,21 @@ public class CreateRmCommissionAction : GpBaseAction
                     new FieldListItemMetadata("8", "Returns")
                 }
             },
-            new FieldMetadata("I_vDOCNUMBR", "Document number", FieldType.String, required: false),
-            new FieldMetadata("I_vSEQNUMBR", "Sequence number", FieldType.Int, required: false),
-            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, required: false),
-            new FieldMetadata("I_vSLPRSNID", "Salesperson ID", FieldType.String, required: false),
-            new FieldMetadata("I_vSALSTERR", "Sales territory", FieldType.String, required: false),
-            new FieldMetadata("I_vCOMPRCNT", "Commission percent", FieldType.Number, required: false),
-            new FieldMetadata("I_vCOMDLRAM", "Commission dollar amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vDOCAMNT", "Document amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vPRCTOSAL", "Percent of sale", FieldType.Number, required: false),
-            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, required: false),
-            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, required: false)
+            new FieldMetadata("I_vDOCNUMBR", "Document number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSEQNUMBR", "Sequence number", FieldType.Int, defaultField: false),
+            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSLPRSNID", "Salesperson ID", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSALSTERR", "Sales territory", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vCOMPRCNT", "Commission percent", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vCOMDLRAM", "Commission dollar amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vDOCAMNT", "Document amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vPRCTOSAL", "Percent of sale", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
         };
     }
 }

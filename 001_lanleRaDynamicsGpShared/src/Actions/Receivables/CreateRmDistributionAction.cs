@@ -28,7 +28,7 @@ public class CreateRmDistributionAction : GpBaseAction
     {
         return new List<FieldMetadata>
         {
-            new FieldMetadata("I_vRMDTYPAL", "RM document type-all", FieldType.Enum, required: false)
+            new FieldMetadata("I_vRMDTYPAL", "RM document type-all", FieldType.Enum, defaultField: false)
             {
                 // Document type codes are not contiguous (1, 3, 5, 8). Callers send the code
                 // string, not the label, so the codes must stay as written.
@@ -40,10 +40,10 @@ public class CreateRmDistributionAction : GpBaseAction
                     new FieldListItemMetadata("8", "Returns")
                 }
             },
-            new FieldMetadata("I_vDOCNUMBR", "Document number", FieldType.String, required: false),
-            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, required: false),
-            new FieldMetadata("I_vSEQNUMBR", "Sequence number", FieldType.Int, required: false),
-            new FieldMetadata("I_vDISTTYPE", "Distribution type", FieldType.Enum, required: false)
+            new FieldMetadata("I_vDOCNUMBR", "Document number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSEQNUMBR", "Sequence number", FieldType.Int, defaultField: false),
+            new FieldMetadata("I_vDISTTYPE", "Distribution type", FieldType.Enum, defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
@@ -66,16 +66,16 @@ public class CreateRmDistributionAction : GpBaseAction
                     new FieldListItemMetadata("20", "Unbilled project")
                 }
             },
-            new FieldMetadata("I_vDistRef", "Distribution reference", FieldType.String, required: false),
-            new FieldMetadata("I_vDSTINDX", "Distribution account index", FieldType.Int, required: false),
-            new FieldMetadata("I_vACTNUMST", "Account number string", FieldType.String, required: false),
-            new FieldMetadata("I_vDEBITAMT", "Debit amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vCRDTAMNT", "Credit amount", FieldType.Number, required: false),
-            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, required: false)
+            new FieldMetadata("I_vDistRef", "Distribution reference", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vDSTINDX", "Distribution account index", FieldType.Int, defaultField: false),
+            new FieldMetadata("I_vACTNUMST", "Account number string", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vDEBITAMT", "Debit amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vCRDTAMNT", "Credit amount", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
         };
     }
 }

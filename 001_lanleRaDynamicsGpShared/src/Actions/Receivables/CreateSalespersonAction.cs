@@ -30,25 +30,25 @@ public class CreateSalespersonAction : GpBaseAction
         // flags. Callers therefore send a code string for it.
         return new List<FieldMetadata>
         {
-            new FieldMetadata("I_vSLPRSNID", "Salesperson ID", FieldType.String, required: false),
-            new FieldMetadata("I_vSALSTERR", "Sales territory", FieldType.String, required: false),
-            new FieldMetadata("I_vEMPLOYID", "Employee ID", FieldType.String, required: false),
-            new FieldMetadata("I_vVENDORID", "Vendor ID", FieldType.String, required: false),
-            new FieldMetadata("I_vSLPRSNFN", "Salespersons first name", FieldType.String, required: false),
-            new FieldMetadata("I_vSPRSNSMN", "Salespersons middle name", FieldType.String, required: false),
-            new FieldMetadata("I_vSPRSNSLN", "Salespersons last name", FieldType.String, required: false),
-            new FieldMetadata("I_vADDRESS1", "Address 1", FieldType.String, required: false),
-            new FieldMetadata("I_vADDRESS2", "Address 2", FieldType.String, required: false),
-            new FieldMetadata("I_vADDRESS3", "Address 3", FieldType.String, required: false),
-            new FieldMetadata("I_vCITY", "City", FieldType.String, required: false),
-            new FieldMetadata("I_vSTATE", "State", FieldType.String, required: false),
-            new FieldMetadata("I_vZIP", "Zip", FieldType.String, required: false),
-            new FieldMetadata("I_vCOUNTRY", "Country", FieldType.String, required: false),
-            new FieldMetadata("I_vPHONE1", "Phone 1", FieldType.String, required: false),
-            new FieldMetadata("I_vPHONE2", "Phone 2", FieldType.String, required: false),
-            new FieldMetadata("I_vPHONE3", "Phone 3", FieldType.String, required: false),
-            new FieldMetadata("I_vFAX", "Fax", FieldType.String, required: false),
-            new FieldMetadata("I_vINACTIVE", "Inactive", FieldType.Enum, required: false)
+            new FieldMetadata("I_vSLPRSNID", "Salesperson ID", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSALSTERR", "Sales territory", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vEMPLOYID", "Employee ID", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vVENDORID", "Vendor ID", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSLPRSNFN", "Salespersons first name", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSPRSNSMN", "Salespersons middle name", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSPRSNSLN", "Salespersons last name", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vADDRESS1", "Address 1", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vADDRESS2", "Address 2", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vADDRESS3", "Address 3", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vCITY", "City", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vSTATE", "State", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vZIP", "Zip", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vCOUNTRY", "Country", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vPHONE1", "Phone 1", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vPHONE2", "Phone 2", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vPHONE3", "Phone 3", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vFAX", "Fax", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vINACTIVE", "Inactive", FieldType.Enum, defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
@@ -56,24 +56,24 @@ public class CreateSalespersonAction : GpBaseAction
                     new FieldListItemMetadata("1", "Inactive")
                 }
             },
-            new FieldMetadata("I_vCOMMCODE", "Commission code", FieldType.String, required: false),
-            new FieldMetadata("I_vCOMPRCNT", "Commission percent", FieldType.Number, required: false),
-            new FieldMetadata("I_vSTDCPRCT", "Standard commission percent", FieldType.Number, required: false),
-            new FieldMetadata("I_vCOMAPPTO", "Commission applied to", FieldType.Int, required: false),
-            new FieldMetadata("I_vCOSTTODT", "Cost to date", FieldType.Number, required: false),
-            new FieldMetadata("I_vCSTLSTYR", "Cost last year", FieldType.Number, required: false),
-            new FieldMetadata("I_vTTLCOMTD", "Total commissions to date", FieldType.Number, required: false),
-            new FieldMetadata("I_vTTLCOMLY", "Total commissions last year", FieldType.Number, required: false),
-            new FieldMetadata("I_vCOMSLTDT", "Commissioned sales to date", FieldType.Number, required: false),
-            new FieldMetadata("I_vCOMSLLYR", "Commissioned sales last year", FieldType.Number, required: false),
-            new FieldMetadata("I_vNCOMSLTD", "Non-commissioned sales to date", FieldType.Number, required: false),
-            new FieldMetadata("I_vNCOMSLYR", "Non-commissioned sales last year", FieldType.Number, required: false),
-            new FieldMetadata("I_vKPCALHST", "Keep calendar history", FieldType.Bool, required: false),
-            new FieldMetadata("I_vKPERHIST", "Keep period history", FieldType.Bool, required: false),
-            new FieldMetadata("I_vMODIFDT", "Modified date", FieldType.Timestamp, required: false),
-            new FieldMetadata("I_vCREATDDT", "Created date", FieldType.Timestamp, required: false),
-            new FieldMetadata("I_vCOMMDEST", "Commission destination", FieldType.Int, required: false),
-            new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Enum, required: false)
+            new FieldMetadata("I_vCOMMCODE", "Commission code", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vCOMPRCNT", "Commission percent", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vSTDCPRCT", "Standard commission percent", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vCOMAPPTO", "Commission applied to", FieldType.Int, defaultField: false),
+            new FieldMetadata("I_vCOSTTODT", "Cost to date", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vCSTLSTYR", "Cost last year", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vTTLCOMTD", "Total commissions to date", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vTTLCOMLY", "Total commissions last year", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vCOMSLTDT", "Commissioned sales to date", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vCOMSLLYR", "Commissioned sales last year", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vNCOMSLTD", "Non-commissioned sales to date", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vNCOMSLYR", "Non-commissioned sales last year", FieldType.Number, defaultField: false),
+            new FieldMetadata("I_vKPCALHST", "Keep calendar history", FieldType.Bool, defaultField: false),
+            new FieldMetadata("I_vKPERHIST", "Keep period history", FieldType.Bool, defaultField: false),
+            new FieldMetadata("I_vMODIFDT", "Modified date", FieldType.Timestamp, defaultField: false),
+            new FieldMetadata("I_vCREATDDT", "Created date", FieldType.Timestamp, defaultField: false),
+            new FieldMetadata("I_vCOMMDEST", "Commission destination", FieldType.Int, defaultField: false),
+            new FieldMetadata("I_vUpdateIfExists", "Update if exists", FieldType.Enum, defaultField: false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
@@ -82,12 +82,12 @@ public class CreateSalespersonAction : GpBaseAction
                     new FieldListItemMetadata("2", "Create, do not update")
                 }
             },
-            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, required: false),
-            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, required: false)
+            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
         };
     }
 }

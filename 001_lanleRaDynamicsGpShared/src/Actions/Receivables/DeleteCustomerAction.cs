@@ -27,13 +27,13 @@ public class DeleteCustomerAction : GpBaseAction
     {
         return new List<FieldMetadata>
         {
-            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, required: false),
-            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, required: false),
-            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, required: false),
-            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, required: false)
+            new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vRequesterTrx", "Requester transaction", FieldType.Bool, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND1", "User-defined field 1", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND2", "User-defined field 2", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND3", "User-defined field 3", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND4", "User-defined field 4", FieldType.String, defaultField: false),
+            new FieldMetadata("I_vUSRDEFND5", "User-defined field 5", FieldType.String, defaultField: false)
         };
     }
 }

@@ -1,5 +1,3 @@
-using lanleRa.ConnectorLib.Interfaces;
-using lanleRa.ConnectorLib.Results;
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Response;
 using lanleRa.Microservice.Shared.Enums;

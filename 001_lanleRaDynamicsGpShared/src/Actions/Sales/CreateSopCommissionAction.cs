@@ -1,7 +1,6 @@
 using lanleRa.ConnectorLib.Routing;
 using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
-using lanleRa.Microservice.Shared.Response.Core;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -69,7 +69,7 @@ internal static class DesignerDefinition
                 toTable = new TableMetadata(to)
                 {
                     JoinToTable = fromBrackets,
-                    JoinMethod = JoinMethod.Equality
+                    JoinMethod = JoinMethod.Inner
                 };
                 tables.Add(toTable);
             }

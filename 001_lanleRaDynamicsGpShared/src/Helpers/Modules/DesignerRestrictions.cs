@@ -62,7 +62,7 @@ internal static class DesignerRestrictions
         }
         models.Add(new QueryRestrictionModel
         {
-            Type = RestrictionType.Equality,
+            Type = RestrictionType.Equals,
             Field = new QueryFieldModel { TableName = table, Name = column, Type = type },
             Value = new QueryRestrictionValueModel(value)
         });

@@ -1,5 +1,4 @@
 using lanleRa.DynamicsGp.Shared.Models;
-using lanleRa.Microservice.Shared.Database;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Query;
 using lanleRa.Microservice.Shared.Response;
@@ -220,7 +219,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
                         table.JoinToTable = $"T{linkToTable}";
                         // Link_Method 1 means a left join, and any other value gives an inner
                         // join.
-                        table.JoinMethod = int.Parse(row["Link_Method"].ToString()) == 1 ? JoinMethod.LeftJoin : JoinMethod.Inner;
+                        table.JoinMethod = int.Parse(row["Link_Method"].ToString()) == 1 ? JoinMethod.Left : JoinMethod.Inner;
 
                         // The arguments are passed as (linkToTable, tableNumber), so AddJoinFields
                         // reads the From side from this table and the To side from the linked
@@ -1476,7 +1475,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
             //Set the first one to the root conjunctive type
             if (items.Count > 0)
             {
-                items[0].Conjunctive = RestrictionConjunctive.Root;
+                items[0].Conjunctive = RestrictionConjunctive.None;
             }
 
             return items;
@@ -1488,15 +1487,15 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
             {
                 //Less Than Or Equal To
                 case 1:
-                    return RestrictionType.LessOrEqual;
+                    return RestrictionType.LessThanOrEqualTo;
 
                 //Greater Than Or Equal To
                 case 2:
-                    return RestrictionType.GreaterOrEqual;
+                    return RestrictionType.GreaterThanOrEqualTo;
 
                 //Not Equal To
                 case 3:
-                    return RestrictionType.Unequal;
+                    return RestrictionType.DoesNotEqual;
 
                 //Between
                 case 4:
@@ -1504,15 +1503,15 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
 
                 //Equal
                 case 5:
-                    return RestrictionType.Equal;
+                    return RestrictionType.Equals;
 
                 //Less Than
                 case 6:
-                    return RestrictionType.Less;
+                    return RestrictionType.LessThan;
 
                 //Greater Than
                 case 7:
-                    return RestrictionType.Greater;
+                    return RestrictionType.GreaterThan;
 
                 //Contains
                 case 8:
@@ -1520,7 +1519,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
 
                 //Begins With
                 case 9:
-                    return RestrictionType.BeginsWith;
+                    return RestrictionType.StartsWith;
 
                 //Does Not Contain
                 case 10:
@@ -1532,7 +1531,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
 
                 //End With
                 case 12:
-                    return RestrictionType.EndWith;
+                    return RestrictionType.EndsWith;
 
                 //One Of
                 case 13:
@@ -1545,7 +1544,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
                 //General
                 default:
                     // Codes not listed here, including 14 and 15, fall back to greater-or-equal.
-                    return RestrictionType.GreaterOrEqual;
+                    return RestrictionType.GreaterThanOrEqualTo;
             }
         }
 
@@ -1590,7 +1589,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
                 // columns. Any other amount is a relative-date code.
                 if (fieldType == FieldType.StandardDate && value.ToAmount != decimal.One)
                 {
-                    restrictionValue.Type = RestrictionValueType.Date;
+                    restrictionValue.Type = RestrictionValueType.DateTimeValue;
                     restrictionValue.DateValue = GetRestrictionDateValue((int)value.ToAmount);
                 }
                 else
@@ -1603,7 +1602,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
             {
                 if (fieldType == FieldType.StandardDate && value.FromAmount != decimal.One)
                 {
-                    restrictionValue.Type = RestrictionValueType.Date;
+                    restrictionValue.Type = RestrictionValueType.DateTimeValue;
                     restrictionValue.DateValue = GetRestrictionDateValue((int)value.FromAmount);
                 }
                 else

@@ -19,7 +19,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
             return new ActionDefinition
             {
                 Script = ModuleHelper.GetNoteActionScript(
-                    key: "PA00701",
+                    table: "PA00701",
                     keyFields: new List<string> { "PAEQUIPTID" },
                     noteIndexField: "PANOTEINDEX"),
                 Type = ActionDefinition.ActionType.Script

@@ -20,10 +20,10 @@ public sealed class PaEquipmentLogAddAction : GpCompositeAction
         // ActionId and EntityName must match the EntityAction attribute on this class, or routing
         // and metadata will disagree.
         return Task.FromResult(new ActionMetadata(
-            ActionId: "pa-equipment-log-add",
-            Name: "Add equipment log",
-            ActionType: ActionType.CreateOrUpdate,
-            EntityName: "pa-equipment-log"));
+            action: "pa-equipment-log-add",
+            name: "Add equipment log",
+            type: ActionType.CreateOrUpdate,
+            entity: "pa-equipment-log"));
     }
 
     /// <summary>

@@ -34,7 +34,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
             return new ActionDefinition
             {
                 Script = ModuleHelper.GetNoteActionScript(
-                    key: "",
+                    table: "",
                     keyFields: new List<string> { "PAEQLTRX", "PAEQLOGNO" },
                     noteIndexField: "NOTEINDX"),
                 Type = ActionDefinition.ActionType.Script

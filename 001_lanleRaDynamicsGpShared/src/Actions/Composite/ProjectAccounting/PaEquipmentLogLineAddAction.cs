@@ -20,10 +20,10 @@ public sealed class PaEquipmentLogLineAddAction : GpCompositeAction
         // ActionId and EntityName must match the EntityAction attribute on this class, or routing
         // and metadata will disagree.
         return Task.FromResult(new ActionMetadata(
-            ActionId: "pa-equipment-log-line-add",
-            Name: "Add equipment log line",
-            ActionType: ActionType.CreateOrUpdate,
-            EntityName: "pa-equipment-log-line"));
+            action: "pa-equipment-log-line-add",
+            name: "Add equipment log line",
+            type: ActionType.CreateOrUpdate,
+            entity: "pa-equipment-log-line"));
     }
 
     /// <summary>

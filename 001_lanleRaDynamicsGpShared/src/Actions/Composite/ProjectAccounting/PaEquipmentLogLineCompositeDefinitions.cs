@@ -39,7 +39,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
             return new ActionDefinition
             {
                 Script = ModuleHelper.GetNoteActionScript(
-                    key: "PA10101",
+                    table: "PA10101",
                     keyFields: new List<string> { "PAEQLTRX", "PAEQLOGNO", "LNITMSEQ" },
                     noteIndexField: "PAbillnoteidx"),
                 Type = ActionDefinition.ActionType.Script

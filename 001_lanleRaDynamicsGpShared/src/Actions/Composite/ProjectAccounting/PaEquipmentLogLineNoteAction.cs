@@ -19,10 +19,10 @@ public sealed class PaEquipmentLogLineNoteAction : GpCompositeAction
     {
         // UpdateNote marks this as a note action on an existing line rather than a create.
         return Task.FromResult(new ActionMetadata(
-            ActionId: "pa-equipment-log-line-note",
-            Name: "Add/update equipment log line note",
-            ActionType: ActionType.UpdateNote,
-            EntityName: "pa-equipment-log-line"));
+            action: "pa-equipment-log-line-note",
+            name: "Add/update equipment log line note",
+            type: ActionType.UpdateNote,
+            entity: "pa-equipment-log-line"));
     }
 
     /// <summary>

@@ -19,10 +19,10 @@ public sealed class PaEquipmentLogNoteAction : GpCompositeAction
     {
         // UpdateNote marks this as a note action on an existing log, not a create.
         return Task.FromResult(new ActionMetadata(
-            ActionId: "pa-equipment-log-note",
-            Name: "Add/update equipment log note",
-            ActionType: ActionType.UpdateNote,
-            EntityName: "pa-equipment-log"));
+            action: "pa-equipment-log-note",
+            name: "Add/update equipment log note",
+            type: ActionType.UpdateNote,
+            entity: "pa-equipment-log"));
     }
 
     /// <summary>

@@ -19,10 +19,10 @@ public sealed class PaEquipmentNoteAction : GpCompositeAction
     {
         // UpdateNote marks this as a note action on existing equipment, not a create.
         return Task.FromResult(new ActionMetadata(
-            ActionId: "pa-equipment-note",
-            Name: "Add/update equipment note",
-            ActionType: ActionType.UpdateNote,
-            EntityName: "pa-equipment"));
+            action: "pa-equipment-note",
+            name: "Add/update equipment note",
+            type: ActionType.UpdateNote,
+            entity: "pa-equipment"));
     }
 
     /// <summary>

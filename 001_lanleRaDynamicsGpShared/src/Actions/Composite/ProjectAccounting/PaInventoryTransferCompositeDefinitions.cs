@@ -19,7 +19,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
             return new ActionDefinition
             {
                 Script = ModuleHelper.GetNoteActionScript(
-                    key: "PA10900",
+                    table: "PA10900",
                     keyFields: new List<string> { "PAIV_Document_No", "PAIV_Transfer_Type" },
                     noteIndexField: "NOTEINDX"),
                 Type = ActionDefinition.ActionType.Script

@@ -20,10 +20,10 @@ public sealed class PaIvTransferNoteAction : GpCompositeAction
         // The entity name pa-iv-transfer must match the EntityAction attribute, even though the
         // definitions class uses the longer inventory-transfer naming.
         return Task.FromResult(new ActionMetadata(
-            ActionId: "pa-iv-transfer-note",
-            Name: "Add/update inventory transfer transaction note",
-            ActionType: ActionType.UpdateNote,
-            EntityName: "pa-iv-transfer"));
+            action: "pa-iv-transfer-note",
+            name: "Add/update inventory transfer transaction note",
+            type: ActionType.UpdateNote,
+            entity: "pa-iv-transfer"));
     }
 
     /// <summary>

@@ -19,7 +19,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
             return new ActionDefinition
             {
                 Script = ModuleHelper.GetNoteActionScript(
-                    key: "PA00801",
+                    table: "PA00801",
                     keyFields: new List<string> { "PSMISCID" },
                     noteIndexField: "NOTEINDX"),
                 Type = ActionDefinition.ActionType.Script

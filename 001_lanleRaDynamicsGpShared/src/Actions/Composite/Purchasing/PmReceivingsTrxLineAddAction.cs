@@ -1,5 +1,4 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.DynamicsGp.Shared.GpDataObjects.Purchasing;
 using lanleRa.DynamicsGp.Shared.Models;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Request;
@@ -22,10 +21,10 @@ public sealed class PmReceivingsTrxLineAddAction : GpCompositeAction
         // ActionName repeats the first EntityAction argument and ParentEntityName the second, so a
         // rename must change both places together.
         var metadata = new ActionMetadata(
-            ActionName: "pm-receivings-trx-line-add",
-            DisplayName: "Add receivings transaction line",
-            ActionType: ActionType.Add,
-            ParentEntityName: "pm-receivings-trx-line");
+            action: "pm-receivings-trx-line-add",
+            name: "Add receivings transaction line",
+            type: ActionType.Add,
+            entity: "pm-receivings-trx-line");
 
         // Metadata is built synchronously, so the result is wrapped in a completed task and no
         // await is needed.

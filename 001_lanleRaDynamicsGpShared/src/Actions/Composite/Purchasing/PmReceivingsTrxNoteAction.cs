@@ -1,5 +1,4 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.DynamicsGp.Shared.GpDataObjects.Purchasing;
 using lanleRa.DynamicsGp.Shared.Models;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Request;
@@ -22,10 +21,10 @@ public sealed class PmReceivingsTrxNoteAction : GpCompositeAction
         // Upsert marks this note action as adding or replacing, so the same request applies
         // whether or not a note already exists on the receipt.
         var metadata = new ActionMetadata(
-            ActionName: "pm-receivings-trx-note",
-            DisplayName: "Add/update receivings transaction note",
-            ActionType: ActionType.Upsert,
-            ParentEntityName: "pm-receivings-trx");
+            action: "pm-receivings-trx-note",
+            name: "Add/update receivings transaction note",
+            type: ActionType.Upsert,
+            entity: "pm-receivings-trx");
 
         return Task.FromResult(metadata);
     }

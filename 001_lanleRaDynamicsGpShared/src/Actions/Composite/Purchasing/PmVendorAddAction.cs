@@ -1,5 +1,4 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.DynamicsGp.Shared.GpDataObjects.Purchasing;
 using lanleRa.DynamicsGp.Shared.Models;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Request;
@@ -22,10 +21,10 @@ public sealed class PmVendorAddAction : GpCompositeAction
         // The action name and parent entity must match the EntityAction attribute values, or
         // routing and metadata disagree.
         var metadata = new ActionMetadata(
-            ActionName: "pm-vendor-add",
-            DisplayName: "Add vendor",
-            ActionType: ActionType.Add,
-            ParentEntityName: "pm-vendor");
+            action: "pm-vendor-add",
+            name: "Add vendor",
+            type: ActionType.Add,
+            entity: "pm-vendor");
 
         return Task.FromResult(metadata);
     }

@@ -1,6 +1,5 @@
 using lanleRa.DynamicsGp.Shared.Models;
 using lanleRa.Microservice.Shared.Enums;
-using lanleRa.Microservice.Shared.Metadata;
 using lanleRa.Microservice.Shared.Response;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Composite.Purchasing;

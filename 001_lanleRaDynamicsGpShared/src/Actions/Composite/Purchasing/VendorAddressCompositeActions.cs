@@ -1,5 +1,4 @@
 using lanleRa.ConnectorLib.Routing;
-using lanleRa.DynamicsGp.Shared.GpDataObjects.Purchasing;
 using lanleRa.DynamicsGp.Shared.Models;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Request;
@@ -22,10 +21,10 @@ public sealed class PmVendorAddressAddAction : GpCompositeAction
         // Add, update, delete and email actions for vendor addresses all share the parent entity
         // name, so they are grouped under one entity.
         var metadata = new ActionMetadata(
-            ActionName: "pm-vendor-address-add",
-            DisplayName: "Add vendor address",
-            ActionType: ActionType.Add,
-            ParentEntityName: "pm-vendor-address");
+            action: "pm-vendor-address-add",
+            name: "Add vendor address",
+            type: ActionType.Add,
+            entity: "pm-vendor-address");
 
         return Task.FromResult(metadata);
     }
@@ -59,10 +58,10 @@ public sealed class PmVendorAddressUpdateAction : GpCompositeAction
     {
         // Update is kept separate from the email upsert, which has its own action and definition.
         var metadata = new ActionMetadata(
-            ActionName: "pm-vendor-address-update",
-            DisplayName: "Update vendor address",
-            ActionType: ActionType.Update,
-            ParentEntityName: "pm-vendor-address");
+            action: "pm-vendor-address-update",
+            name: "Update vendor address",
+            type: ActionType.Update,
+            entity: "pm-vendor-address");
 
         return Task.FromResult(metadata);
     }
@@ -95,10 +94,10 @@ public sealed class PmVendorAddressDeleteAction : GpCompositeAction
         // Delete is the only action here that sets a confirmation prompt, so the user has to
         // confirm before the address is removed.
         var metadata = new ActionMetadata(
-            ActionName: "pm-vendor-address-delete",
-            DisplayName: "Delete vendor address",
-            ActionType: ActionType.Delete,
-            ParentEntityName: "pm-vendor-address")
+            action: "pm-vendor-address-delete",
+            name: "Delete vendor address",
+            type: ActionType.Delete,
+            entity: "pm-vendor-address")
         {
             ConfirmationPrompt = "Are you sure you want to delete this vendor address?",
             ConfirmationButton = "Delete",
@@ -140,10 +139,10 @@ public sealed class PmVendorAddressEmailAction : GpCompositeAction
         // Upsert lets one action both add and replace the address e-mail, so callers need not
         // check first whether one exists.
         var metadata = new ActionMetadata(
-            ActionName: "pm-vendor-address-email",
-            DisplayName: "Add/update vendor address email",
-            ActionType: ActionType.Upsert,
-            ParentEntityName: "pm-vendor-address");
+            action: "pm-vendor-address-email",
+            name: "Add/update vendor address email",
+            type: ActionType.Upsert,
+            entity: "pm-vendor-address");
 
         return Task.FromResult(metadata);
     }
@@ -176,10 +175,10 @@ public sealed class PmVendorNoteAction : GpCompositeAction
         // This vendor note action reads from VendorCompositeDefinitions even though it sits in the
         // vendor address file.
         var metadata = new ActionMetadata(
-            ActionName: "pm-vendor-note",
-            DisplayName: "Add/update vendor note",
-            ActionType: ActionType.Upsert,
-            ParentEntityName: "pm-vendor");
+            action: "pm-vendor-note",
+            name: "Add/update vendor note",
+            type: ActionType.Upsert,
+            entity: "pm-vendor");
 
         return Task.FromResult(metadata);
     }
@@ -212,10 +211,10 @@ public sealed class PmVendorUpdateAction : GpCompositeAction
         // Update reads its fields from a different getter than add, so required fields can differ
         // between the two.
         var metadata = new ActionMetadata(
-            ActionName: "pm-vendor-update",
-            DisplayName: "Update vendor",
-            ActionType: ActionType.Update,
-            ParentEntityName: "pm-vendor");
+            action: "pm-vendor-update",
+            name: "Update vendor",
+            type: ActionType.Update,
+            entity: "pm-vendor");
 
         return Task.FromResult(metadata);
     }

@@ -1,4 +1,3 @@
-using lanleRa.Microservice.Shared.Constants;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Response;
 
@@ -40,7 +39,7 @@ public static class AaAccountingClass
 
         var fieldMetaDataList = new List<FieldMetadata>
         {
-            new FieldMetadata(az, "aaAcctClassID", "Account class ID", FieldType.Int, validationType: 1, true),
+            new FieldMetadata(az, "aaAcctClassID", "Account class ID", FieldType.Int, keyNumber: 1, true),
             new FieldMetadata(az, "aaAccountClass", "Class ID", FieldType.String, true),
             new FieldMetadata(az, "aaAcctClassDescr", "Description 1", FieldType.String, true),
             new FieldMetadata(az, "aaAcctClassDescr2", "Description 2", FieldType.String, true),

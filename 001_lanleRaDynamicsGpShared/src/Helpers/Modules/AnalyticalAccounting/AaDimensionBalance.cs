@@ -67,7 +67,7 @@ public static class AaDimensionBalance
             {
                 new FieldMetadata("AAG30002", "DEBITAMT", "Debit amount", FieldType.Double, true),
                 new FieldMetadata("AAG30002", "CRDTAMNT", "Credit amount", FieldType.Double, true),
-                new FieldMetadata("AAG30001", "ACTINDX", "Account index", FieldType.Int, validationType: 1, true) {
+                new FieldMetadata("AAG30001", "ACTINDX", "Account index", FieldType.Int, keyNumber: 1, true) {
                     SummaryMethod = SummaryMethod.None.ToString()
                 },
                 new FieldMetadata("GL00100", "ACTDESCR", "Account description", FieldType.String, true),

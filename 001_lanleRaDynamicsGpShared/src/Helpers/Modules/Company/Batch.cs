@@ -73,11 +73,11 @@ public static class Batch
             new FieldMetadata("SY00500", "POSTTOGL", "Post to GL", FieldType.Bool, false),
             new FieldMetadata("SY00500", "MODIFDT", "Modified date", FieldType.DateTime, false),
             new FieldMetadata("SY00500", "CREATDDT", "Created date", FieldType.DateTime, false),
-            new FieldMetadata("SY00500", "NOTEINDX", "Note index", FieldType.Decimal, false) { DecimalPlaces = 0, SummaryMethod = SummaryMethod.Sum.GetName() },
+            new FieldMetadata("SY00500", "NOTEINDX", "Note index", FieldType.Decimal, false) { DecimalPlaces = 0, SummaryMethod = Enum.GetName(SummaryMethod.Sum) },
             new FieldMetadata("", "Note", FieldType.NVarChar, false)
             {
                 Script = "isnull((select top 1 TXTFIELD from SY03900 where NOTEINDX = SY00500.NOTEINDX),'')",
-                ScriptLanguage = ScriptLanguage.SQL.GetName()
+                ScriptLanguage = Enum.GetName(ScriptLanguage.SQL)
             },
             new FieldMetadata("SY00500", "CURNCYID", "Currency ID", FieldType.String, false),
             new FieldMetadata("SY00500", "BCHSTTUS", "Status", FieldType.List, false) { ListItems = new List<FieldListItemMetadata>

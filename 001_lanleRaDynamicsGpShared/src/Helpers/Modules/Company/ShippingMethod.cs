@@ -37,11 +37,11 @@ public static class ShippingMethod
             new FieldMetadata("SY03000", "CREATDDT", "Created date", FieldType.DateTime, false),
             new FieldMetadata("SY03000", "LSTUSRED", "Last user ID", FieldType.String, false),
             new FieldMetadata("SY03000", "MODIFDT", "Modified date", FieldType.DateTime, false),
-            new FieldMetadata("SY03000", "NOTEINDX", "Note index", FieldType.Decimal, false) { DecimalPlaces = 0, SummaryMethod = SummaryMethod.Sum.GetName() },
+            new FieldMetadata("SY03000", "NOTEINDX", "Note index", FieldType.Decimal, false) { DecimalPlaces = 0, SummaryMethod = Enum.GetName(SummaryMethod.Sum) },
             new FieldMetadata("", "Note", FieldType.NVarChar, false)
             {
                 Script = "isnull((select top 1 TXTFIELD from SY03900 where NOTEINDX = SY03000.NOTEINDX),'')",
-                ScriptLanguage = ScriptLanguage.SQL.GetName()
+                ScriptLanguage = Enum.GetName(ScriptLanguage.SQL)
             }
         };
 

@@ -6,7 +6,6 @@ using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Extensions;
 using lanleRa.Microservice.Shared.Query;
 using lanleRa.Microservice.Shared.Response;
-using static lanleRa.DynamicsGp.Shared.Helpers.Constants.Queries;
 
 
 namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService;

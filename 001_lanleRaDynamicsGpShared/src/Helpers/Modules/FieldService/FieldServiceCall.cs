@@ -397,7 +397,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                 GetFieldServiceCallEquipmentView(),
                 "srvServiceEquipment",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "SRVRECTYPE",
                 "SRVRECTYPE",
                 "CALLNBR",
@@ -410,7 +410,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00300",
                 "srvServiceEquipment",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "EQUIPID",
                 "EQUIPID"
             ));
@@ -418,7 +418,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00100",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "TECHID",
                 "TECHID"
             ));
@@ -426,7 +426,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00902",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "OFFID",
                 "OFFID"
             ));
@@ -434,7 +434,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00920",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "SRVTYPE",
                 "SRVTYPE"
             ));
@@ -442,7 +442,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00913",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "SRVSTAT",
                 "SRVSTAT"
             ));
@@ -450,7 +450,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00909",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "SVCAREA",
                 "SVCAREA"
             ));
@@ -461,7 +461,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00201",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "SRVRECTYPE",
                 "SRVRECTYPE",
                 "CALLNBR",
@@ -473,7 +473,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00907",
                 "SVC00201",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "PROBCDE",
                 "PROBCDE"
             ));
@@ -481,7 +481,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00901",
                 "SVC00201",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "CAUSECDE",
                 "CAUSECDE"
             ));
@@ -489,7 +489,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "SVC00908",
                 "SVC00201",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "RPRCODE",
                 "RPRCODE"
             ));
@@ -499,7 +499,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             tables.Add(new TableMetadata(
                 "RM00101",
                 "srvServiceCall",
-                JoinMethod.LeftJoin,
+                JoinMethod.Left,
                 "CUSTNMBR",
                 "CUSTNMBR"
             ));

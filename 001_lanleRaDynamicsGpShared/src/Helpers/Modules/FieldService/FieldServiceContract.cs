@@ -997,9 +997,9 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
 
             response.Relationships = new List<RelationshipMetadata>()
             {
-                new RelationshipMetadata("Lines", "srv-contract-line", RelationshipType.Many, true, new string[] { "CONTNBR", "CONTNBR", "CONSTS", "CONSTS" } ),
-                new RelationshipMetadata("Notes", "cmp-note", RelationshipType.Many, true, new string[] { "NOTEINDX", "NOTEINDX" } ),
-                new RelationshipMetadata("Attachments", "cmp-attachment", RelationshipType.Many, true, new string[] { "NOTEINDX", "NOTEINDX" } )
+                new RelationshipMetadata("Lines", "srv-contract-line", RelationshipType.OneToMany, true, new string[] { "CONTNBR", "CONTNBR", "CONSTS", "CONSTS" } ),
+                new RelationshipMetadata("Notes", "cmp-note", RelationshipType.OneToMany, true, new string[] { "NOTEINDX", "NOTEINDX" } ),
+                new RelationshipMetadata("Attachments", "cmp-attachment", RelationshipType.OneToMany, true, new string[] { "NOTEINDX", "NOTEINDX" } )
             };
 
             return response;

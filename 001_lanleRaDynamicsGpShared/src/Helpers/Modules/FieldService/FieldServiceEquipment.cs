@@ -91,7 +91,7 @@ public static class FieldServiceEquipment
         // LEFT join, so equipment whose customer number has no RM00101 row still appears, with
         // customer name empty. The pair gives the CUSTNMBR column on each side, and both sides use
         // the same name.
-        response.Add(new TableMetadata("RM00101", "SVC00300", JoinMethod.LEFT, new[]
+        response.Add(new TableMetadata("RM00101", "SVC00300", JoinMethod.Left, new[]
         {
             "CUSTNMBR",
             "CUSTNMBR",

@@ -122,9 +122,9 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             // keep exposing both columns.
             var list = new List<RelationshipMetadata>
             {
-                new RelationshipMetadata("Lines", "srv-rtv-line", RelationshipType.Many, true, "RTV_Number", "RTV_Number"),
-                new RelationshipMetadata("Notes", "cmp-note", RelationshipType.Many, true, "NOTEINDX", "NOTEINDX"),
-                new RelationshipMetadata("Attachments", "cmp-attachment", RelationshipType.Many, true, "NOTEINDX", "NOTEINDX")
+                new RelationshipMetadata("Lines", "srv-rtv-line", RelationshipType.OneToMany, true, "RTV_Number", "RTV_Number"),
+                new RelationshipMetadata("Notes", "cmp-note", RelationshipType.OneToMany, true, "NOTEINDX", "NOTEINDX"),
+                new RelationshipMetadata("Attachments", "cmp-attachment", RelationshipType.OneToMany, true, "NOTEINDX", "NOTEINDX")
             };
 
             return new RelationshipMetadataResponse { Relationships = list };
@@ -169,17 +169,17 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                 new FieldMetadata("srvRtv", "Ship_State", "Ship state", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "ZIPCODE", "Zip code", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "Ship_Country", "Ship country", isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Shipped_Time", "Shipped time", FieldType.TimeOfDay, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Receipt_Time", "Receipt time", FieldType.TimeOfDay, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "COMPTME", "Complete time", FieldType.TimeOfDay, isUniqueKey: false),
+                new FieldMetadata("srvRtv", "Shipped_Time", "Shipped time", FieldType.TimeOfDay, defaultField: false),
+                new FieldMetadata("srvRtv", "Receipt_Time", "Receipt time", FieldType.TimeOfDay, defaultField: false),
+                new FieldMetadata("srvRtv", "COMPTME", "Complete time", FieldType.TimeOfDay, defaultField: false),
                 new FieldMetadata("srvRtv", "LOCCODEB", "Location code bad", isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Part_Price", "Part price", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Part_Cost", "Part cost", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Labor_Price", "Labor price", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Labor_Cost", "Labor cost", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Expense_Price", "Expense price", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Expense_Cost", "Expense cost", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Travel_Cost", "Travel cost", FieldType.Decimal, isUniqueKey: false),
+                new FieldMetadata("srvRtv", "Part_Price", "Part price", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Part_Cost", "Part cost", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Labor_Price", "Labor price", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Labor_Cost", "Labor cost", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Expense_Price", "Expense price", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Expense_Cost", "Expense cost", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Travel_Cost", "Travel cost", FieldType.Decimal, defaultField: false),
                 new FieldMetadata("srvRtv", "Bill_of_Lading", "Bill of landing", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "SHIPMTHD", "Shipping method", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "OFFID", "Office ID", isUniqueKey: false),
@@ -188,7 +188,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                 new FieldMetadata("srvRtv", "VCHNUMWK", "Voucher number (work)", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "Voucher_Number_Invoice", "Voucher number invoice", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "Voucher_Number_Reimburse", "Voucher number reimbursement", isUniqueKey: false),
-                new FieldMetadata("srvRtv", "CUSTOWN", "Customer owned", FieldType.Boolean, isUniqueKey: false),
+                new FieldMetadata("srvRtv", "CUSTOWN", "Customer owned", FieldType.Boolean, defaultField: false),
                 new FieldMetadata("srvRtv", "USERID", "User ID", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "USERDEF1", "User defined 1", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "USERDEF2", "User defined 2", isUniqueKey: false),
@@ -200,8 +200,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                 new FieldMetadata("srvRtv", "RATETPID", "Rate type ID", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "EXGTBLID", "Exchange table ID", isUniqueKey: false),
                 new FieldMetadata("srvRtv", "XCHGRATE", "Exchange rate", FieldType.Number, false) { DecimalPlaces = 5, SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.Count) },
-                new FieldMetadata("srvRtv", "EXCHDATE", "Exchange date", FieldType.DateTime, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "TIME1", "Exchange time", FieldType.TimeOfDay, isUniqueKey: false),
+                new FieldMetadata("srvRtv", "EXCHDATE", "Exchange date", FieldType.DateTime, defaultField: false),
+                new FieldMetadata("srvRtv", "TIME1", "Exchange time", FieldType.TimeOfDay, defaultField: false),
                 new FieldMetadata("srvRtv", "RATECALC", "Rate calculation method", FieldType.List, false)
                 {
                     ListItems = new List<FieldListItemMetadata>
@@ -212,8 +212,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                     }
                 },
                 new FieldMetadata("srvRtv", "VIEWMODE", "View mode", FieldType.Integer, false) { SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.Count) },
-                new FieldMetadata("srvRtv", "ISMCTRX", "IS MC trx", FieldType.Integer, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "EXPNDATE", "Expiration date", FieldType.DateTime, isUniqueKey: false),
+                new FieldMetadata("srvRtv", "ISMCTRX", "IS MC trx", FieldType.Integer, defaultField: false),
+                new FieldMetadata("srvRtv", "EXPNDATE", "Expiration date", FieldType.DateTime, defaultField: false),
                 new FieldMetadata("srvRtv", "DENXRATE", "Denomination exchange rate", FieldType.Number, false) { DecimalPlaces = 5, SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.Count) },
                 new FieldMetadata("srvRtv", "MCTRXSTT", "Multicurrency transaction state", FieldType.List, false)
                 {
@@ -231,14 +231,14 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                         new FieldListItemMetadata(9, "Euro to non-denomination"),
                     }
                 },
-                new FieldMetadata("srvRtv", "Originating_Part_Price", "Originating part price", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Originating_Part_Cost", "Originating part cost", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Originating_Labor_Price", "Originating labor price", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Originating_Labor_Cost", "Originating labor cost", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Originating_ExpensePrice", "Originating expense price", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Originating_Expense_Cost", "Originating expense cost", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Originating_Travel_Price", "Originating travel price", FieldType.Decimal, isUniqueKey: false),
-                new FieldMetadata("srvRtv", "Originating_Travel_Cost", "Originating travel cost", FieldType.Decimal, isUniqueKey: false),
+                new FieldMetadata("srvRtv", "Originating_Part_Price", "Originating part price", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Originating_Part_Cost", "Originating part cost", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Originating_Labor_Price", "Originating labor price", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Originating_Labor_Cost", "Originating labor cost", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Originating_ExpensePrice", "Originating expense price", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Originating_Expense_Cost", "Originating expense cost", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Originating_Travel_Price", "Originating travel price", FieldType.Decimal, defaultField: false),
+                new FieldMetadata("srvRtv", "Originating_Travel_Cost", "Originating travel cost", FieldType.Decimal, defaultField: false),
                 new FieldMetadata("srvRtv", "RTV_Status", "RTV status", FieldType.List, false)
                 {
                     ListItems = new List<FieldListItemMetadata>

@@ -107,11 +107,11 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
             // average identifiers. Quantities and prices keep their default summary.
             var FieldMetaData = new List<FieldMetadata>
             {
-                new FieldMetadata("srvRtvLine", "RTV_Number", "RTV number", Microservice.Shared.Enums.FieldType.Text, order: 1, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "RTV_Line", "RTV line", Microservice.Shared.Enums.FieldType.Integer, order: 2, visibleBydefault: true) { DecimalPlaces = 0, SummaryMethod = Microservice.Shared.Enums.SummaryMethod.None.ToString() },
+                new FieldMetadata("srvRtvLine", "RTV_Number", "RTV number", Microservice.Shared.Enums.FieldType.Text, keyNumber: 1, defaultField: true),
+                new FieldMetadata("srvRtvLine", "RTV_Line", "RTV line", Microservice.Shared.Enums.FieldType.Integer, keyNumber: 2, defaultField: true) { DecimalPlaces = 0, SummaryMethod = Microservice.Shared.Enums.SummaryMethod.None.ToString() },
 
-                new FieldMetadata("srvRtvLine", "RTV_Type", "RTV type", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "RTV_Status", "RTV status", Microservice.Shared.Enums.FieldType.List, visibleBydefault: true) {
+                new FieldMetadata("srvRtvLine", "RTV_Type", "RTV type", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "RTV_Status", "RTV status", Microservice.Shared.Enums.FieldType.List, defaultField: true) {
 					ListItems = new List<FieldListItemMetadata>
 						{
 							new FieldListItemMetadata(1, "Quote"),
@@ -122,23 +122,23 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
 							new FieldListItemMetadata(6, "Fulfillment order")
 						}
 				},
-                new FieldMetadata("srvRtvLine", "RTV_Return_Status", "RTV return status", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "DSCRIPTN", "Description", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "ITEMNMBR", "Item number", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "ITEMDESC", "Item description", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "QUANTITY", "Quantity", Microservice.Shared.Enums.FieldType.Integer, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "QTYSHPPD", "Quantity shipped", Microservice.Shared.Enums.FieldType.Integer, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "QTYRECVD", "Quantity received", Microservice.Shared.Enums.FieldType.Integer, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "UOFM", "U of M", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "VENDORID", "Vendor ID", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "VNDITNUM", "Vendor item number", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "Return_Item_Number", "Return item number", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "LOCCODEB", "Location code bad", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "LOCNCODE", "Location code", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "ADRSCODE", "Address code", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "ENTDTE", "Entry date", Microservice.Shared.Enums.FieldType.Date, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "Shipped_Date", "Shipped date", Microservice.Shared.Enums.FieldType.Date, visibleBydefault: true),
-                new FieldMetadata("srvRtvLine", "COMPDTE", "Complete date", Microservice.Shared.Enums.FieldType.Date, visibleBydefault: true),
+                new FieldMetadata("srvRtvLine", "RTV_Return_Status", "RTV return status", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "DSCRIPTN", "Description", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "ITEMNMBR", "Item number", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "ITEMDESC", "Item description", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "QUANTITY", "Quantity", Microservice.Shared.Enums.FieldType.Integer, defaultField: true),
+                new FieldMetadata("srvRtvLine", "QTYSHPPD", "Quantity shipped", Microservice.Shared.Enums.FieldType.Integer, defaultField: true),
+                new FieldMetadata("srvRtvLine", "QTYRECVD", "Quantity received", Microservice.Shared.Enums.FieldType.Integer, defaultField: true),
+                new FieldMetadata("srvRtvLine", "UOFM", "U of M", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "VENDORID", "Vendor ID", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "VNDITNUM", "Vendor item number", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "Return_Item_Number", "Return item number", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "LOCCODEB", "Location code bad", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "LOCNCODE", "Location code", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "ADRSCODE", "Address code", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
+                new FieldMetadata("srvRtvLine", "ENTDTE", "Entry date", Microservice.Shared.Enums.FieldType.Date, defaultField: true),
+                new FieldMetadata("srvRtvLine", "Shipped_Date", "Shipped date", Microservice.Shared.Enums.FieldType.Date, defaultField: true),
+                new FieldMetadata("srvRtvLine", "COMPDTE", "Complete date", Microservice.Shared.Enums.FieldType.Date, defaultField: true),
                 new FieldMetadata("srvRtvLine", "VRMA_Document_ID", "VRMA document ID", Microservice.Shared.Enums.FieldType.Text),
                 new FieldMetadata("srvRtvLine", "RETDOCID", "RMA number", Microservice.Shared.Enums.FieldType.Text),
                 new FieldMetadata("srvRtvLine", "LNSEQNBR", "Line sequence number", Microservice.Shared.Enums.FieldType.Integer) { DecimalPlaces = 0, SummaryMethod = Microservice.Shared.Enums.SummaryMethod.None.ToString() },

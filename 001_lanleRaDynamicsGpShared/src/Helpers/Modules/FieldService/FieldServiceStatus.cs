@@ -26,8 +26,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
 		{
 			var FieldMetaData = new List<FieldMetadata>
 			{
-				new FieldMetadata("SVC00913", "SRVSTAT", "Status", Microservice.Shared.Enums.FieldType.Text, order: 1, visibleBydefault: true),
-				new FieldMetadata("SVC00913", "STSDESCR", "Description", Microservice.Shared.Enums.FieldType.Text, visibleBydefault: true),
+				new FieldMetadata("SVC00913", "SRVSTAT", "Status", Microservice.Shared.Enums.FieldType.Text, keyNumber: 1, defaultField: true),
+				new FieldMetadata("SVC00913", "STSDESCR", "Description", Microservice.Shared.Enums.FieldType.Text, defaultField: true),
 			};
 
 			var result = new FieldMetadataResponse()

@@ -18,7 +18,7 @@ public static class FieldServiceType
         {
             var tableList = new List<TableMetadata>
             {
-                new(tableName: "SVC00920")
+                new(table: "SVC00920")
             };
 
             return tableList;
@@ -43,78 +43,78 @@ public static class FieldServiceType
             // are identifiers and must not be summed.
             var fieldList = new List<FieldMetadata>
             {
-                new(objectType: "SVC00920",
-                    name: "SRVTYPE", 
-                    displayName: "Service type", 
+                new(table: "SVC00920",
+                    field: "SRVTYPE", 
+                    name: "Service type", 
                     type: FieldType.String, 
-                    length: 1, 
-                    isPrimary: true),
-                new(objectType: "SVC00920", 
-                    name: "DSCRIPTN", 
-                    displayName: "Description", 
+                    keyNumber: 1, 
+                    defaultField: true),
+                new(table: "SVC00920", 
+                    field: "DSCRIPTN", 
+                    name: "Description", 
                     type: FieldType.String, 
-                    isRequired: true),
-                new(objectType: "SVC00920", 
-                    name: "LABITMST", 
-                    displayName: "Standard labor item", 
+                    defaultField: true),
+                new(table: "SVC00920", 
+                    field: "LABITMST", 
+                    name: "Standard labor item", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "LABITMOV", 
-                    displayName: "Overtime labor item", 
+                new(table: "SVC00920", 
+                    field: "LABITMOV", 
+                    name: "Overtime labor item", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "LABITMDB", 
-                    displayName: "Double time labor item", 
+                new(table: "SVC00920", 
+                    field: "LABITMDB", 
+                    name: "Double time labor item", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "Hotline_Labor_Item", 
-                    displayName: "Hotline labor item", 
+                new(table: "SVC00920", 
+                    field: "Hotline_Labor_Item", 
+                    name: "Hotline labor item", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "Travel_Labor_Item", 
-                    displayName: "Travel labor item", 
+                new(table: "SVC00920", 
+                    field: "Travel_Labor_Item", 
+                    name: "Travel labor item", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "TECHID", 
-                    displayName: "Default technician ID", 
+                new(table: "SVC00920", 
+                    field: "TECHID", 
+                    name: "Default technician ID", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "PMFLAG", 
-                    displayName: "Preventative maintenance", 
+                new(table: "SVC00920", 
+                    field: "PMFLAG", 
+                    name: "Preventative maintenance", 
                     type: FieldType.Enum),
-                new(objectType: "SVC00920", 
-                    name: "CONTFLAG", 
-                    displayName: "Contract", 
+                new(table: "SVC00920", 
+                    field: "CONTFLAG", 
+                    name: "Contract", 
                     type: FieldType.Enum),
-                new(objectType: "SVC00920", 
-                    name: "SVC_Service_Batch_ID", 
-                    displayName: "Batch ID", 
+                new(table: "SVC00920", 
+                    field: "SVC_Service_Batch_ID", 
+                    name: "Batch ID", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "SVC_Service_Document_ID", 
-                    displayName: "Document ID", 
+                new(table: "SVC00920", 
+                    field: "SVC_Service_Document_ID", 
+                    name: "Document ID", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "SVC_Sales_Only", 
-                    displayName: "Sales only", 
+                new(table: "SVC00920", 
+                    field: "SVC_Sales_Only", 
+                    name: "Sales only", 
                     type: FieldType.Enum),
-                new(objectType: "SVC00920", 
-                    name: "SVC_S_Credit_Batch_ID", 
-                    displayName: "Credit batch ID", 
+                new(table: "SVC00920", 
+                    field: "SVC_S_Credit_Batch_ID", 
+                    name: "Credit batch ID", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "SVC_S_Credit_Document_ID",
-                    displayName: "Credit document ID", 
+                new(table: "SVC00920", 
+                    field: "SVC_S_Credit_Document_ID",
+                    name: "Credit document ID", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "SVC_Zero_Batch_ID", 
-                    displayName: "Zero batch ID", 
+                new(table: "SVC00920", 
+                    field: "SVC_Zero_Batch_ID", 
+                    name: "Zero batch ID", 
                     type: FieldType.String),
-                new(objectType: "SVC00920", 
-                    name: "SVC_Zero_Document_ID", 
-                    displayName: "Zero document ID", 
+                new(table: "SVC00920", 
+                    field: "SVC_Zero_Document_ID", 
+                    name: "Zero document ID", 
                     type: FieldType.String),
-                new (objectType: "",
+                new (field: "",
                     name: "Minimum labor",
                     type: FieldType.Timespan)
                 {
@@ -124,7 +124,7 @@ public static class FieldServiceType
                     DisplayTimespanUnit = TimeSpanUnit.HoursMinutes.ToString(), 
                     SummaryMethod = SummaryMethod.None.ToString()
                 },
-                new (objectType: "",
+                new (field: "",
                     name: "Minimum travel",
                     type: FieldType.Timespan)
                 {
@@ -134,7 +134,7 @@ public static class FieldServiceType
                     DisplayTimespanUnit = TimeSpanUnit.HoursMinutes.ToString(),
                     SummaryMethod = SummaryMethod.None.ToString()
                 },
-                new (objectType: "",
+                new (field: "",
                     name: "Minimum hotline",
                     type: FieldType.Timespan)
                 {
@@ -144,7 +144,7 @@ public static class FieldServiceType
                     DisplayTimespanUnit = TimeSpanUnit.HoursMinutes.ToString(),
                     SummaryMethod = SummaryMethod.None.ToString()
                 },
-                new (objectType: "",
+                new (field: "",
                     name: "Rounded labor",
                     type: FieldType.Timespan)
                 {
@@ -154,7 +154,7 @@ public static class FieldServiceType
                     DisplayTimespanUnit = TimeSpanUnit.HoursMinutes.ToString(),
                     SummaryMethod = SummaryMethod.None.ToString()
                 },
-                new (objectType: "",
+                new (field: "",
                     name: "Rounded travel",
                     type: FieldType.Timespan)
                 {
@@ -164,7 +164,7 @@ public static class FieldServiceType
                     DisplayTimespanUnit = TimeSpanUnit.HoursMinutes.ToString(),
                     SummaryMethod = SummaryMethod.None.ToString()
                 },
-                new (objectType: "",
+                new (field: "",
                     name: "Rounded hotline",
                     type: FieldType.Timespan)
                 {
@@ -174,126 +174,126 @@ public static class FieldServiceType
                     DisplayTimespanUnit = TimeSpanUnit.HoursMinutes.ToString(),
                     SummaryMethod = SummaryMethod.None.ToString()
                 },
-                new(objectType: "SVC00920", 
-                    name: "SVC_Sales_Index_Part", 
-                    displayName: "Part sales account index", 
+                new(table: "SVC00920", 
+                    field: "SVC_Sales_Index_Part", 
+                    name: "Part sales account index", 
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                     name: "Part sales account number",
                     type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_Sales_Index_Part),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920",
-                    name: "SVC_Sales_Index_Labor", 
-                    displayName: "Labor sales account index", 
+                new(table: "SVC00920",
+                    field: "SVC_Sales_Index_Labor", 
+                    name: "Labor sales account index", 
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Labor sales account number",
                      type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_Sales_Index_Labor),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920",
-                    name: "SVC_Sales_Index_Misc",
-                    displayName: "Miscellaneous sales account index",
+                new(table: "SVC00920",
+                    field: "SVC_Sales_Index_Misc",
+                    name: "Miscellaneous sales account index",
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Miscellaneous sales account number",
                      type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_Sales_Index_Misc),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920", 
-                    name: "SVC_Sales_Index_Expense",
-                    displayName: "Expense sales account index",
+                new(table: "SVC00920", 
+                    field: "SVC_Sales_Index_Expense",
+                    name: "Expense sales account index",
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Expense sales account number",
                      type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_Sales_Index_Expense),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920", 
-                    name: "SVC_COGS_Index_Part",
-                    displayName: "Part COGS account index",
+                new(table: "SVC00920", 
+                    field: "SVC_COGS_Index_Part",
+                    name: "Part COGS account index",
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Part COGS account number",
                      type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_COGS_Index_Part),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920", 
-                    name: "SVC_COGS_Index_Labor", 
-                    displayName: "Labor COGS account index", 
+                new(table: "SVC00920", 
+                    field: "SVC_COGS_Index_Labor", 
+                    name: "Labor COGS account index", 
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Labor COGS account number",
                      type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_COGS_Index_Labor),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920", 
-                    name: "SVC_COGS_Index_Misc",
-                    displayName: "Miscellaneous COGS account index",
+                new(table: "SVC00920", 
+                    field: "SVC_COGS_Index_Misc",
+                    name: "Miscellaneous COGS account index",
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Miscellaneous COGS account number",
                      type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_COGS_Index_Misc),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920", 
-                    name: "SVC_COGS_Index_Expense", 
-                    displayName: "Expense COGS account index", 
+                new(table: "SVC00920", 
+                    field: "SVC_COGS_Index_Expense", 
+                    name: "Expense COGS account index", 
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Expense COGS account number",
                      type: FieldType.String)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = SVC00920.SVC_COGS_Index_Expense),'')",
                     ScriptLanguage = ScriptLanguage.T_SQL.ToString()
                 }, 
-                new(objectType: "SVC00920", 
-                    name: "SVC_Sales_Return_Index", 
-                    displayName: "Sales returns account index", 
+                new(table: "SVC00920", 
+                    field: "SVC_Sales_Return_Index", 
+                    name: "Sales returns account index", 
                     type: FieldType.ForeignKey)
                 {
                     SummaryMethod = "None"
                 },
-                new (objectType: "",
+                new (field: "",
                      name: "Sales returns account number",
                      type: FieldType.String)
                 {
@@ -307,16 +307,16 @@ public static class FieldServiceType
             {
                 // Payables batch and subcontractor columns are added only for versions that pass
                 // the check, so older databases are never queried for them.
-                fieldList.Add(new FieldMetadata(objectType: "SVC00920",
-                    name: "svcPayableBatchID", 
-                    displayName: "Payables batch ID", 
+                fieldList.Add(new FieldMetadata(table: "SVC00920",
+                    field: "svcPayableBatchID", 
+                    name: "Payables batch ID", 
                     type: FieldType.String, 
-                    isRequired: false));
-                fieldList.Add(new FieldMetadata(objectType: "SVC00920",
-                    name: "svcSubcontractor", 
-                    displayName: "Subcontractor", 
+                    defaultField: false));
+                fieldList.Add(new FieldMetadata(table: "SVC00920",
+                    field: "svcSubcontractor", 
+                    name: "Subcontractor", 
                     type: FieldType.Enum, 
-                    isRequired: false));
+                    defaultField: false));
             }
 
             // Wraps the list as built. Fields for later versions come after all base and computed
@@ -340,10 +340,10 @@ public static class FieldServiceType
                 Relationships = new List<RelationshipMetadata>
                 {
                     new(name: "Service calls",
-                        relatedListLinkName: "srv-service-call",
+                        entity: "srv-service-call",
                         type: RelationshipType.OneToMany,
-                        isPrimary: true,
-                        referencingFields: [ "SRVTYPE", "SRVTYPE" ])
+                        defaultRelationship: true,
+                        fields: [ "SRVTYPE", "SRVTYPE" ])
                 }
             };
 

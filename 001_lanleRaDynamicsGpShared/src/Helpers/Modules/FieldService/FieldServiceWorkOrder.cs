@@ -117,7 +117,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                 new TableMetadata("SVC06100"),
 
                 //Join
-                new TableMetadata("RM00101", "SVC06100", JoinMethod.LeftJoin, new string[2]{"CUSTNMBR", "CUSTNMBR"})
+                new TableMetadata("RM00101", "SVC06100", JoinMethod.Left, new string[2]{"CUSTNMBR", "CUSTNMBR"})
             };
         }
 

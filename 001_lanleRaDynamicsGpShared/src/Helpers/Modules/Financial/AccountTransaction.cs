@@ -1,5 +1,4 @@
 using lanleRa.ConnectorLib.Filters;
-using lanleRa.ConnectorLib.Helpers;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Query;
 using lanleRa.Microservice.Shared.Response;
@@ -169,7 +168,7 @@ public static class AccountTransaction
         var result = new List<TableMetadata>
         {
             new(GetGlTrxView(), "svGLTrx"),
-            new("GL00100", "svGLTrx", JoinMethod.LEFT, new[] { "ACTINDX", "ACTINDX" })
+            new("GL00100", "svGLTrx", JoinMethod.Left, new[] { "ACTINDX", "ACTINDX" })
         };
 
         // The currency table is joined only when the version is greater than this string. The
@@ -178,7 +177,7 @@ public static class AccountTransaction
         {
             // This is an inner join, so rows whose CURNCYID has no match in MC40200 drop out of
             // results whenever this table is included.
-            result.Add(new TableMetadata("MC40200", "svGLTrx", JoinMethod.INNER, new[] { "CURNCYID", "CURNCYID" })
+            result.Add(new TableMetadata("MC40200", "svGLTrx", JoinMethod.Inner, new[] { "CURNCYID", "CURNCYID" })
             {
                 // MC40200 is read from the system database rather than the company database that
                 // holds the GL tables.

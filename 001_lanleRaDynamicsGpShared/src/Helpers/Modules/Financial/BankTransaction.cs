@@ -179,10 +179,10 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 			// This left join only matches when a row in the combined view has a CMRECNUM present
 			// in CM20300. Rows that came from history therefore get null CM20300 columns unless
 			// CM20200 and CM20300 share a record number.
-			tables.Add(new Microservice.Shared.Response.TableMetadata("CM20300", "svBankTrx", JoinMethod.LeftJoin, new string[] { "CMRECNUM", "CMRECNUM" }));
+			tables.Add(new Microservice.Shared.Response.TableMetadata("CM20300", "svBankTrx", JoinMethod.Left, new string[] { "CMRECNUM", "CMRECNUM" }));
 			// CM20200 is joined the same way. Fields tagged CM20200 read from the joined table and
 			// not from the view, so they stay null for work rows that have no CM20200 match.
-			tables.Add(new Microservice.Shared.Response.TableMetadata("CM20200", "svBankTrx", JoinMethod.LeftJoin, new string[] { "CMRECNUM", "CMRECNUM" }));
+			tables.Add(new Microservice.Shared.Response.TableMetadata("CM20200", "svBankTrx", JoinMethod.Left, new string[] { "CMRECNUM", "CMRECNUM" }));
 
 			return tables;
 		}
@@ -274,7 +274,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
                     TableName = "svBankTrx",
                     Name = "CHEKBKID",
                     Label = "Checkbook ID",
-                    Type = FieldType.Text,
+                    Type = nameof(FieldType.Text),
 					CanGroup = true
                 },
                 new FieldMetadata
@@ -282,7 +282,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "GLPOSTDT",
 					Label = "GL posting date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = true
 				},
                 new FieldMetadata
@@ -290,7 +290,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "DSCRIPTN",
 					Label = "Description",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = true
 				},
                 new FieldMetadata
@@ -298,7 +298,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "SOURCDOC",
 					Label = "Source document",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = true
 				},
 				new FieldMetadata
@@ -306,7 +306,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "Checkbook_Amount",
 					Label = "Checkbook amount",
-					Type = FieldType.Currency,
+					Type = nameof(FieldType.Currency),
 					CanGroup = true
 				},
 
@@ -320,7 +320,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "sRecNum",
 					Label = "Record number string",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -328,7 +328,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "DEPOSITED",
 					Label = "Deposited",
-					Type = FieldType.Boolean,
+					Type = nameof(FieldType.Boolean),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -336,7 +336,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "MDFUSRID",
 					Label = "Modified user ID",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -344,7 +344,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "MODIFDT",
 					Label = "Modified date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -352,7 +352,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "depositnumber",
 					Label = "Deposit number",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -360,7 +360,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "RCPTNMBR",
 					Label = "Receipt number",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -368,7 +368,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "receiptdate",
 					Label = "Receipt date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -376,7 +376,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "RCPTAMT",
 					Label = "Receipt amount",
-					Type = FieldType.Currency,
+					Type = nameof(FieldType.Currency),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -384,7 +384,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "CARDNAME",
 					Label = "Card name",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -392,7 +392,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "CURNCYID",
 					Label = "Currency ID",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -400,7 +400,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "BANKNAME",
 					Label = "Bank name",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -408,7 +408,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "BNKBRNCH",
 					Label = "Bank branch",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -416,7 +416,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "POSTEDDT",
 					Label = "Posted date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -424,7 +424,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "PTDUSRID",
 					Label = "Posted user ID",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -432,7 +432,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "CMLinkID",
 					Label = "CM link ID",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -440,7 +440,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "RcvdFrom", 			
 					Label = "Received from",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -448,7 +448,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "VOIDED",
 					Label = "Voided",
-					Type = FieldType.Boolean,
+					Type = nameof(FieldType.Boolean),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -456,7 +456,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "VOIDDATE",
 					Label = "Void date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -464,7 +464,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "VOIDPDATE",
 					Label = "Void GL posting date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -472,7 +472,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "VOIDDESC",
 					Label = "Void description",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -480,7 +480,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "USERDEF1",
 					Label = "User defined 1",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -488,7 +488,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "USERDEF2",
 					Label = "User defined 2",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -496,7 +496,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "NOTEINDX",
 					Label = "Note index",
-					Type = FieldType.Fixed,
+					Type = nameof(FieldType.Fixed),
 					DecimalPlaces = 0,
 					SummaryMethod = SummaryMethod.None.ToString(),
 					CanGroup = false
@@ -506,7 +506,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "",
 					Name = "Note",
 					Label = "Note",
-					Type = FieldType.LookupColumnValue,
+					Type = nameof(FieldType.LookupColumnValue),
 					Script = "isnull((select top 1 TXTFIELD from SY03900 where NOTEINDX = svBankTrx.NOTEINDX),'')",
 					ScriptLanguage = ScriptLanguage.SQL.ToString(),
 					CanGroup = false
@@ -516,7 +516,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "",
 					Name = "Business object key",
 					Label = "Business object key",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					Script = "CASE WHEN svBankTrx.ASI_CM_Document_Status = 0 THEN '0\\BR\\Bank Transaction Entry\\' + CAST(svBankTrx.CMRECNUM AS VARCHAR) ELSE '0\\BR\\Bank Transaction Entry History\\' + CAST(svBankTrx.CMRECNUM AS VARCHAR) END",
 					ScriptLanguage = ScriptLanguage.SQL.ToString(),
 					CanGroup = false
@@ -526,7 +526,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "SRCDOCNUM",
 					Label = "Source document number",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -534,7 +534,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "SRCDOCTYP",
 					Label = "Source document type",
-					Type = FieldType.Number,
+					Type = nameof(FieldType.Number),
 					CanGroup = false,
 					SummaryMethod = SummaryMethod.None.ToString(),
 				},
@@ -543,7 +543,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "AUDITTRAIL",
 					Label = "Audit trail code",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
                 new FieldMetadata
@@ -551,7 +551,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "ORIGAMT",
 					Label = "Originating amount",
-					Type = FieldType.Currency,
+					Type = nameof(FieldType.Currency),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -559,7 +559,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "RATETPID",
 					Label = "Rate type ID",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -567,7 +567,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "RCVGRATETPID",
 					Label = "Receiving rate type ID",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -575,7 +575,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "EXGTBLID",
 					Label = "Exchange table ID",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -583,7 +583,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "XCHGRATE",
 					Label = "Exchange rate",
-					Type = FieldType.Fixed,
+					Type = nameof(FieldType.Fixed),
 					CanGroup = false,
 					DecimalPlaces = 5,
 					SummaryMethod = SummaryMethod.None.ToString(),
@@ -593,7 +593,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "Receiving_Exchange_Rate",
 					Label = "Receiving exchange rate",
-					Type = FieldType.Fixed,
+					Type = nameof(FieldType.Fixed),
 					CanGroup = false,
 					DecimalPlaces = 5,
 					SummaryMethod = SummaryMethod.None.ToString(),
@@ -603,7 +603,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "EXCHDATE",
 					Label = "Exchange date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -611,7 +611,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "TIME1",
 					Label = "Exchange time",
-					Type = FieldType.Time,
+					Type = nameof(FieldType.Time),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -619,7 +619,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "EXPNDATE",
 					Label = "Expiration date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -627,7 +627,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "CURRNIDX",
 					Label = "Currency index",
-					Type = FieldType.Number,
+					Type = nameof(FieldType.Number),
 					CanGroup = false,
 					SummaryMethod = SummaryMethod.None.ToString(),
 				},
@@ -636,7 +636,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "",
 					Name = "Decimal places currency",
 					Label = "Decimal places currency",
-					Type = FieldType.Number,
+					Type = nameof(FieldType.Number),
 					Script = "svBankTrx.DECPLCUR - 1",
 					ScriptLanguage = ScriptLanguage.SQL.ToString(),
 					CanGroup = false,
@@ -647,7 +647,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "RLGANLOS",
 					Label = "Realized gain-loss amount",
-					Type = FieldType.Currency,
+					Type = nameof(FieldType.Currency),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -655,7 +655,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "",
 					Name = "Account number",
 					Label = "Account number",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = CM20300.Cash_Account_Index),'')",
 					ScriptLanguage = ScriptLanguage.SQL.ToString(),
 					CanGroup = false
@@ -665,7 +665,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "",
 					Name = "Realized GL account number",
 					Label = "Realized GL account number",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = CM20300.Realized_GL_Account_Inde),'')",
 					ScriptLanguage = ScriptLanguage.SQL.ToString(),
 					CanGroup = false
@@ -675,7 +675,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "DENXRATE",
 					Label = "Denomination exchange rate",
-					Type = FieldType.Fixed,
+					Type = nameof(FieldType.Fixed),
 					CanGroup = false,
 					DecimalPlaces = 5,
 					SummaryMethod = SummaryMethod.None.ToString(),
@@ -685,7 +685,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "Receiving_DenomEXRate",
 					Label = "Receiving denomination exchange rate",
-					Type = FieldType.Fixed,
+					Type = nameof(FieldType.Fixed),
 					CanGroup = false,
 					SummaryMethod = SummaryMethod.None.ToString(),
 				},
@@ -694,7 +694,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "CMTrxNum",
 					Label = "CM transaction number",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -702,7 +702,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "TRXDATE",
 					Label = "Transaction date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -710,7 +710,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "TRXAMNT",
 					Label = "Transaction amount",
-					Type = FieldType.Currency,
+					Type = nameof(FieldType.Currency),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -718,7 +718,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "paidtorcvdfrom",
 					Label = "Paid to / Received from",
-					Type = FieldType.Text,
+					Type = nameof(FieldType.Text),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -726,7 +726,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "Recond",
 					Label = "Reconciled",
-					Type = FieldType.Boolean,
+					Type = nameof(FieldType.Boolean),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -734,7 +734,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "RECONUM",
 					Label = "Reconcile number",
-					Type = FieldType.Number,
+					Type = nameof(FieldType.Number),
 					CanGroup = false,
 					SummaryMethod = SummaryMethod.None.ToString(),
 				},
@@ -743,7 +743,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "ClrdAmt",
 					Label = "Cleared amount",
-					Type = FieldType.Currency,
+					Type = nameof(FieldType.Currency),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -751,7 +751,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "clearedate",
 					Label = "Cleared date",
-					Type = FieldType.DateTime,
+					Type = nameof(FieldType.DateTime),
 					CanGroup = false
 				},
 				new FieldMetadata
@@ -759,7 +759,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "Xfr_Record_Number",
 					Label = "Transfer record number",
-					Type = FieldType.Number,
+					Type = nameof(FieldType.Number),
 					CanGroup = false,
 					SummaryMethod = SummaryMethod.None.ToString(),
 				},
@@ -768,7 +768,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "CNTRLTYP",
 					Label = "Control type",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -782,7 +782,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "RcpType",
 					Label = "Receipt type",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -796,7 +796,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "RCRDSTTS",
 					Label = "Record status",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -810,7 +810,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "RTCLCMTD",
 					Label = "Rate calculation method",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -824,7 +824,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "RCVGRTCLCMTD",
 					Label = "Receiving rate calculation method",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -838,7 +838,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "MCTRXSTT",
 					Label = "Multicurrency transaction state",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -859,7 +859,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20300",
 					Name = "Receiving_MC_Transaction",
 					Label = "Receiving MC transaction state",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -880,7 +880,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "svBankTrx",
 					Name = "ASI_CM_Document_Status",
 					Label = "Document status",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -893,7 +893,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "CMTrxType",
 					Label = "CM transaction type",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {
@@ -914,7 +914,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial
 					TableName = "CM20200",
 					Name = "DEPTYPE",
 					Label = "Deposit type",
-					Type = FieldType.SmartList,
+					Type = nameof(FieldType.SmartList),
 					CanGroup = false,
 					ListItems = new List<FieldListItemMetadata>
                     {

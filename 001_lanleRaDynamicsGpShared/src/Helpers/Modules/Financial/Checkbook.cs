@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Query;
 using lanleRa.Microservice.Shared.Response;
-using Queries = lanleRa.DynamicsGp.Shared.Helpers.Constants.Queries;
 
 
 namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial;
@@ -21,7 +20,7 @@ public static class Checkbook
         var tables = new List<TableMetadata>
         {
             new TableMetadata("CM00100"),
-            new TableMetadata("GL00100", "CM00100", JoinMethod.LEFT, "ACTINDX", "ACTINDX")
+            new TableMetadata("GL00100", "CM00100", JoinMethod.Left, "ACTINDX", "ACTINDX")
         };
 
         // A new list is built on every call, so a caller may change it without affecting later

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Threading.Tasks;
 using lanleRa.Microservice.Shared.Query;
 using lanleRa.Microservice.Shared.Response;
-using Queries = lanleRa.DynamicsGp.Shared.Helpers.Constants.Queries;
 
 namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Financial;
 /// <summary>

@@ -53,9 +53,9 @@ public static class Mda
         List<TableMetadata> tables = new List<TableMetadata>
         {
             new TableMetadata("DTA10200"),
-            new TableMetadata("DTA10100", "DTA10200", JoinMethod.INNER,
+            new TableMetadata("DTA10100", "DTA10200", JoinMethod.Inner,
                 new[] { "DTASERIES", "DTASERIES", "ACTINDX", "ACTINDX", "SEQNUMBR", "SEQNUMBR", "GROUPID", "GROUPID" }),
-            new TableMetadata("GL00100", "DTA10200", JoinMethod.INNER, "ACTINDX", "ACTINDX")
+            new TableMetadata("GL00100", "DTA10200", JoinMethod.Inner, "ACTINDX", "ACTINDX")
         };
         // The account number script reads GL00100.ACTINDX, so removing the GL00100 join would
         // break that field.

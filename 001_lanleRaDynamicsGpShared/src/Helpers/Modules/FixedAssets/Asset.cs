@@ -128,18 +128,18 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FixedAssets
             // lease or user-data row still returns its FA00100 row. The non-root columns of such
             // an asset come back null. Each string pair gives the join column on this table, then
             // the matching column on the parent.
-            metadata.Add(new TableMetadata("FA00400", "FA00100", JoinMethod.LeftOuter, new string[] { "ASSETINDEX", "ASSETINDEX" }));
-            metadata.Add(new TableMetadata("FA00600", "FA00100", JoinMethod.LeftOuter, new string[] { "ASSETINDEX", "ASSETINDEX" }));
-            metadata.Add(new TableMetadata("FA00500", "FA00100", JoinMethod.LeftOuter, new string[] { "ASSETINDEX", "ASSETINDEX" }));
+            metadata.Add(new TableMetadata("FA00400", "FA00100", JoinMethod.Left, new string[] { "ASSETINDEX", "ASSETINDEX" }));
+            metadata.Add(new TableMetadata("FA00600", "FA00100", JoinMethod.Left, new string[] { "ASSETINDEX", "ASSETINDEX" }));
+            metadata.Add(new TableMetadata("FA00500", "FA00100", JoinMethod.Left, new string[] { "ASSETINDEX", "ASSETINDEX" }));
             // FA41600 joins to FA00500, not to the root, so it must come after FA00500 in this
             // list. Moving it above FA00500 would join to a table that is not yet in the query.
             // The lease company ID (field 511) is reached only through the lease row's
             // LEASECOMPINDX.
-            metadata.Add(new TableMetadata("FA41600", "FA00500", JoinMethod.LeftOuter, new string[] { "LEASECOMPINDX", "LEASECOMPINDX" }));
-            metadata.Add(new TableMetadata("FA19900", "FA00100", JoinMethod.LeftOuter, new string[] { "ASSETINDEX", "ASSETINDEX" }));
+            metadata.Add(new TableMetadata("FA41600", "FA00500", JoinMethod.Left, new string[] { "LEASECOMPINDX", "LEASECOMPINDX" }));
+            metadata.Add(new TableMetadata("FA19900", "FA00100", JoinMethod.Left, new string[] { "ASSETINDEX", "ASSETINDEX" }));
             // FA41200 hangs off FA00600 by INSCLASSINDX, so it must stay after FA00600. The
             // insurance class ID (field 613) resolves only when the asset has an insurance row.
-            metadata.Add(new TableMetadata("FA41200", "FA00600", JoinMethod.LeftOuter, new string[] { "INSCLASSINDX", "INSCLASSINDX" }));
+            metadata.Add(new TableMetadata("FA41200", "FA00600", JoinMethod.Left, new string[] { "INSCLASSINDX", "INSCLASSINDX" }));
             return metadata;
         }
 

@@ -120,7 +120,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Inventory
 			// IV00115 is left-joined on ITEMNMBR, so an item with no IV00115 row still appears,
 			// with null manufacturer columns. The pair lists the column on this table first and
 			// the column on the parent table second.
-			tables.Add(new TableMetadata("IV00115", "IV00101", JoinMethod.LEFT, new string[] { "ITEMNMBR", "ITEMNMBR" }));
+			tables.Add(new TableMetadata("IV00115", "IV00101", JoinMethod.Left, new string[] { "ITEMNMBR", "ITEMNMBR" }));
 			// This adds the InternetInformation table that the Home page, Image and Additional
 			// information fields read from. It is keyed by the "ITM" type and IV00101.ITEMNMBR.
 			tables.Add(ModuleHelper.GetEmailTableMetadata("ITM", "InternetInformation", "IV00101", "ITEMNMBR"));

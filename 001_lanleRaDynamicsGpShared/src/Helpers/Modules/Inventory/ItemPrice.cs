@@ -19,13 +19,13 @@ public static class ItemPrice
 		var tables = new List<TableMetadata>();
 
 		tables.Add(new TableMetadata("IV00108"));
-		tables.Add(new TableMetadata("IV00101", "IV00108", JoinMethod.Join, "ITEMNMBR", "ITEMNMBR"));
+		tables.Add(new TableMetadata("IV00101", "IV00108", JoinMethod.Inner, "ITEMNMBR", "ITEMNMBR"));
 		// Joined on both item and currency, so the list price used in the Price script matches the
 		// price line's currency.
-		tables.Add(new TableMetadata("IV00105", "IV00108", JoinMethod.Join, "ITEMNMBR", "ITEMNMBR", "CURNCYID", "CURNCYID"));
+		tables.Add(new TableMetadata("IV00105", "IV00108", JoinMethod.Inner, "ITEMNMBR", "ITEMNMBR", "CURNCYID", "CURNCYID"));
 		// Left join because rounding and selling options may be absent for a price line; their
 		// fields then read as null while the price row is still returned.
-		tables.Add(new TableMetadata("IV00107", "IV00108", JoinMethod.LeftJoin, "ITEMNMBR", "ITEMNMBR", "CURNCYID", "CURNCYID", "PRCLEVEL", "PRCLEVEL", "UOFM", "UOFM"));
+		tables.Add(new TableMetadata("IV00107", "IV00108", JoinMethod.Left, "ITEMNMBR", "ITEMNMBR", "CURNCYID", "CURNCYID", "PRCLEVEL", "PRCLEVEL", "UOFM", "UOFM"));
 
 		return tables;
 	}

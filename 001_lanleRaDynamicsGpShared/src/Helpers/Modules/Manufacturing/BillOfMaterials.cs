@@ -125,7 +125,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Manufacturing
             var fields = new List<FieldMetadata>
             {
                 new FieldMetadata("EXPV1001", "PPN_I", "Finished good item number", FieldType.String, 1, true),
-                new FieldMetadata("EXPV1001", "BOMTYPE_I", "BOM type", FieldType.List, loadDefault: true)
+                new FieldMetadata("EXPV1001", "BOMTYPE_I", "BOM type", FieldType.List, defaultField: true)
                 {
                     ListItems = new List<FieldListItemMetadata>
                     {
@@ -136,7 +136,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Manufacturing
                         new FieldListItemMetadata(5, "SUPER BOM"),
                     }
                 },
-                new FieldMetadata("EXPV1001", "BOMCAT_I", "BOM category", FieldType.List, loadDefault: true)
+                new FieldMetadata("EXPV1001", "BOMCAT_I", "BOM category", FieldType.List, defaultField: true)
                 {
                     ListItems = new List<FieldListItemMetadata>
                     {
@@ -146,11 +146,11 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Manufacturing
                         new FieldListItemMetadata(4, "Option")
                     }
                 },
-                new FieldMetadata("EXPV1001", "BOMNAME_I", "BOM name", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "BOM_REVISION_LEVEL", "Revision level", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "BOMSEQ_I", "BOM position number", FieldType.Int, loadDefault: true) { SummaryMethod = SummaryMethod.NoSummary.ToString() },
-                new FieldMetadata("EXPV1001", "CPN_I", "Component", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "SUBCAT_I", "Component BOM type", FieldType.List, loadDefault: true)
+                new FieldMetadata("EXPV1001", "BOMNAME_I", "BOM name", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "BOM_REVISION_LEVEL", "Revision level", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "BOMSEQ_I", "BOM position number", FieldType.Int, defaultField: true) { SummaryMethod = SummaryMethod.NoSummary.ToString() },
+                new FieldMetadata("EXPV1001", "CPN_I", "Component", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "SUBCAT_I", "Component BOM type", FieldType.List, defaultField: true)
                 {
                     ListItems = new List<FieldListItemMetadata>
                     {
@@ -161,31 +161,31 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Manufacturing
                         new FieldListItemMetadata(5, "SUPER BOM"),
                     }
                 },
-                new FieldMetadata("EXPV1001", "SUBNAME_I", "Component BOM name", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "QUANTITY_I", "Quantity", FieldType.Decimal, loadDefault: true),
-                new FieldMetadata("EXPV1001", "UOFM", "U of M", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "FIXED_QTY_I", "Fixed quantity", FieldType.Decimal, loadDefault: true),
-                new FieldMetadata("EXPV1001", "UNITCOST", "Unit cost", FieldType.Currency, loadDefault: true),
-                new FieldMetadata("EXPV1001", "LOCNCODE", "Issue from", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "WCID_I", "Issue to", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "FLOORSTOCK_I", "Floor stock", FieldType.Bool, loadDefault: true),
-                new FieldMetadata("EXPV1001", "BACKFLUSHITEM_I", "Backflush item", FieldType.Bool, loadDefault: true),
-                new FieldMetadata("EXPV1001", "ALTERNATE_I", "Alternate", FieldType.Bool, loadDefault: true),
-                new FieldMetadata("EXPV1001", "ALTERNATEPARTFOR_I", "Alternate for", FieldType.String, loadDefault: true),
-                new FieldMetadata("EXPV1001", "EFFECTIVEDATE_I", "Effective date", FieldType.DateTime, loadDefault: true),
-                new FieldMetadata("EXPV1001", "EFFECTIVEINDATE_I", "Effective in date", FieldType.DateTime, loadDefault: false),
-                new FieldMetadata("EXPV1001", "EFFECTIVEOUTDATE_I", "Effective out date", FieldType.DateTime, loadDefault: false),
-                new FieldMetadata("EXPV1001", "LEADTIMEOFFSET_I", "Lead time offset", FieldType.Decimal, loadDefault: false) { SummaryMethod = SummaryMethod.NoSummary.ToString() },
-                new FieldMetadata("EXPV1001", "BOMSINGLELOT_I", "Single lot", FieldType.Bool, loadDefault: false),
-                new FieldMetadata("EXPV1001", "BOMENGAPPROVAL_I", "Eng. approval required", FieldType.Bool, loadDefault: false),
-                new FieldMetadata("EXPV1001", "ACTUAL_CONSUMED_CHECK_I", "Actual consumed check", FieldType.Bool, loadDefault: false),
-                new FieldMetadata("EXPV1001", "CHANGEDATE_I", "Change date", FieldType.DateTime, loadDefault: false),
-                new FieldMetadata("EXPV1001", "CHANGEBY_I", "Changed By", FieldType.String, loadDefault: false),
-                new FieldMetadata("EXPV1001", "MODIFDT", "Revision change date", FieldType.DateTime, loadDefault: false),
-                new FieldMetadata("EXPV1001", "USERID", "Revision changed by", FieldType.String, loadDefault: false),
-                new FieldMetadata("EXPV1001", "USERDEF1", "User defined 1", FieldType.String, loadDefault: false),
-                new FieldMetadata("EXPV1001", "USERDEF2", "User defined 2", FieldType.String, loadDefault: false),
-                new FieldMetadata("EXPV1001", "OFFSET_FROM_I", "Offset From", FieldType.List, loadDefault: false)
+                new FieldMetadata("EXPV1001", "SUBNAME_I", "Component BOM name", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "QUANTITY_I", "Quantity", FieldType.Decimal, defaultField: true),
+                new FieldMetadata("EXPV1001", "UOFM", "U of M", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "FIXED_QTY_I", "Fixed quantity", FieldType.Decimal, defaultField: true),
+                new FieldMetadata("EXPV1001", "UNITCOST", "Unit cost", FieldType.Currency, defaultField: true),
+                new FieldMetadata("EXPV1001", "LOCNCODE", "Issue from", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "WCID_I", "Issue to", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "FLOORSTOCK_I", "Floor stock", FieldType.Bool, defaultField: true),
+                new FieldMetadata("EXPV1001", "BACKFLUSHITEM_I", "Backflush item", FieldType.Bool, defaultField: true),
+                new FieldMetadata("EXPV1001", "ALTERNATE_I", "Alternate", FieldType.Bool, defaultField: true),
+                new FieldMetadata("EXPV1001", "ALTERNATEPARTFOR_I", "Alternate for", FieldType.String, defaultField: true),
+                new FieldMetadata("EXPV1001", "EFFECTIVEDATE_I", "Effective date", FieldType.DateTime, defaultField: true),
+                new FieldMetadata("EXPV1001", "EFFECTIVEINDATE_I", "Effective in date", FieldType.DateTime, defaultField: false),
+                new FieldMetadata("EXPV1001", "EFFECTIVEOUTDATE_I", "Effective out date", FieldType.DateTime, defaultField: false),
+                new FieldMetadata("EXPV1001", "LEADTIMEOFFSET_I", "Lead time offset", FieldType.Decimal, defaultField: false) { SummaryMethod = SummaryMethod.NoSummary.ToString() },
+                new FieldMetadata("EXPV1001", "BOMSINGLELOT_I", "Single lot", FieldType.Bool, defaultField: false),
+                new FieldMetadata("EXPV1001", "BOMENGAPPROVAL_I", "Eng. approval required", FieldType.Bool, defaultField: false),
+                new FieldMetadata("EXPV1001", "ACTUAL_CONSUMED_CHECK_I", "Actual consumed check", FieldType.Bool, defaultField: false),
+                new FieldMetadata("EXPV1001", "CHANGEDATE_I", "Change date", FieldType.DateTime, defaultField: false),
+                new FieldMetadata("EXPV1001", "CHANGEBY_I", "Changed By", FieldType.String, defaultField: false),
+                new FieldMetadata("EXPV1001", "MODIFDT", "Revision change date", FieldType.DateTime, defaultField: false),
+                new FieldMetadata("EXPV1001", "USERID", "Revision changed by", FieldType.String, defaultField: false),
+                new FieldMetadata("EXPV1001", "USERDEF1", "User defined 1", FieldType.String, defaultField: false),
+                new FieldMetadata("EXPV1001", "USERDEF2", "User defined 2", FieldType.String, defaultField: false),
+                new FieldMetadata("EXPV1001", "OFFSET_FROM_I", "Offset From", FieldType.List, defaultField: false)
                 {
                     ListItems = new List<FieldListItemMetadata>
                     {
@@ -193,8 +193,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Manufacturing
                         new FieldListItemMetadata(2, "Manufacturing order due date")
                     }
                 },
-                new FieldMetadata("", "Option percent", FieldType.Double, loadDefault: false) { Script = "EXPV1001.OPTPERCENT_I / 10000", ScriptLanguage = ScriptLanguage.Sql.ToString() },
-                new FieldMetadata("", "Scrap percentage", FieldType.Double, loadDefault: false) { Script = "EXPV1001.SCRAPPERCENT_I / 10000", ScriptLanguage = ScriptLanguage.Sql.ToString() }
+                new FieldMetadata("", "Option percent", FieldType.Double, defaultField: false) { Script = "EXPV1001.OPTPERCENT_I / 10000", ScriptLanguage = ScriptLanguage.Sql.ToString() },
+                new FieldMetadata("", "Scrap percentage", FieldType.Double, defaultField: false) { Script = "EXPV1001.SCRAPPERCENT_I / 10000", ScriptLanguage = ScriptLanguage.Sql.ToString() }
             };
 
             // The list is wrapped in the response type that callers expect, and it is built anew

@@ -33,7 +33,7 @@ public static class PaBilling
         tables.Add(new TableMetadata(GetBillingView(), "paBilling"));
 
         // Customer Master
-        tables.Add(new TableMetadata("RM00101", "paBilling", JoinMethod.Outer, "CUSTNMBR", "CUSTNMBR"));
+        tables.Add(new TableMetadata("RM00101", "paBilling", JoinMethod.Left, "CUSTNMBR", "CUSTNMBR"));
 
         return tables;
     }

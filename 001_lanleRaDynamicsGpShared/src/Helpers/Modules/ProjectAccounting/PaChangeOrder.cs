@@ -29,9 +29,9 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             tables.Add(
                 new TableMetadata(
                     table: "PA01101",
-                    alias: "paChangeOrder",
-                    join: JoinMethod.Left,
-                    columns: new string[] { "PACONTNUMBER", "PACONTNUMBER" }
+                    joinToTable: "paChangeOrder",
+                    joinMethod: JoinMethod.Left,
+                    joinFields: new string[] { "PACONTNUMBER", "PACONTNUMBER" }
                 )
             );
 
@@ -40,9 +40,9 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             tables.Add(
                 new TableMetadata(
                     table: "RM00101",
-                    alias: "paChangeOrder",
-                    join: JoinMethod.Right,
-                    columns: new string[] { "CUSTNMBR", "CUSTNMBR" }
+                    joinToTable: "paChangeOrder",
+                    joinMethod: JoinMethod.Right,
+                    joinFields: new string[] { "CUSTNMBR", "CUSTNMBR" }
                 )
             );
 

@@ -18,7 +18,7 @@ public static class PaCostCategory
         List<FieldMetadata> fields =
         [
             //PA01001
-            new FieldMetadata("PA01001", "PACOSTCATID", "Cost category ID", FieldType.Text, reportOrder: 1, isPrimaryKey: true),
+            new FieldMetadata("PA01001", "PACOSTCATID", "Cost category ID", FieldType.Text, keyNumber: 1, defaultField: true),
             new FieldMetadata("PA01001", "PACOSTCATNME", "Name", FieldType.Text, true),
             new FieldMetadata("PA01001", "PAinactive", "Inactive", FieldType.Boolean),
             new FieldMetadata("PA01001", "PAIV_Item_Checkbox", "Inventory item", FieldType.Boolean),
@@ -144,7 +144,7 @@ public static class PaCostCategory
         return
         [
             new TableMetadata("PA01001"),
-            new TableMetadata("PA41001", "PA01001", JoinMethod.Link, new[] { "PACOSTCATCLASID", "PACOSTCATCLASID"})
+            new TableMetadata("PA41001", "PA01001", JoinMethod.Left, new[] { "PACOSTCATCLASID", "PACOSTCATCLASID"})
         ];
     }
 

@@ -32,7 +32,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             // A left join keeps expense rows whose EMPLOYID has no UPR00100 record. For such rows
             // the employee name, user-defined fields and employee note come back null or, for the
             // note script, empty.
-            tables.Add(new TableMetadata("UPR00100", "paEmployeeExpense", JoinMethod.LeftJoin, new string[] { "EMPLOYID", "EMPLOYID" }));
+            tables.Add(new TableMetadata("UPR00100", "paEmployeeExpense", JoinMethod.Left, new string[] { "EMPLOYID", "EMPLOYID" }));
 
             return tables;
         }
@@ -113,8 +113,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             {
                 Relationships = new List<RelationshipMetadata>
                 {
-                    new RelationshipMetadata("Lines", "pa-employee-expense-line", RelationshipType.LeftJoin, true, new string[] { "PAerdocnumber", "PAerdocnumber" }),
-                    new RelationshipMetadata("Distributions", "pa-employee-expense-distribution", RelationshipType.LeftJoin, true, new string[] { "PAerdocnumber", "PAerdocnumber" })
+                    new RelationshipMetadata("Lines", "pa-employee-expense-line", RelationshipType.OneToMany, true, new string[] { "PAerdocnumber", "PAerdocnumber" }),
+                    new RelationshipMetadata("Distributions", "pa-employee-expense-distribution", RelationshipType.OneToMany, true, new string[] { "PAerdocnumber", "PAerdocnumber" })
                 }
             };
             return schema;

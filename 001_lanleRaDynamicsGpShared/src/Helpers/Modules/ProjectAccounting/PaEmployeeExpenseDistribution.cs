@@ -25,15 +25,15 @@ public static class PaEmployeeExpenseDistribution
 
 		// Pairs the account table's ACTINDX with the distribution's DSTINDX.
 		tables.Add(new TableMetadata("GL00100", "paEmployeeExpenseDistribution",
-			JoinMethod.RightJoin, new[] { "ACTINDX", "DSTINDX" }));
+			JoinMethod.Right, new[] { "ACTINDX", "DSTINDX" }));
 
 		// Links each distribution to its expense header through PAerdocnumber on both sides.
 		tables.Add(new TableMetadata(GetEmployeeExpenseView(), "paEmployeeExpense",
-			"paEmployeeExpenseDistribution", JoinMethod.InnerJoin,
+			"paEmployeeExpenseDistribution", JoinMethod.Inner,
 			new[] { "PAerdocnumber", "PAerdocnumber" }));
 
 		tables.Add(new TableMetadata("UPR00100", "paEmployeeExpenseDistribution",
-			JoinMethod.RightJoin, new[] { "EMPLOYID", "EMPLOYID" }));
+			JoinMethod.Right, new[] { "EMPLOYID", "EMPLOYID" }));
 
 		return tables;
 	}
@@ -125,14 +125,14 @@ public static class PaEmployeeExpenseDistribution
 		List<FieldMetadata> fields = new()
 		{
 			new ("paEmployeeExpenseDistribution", "PAerdocnumber", 
-				"Employee expense document number", FieldType.String, pos: 1, selected: true),
-			new ("", "Account number", FieldType.String, selected: true)
+				"Employee expense document number", FieldType.String, keyNumber: 1, defaultField: true),
+			new ("", "Account number", FieldType.String, defaultField: true)
 			{
 				Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = paEmployeeExpenseDistribution.DSTINDX),'')",
 				ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.MsSql)
 			},
-			new ("GL00100", "ACTDESCR", "Description", FieldType.String, selected: true),
-			new ("paEmployeeExpenseDistribution", "DISTTYPE", "Type", FieldType.List, selected: true)
+			new ("GL00100", "ACTDESCR", "Description", FieldType.String, defaultField: true),
+			new ("paEmployeeExpenseDistribution", "DISTTYPE", "Type", FieldType.List, defaultField: true)
 			{
 				ListItems = new List<FieldListItemMetadata>
 				{
@@ -153,17 +153,17 @@ public static class PaEmployeeExpenseDistribution
 				}
 			},
 			new ("paEmployeeExpenseDistribution", "DistRef", "Distribution reference",
-				FieldType.String, selected: true),
+				FieldType.String, defaultField: true),
 			new ("paEmployeeExpenseDistribution", "DEBITAMT", "Debit amount", FieldType.Currency,
-				selected: true),
+				defaultField: true),
 			new ("paEmployeeExpenseDistribution", "CRDTAMNT", "Credit amount", FieldType.Currency,
-				selected: true),
+				defaultField: true),
 			new ("paEmployeeExpenseDistribution", "DSTINDX", "Account index", FieldType.Int)
 			{
 				DecimalPlaces = 0, SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.None)
 			},
 			new ("paEmployeeExpenseDistribution", "DSTSQNUM", "Sequence number", FieldType.Int,
-				pos: 2)
+				keyNumber: 2)
 			{
 				DecimalPlaces = 0, SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.None)
 			},

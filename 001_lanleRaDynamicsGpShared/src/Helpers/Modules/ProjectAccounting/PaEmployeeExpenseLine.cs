@@ -25,12 +25,12 @@ public static class PaEmployeeExpenseLine
         List<TableMetadata> tables = new List<TableMetadata>
         {
             new(GetEmployeeExpenseLineView(), "paEmployeeExpenseLine"),
-            new(GetEmployeeExpenseView(), "paEmployeeExpense", "paEmployeeExpenseLine", JoinMethod.InnerJoin,
+            new(GetEmployeeExpenseView(), "paEmployeeExpense", "paEmployeeExpenseLine", JoinMethod.Inner,
                 "PAerdocnumber", "PAerdocnumber"),
 
-            new("UPR00100", "paEmployeeExpenseLine", JoinMethod.LeftJoin, "EMPLOYID", "EMPLOYID"),
-            new("PA01201", "paEmployeeExpenseLine", JoinMethod.LeftJoin, "PAPROJNUMBER", "PAPROJNUMBER"),
-            new("PA01001", "paEmployeeExpenseLine", JoinMethod.LeftJoin, "PACOSTCATID", "PACOSTCATID")
+            new("UPR00100", "paEmployeeExpenseLine", JoinMethod.Left, "EMPLOYID", "EMPLOYID"),
+            new("PA01201", "paEmployeeExpenseLine", JoinMethod.Left, "PAPROJNUMBER", "PAPROJNUMBER"),
+            new("PA01001", "paEmployeeExpenseLine", JoinMethod.Left, "PACOSTCATID", "PACOSTCATID")
         };
 
         return tables;

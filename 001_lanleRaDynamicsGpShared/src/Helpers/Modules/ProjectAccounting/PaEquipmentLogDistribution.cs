@@ -34,13 +34,13 @@ public static class PaEquipmentLogDistribution
             tables.Add(new TableMetadata(GetEquipmentLogDistributionView(), EquipmentLogDistributionDataType));
 			// Left join keeps distributions whose account index has no row in the account master;
 			// ACTINDX on the master is matched to DSTINDX on the distribution.
-			tables.Add(new TableMetadata("GL00100", EquipmentLogDistributionDataType, JoinMethod.LeftJoin, new[] { "ACTINDX", "DSTINDX" }));
+			tables.Add(new TableMetadata("GL00100", EquipmentLogDistributionDataType, JoinMethod.Left, new[] { "ACTINDX", "DSTINDX" }));
 			// Inner join drops any distribution without a matching log header in either the open
 			// or the posted table, and it makes PADOCDT available for the monthly split.
-			tables.Add(new TableMetadata(GetEquipmentLogView(), "paEquipmentLog", EquipmentLogDistributionDataType, JoinMethod.InnerJoin, new[] { "PAEQLOGNO", "PAEQLOGNO" }));
+			tables.Add(new TableMetadata(GetEquipmentLogView(), "paEquipmentLog", EquipmentLogDistributionDataType, JoinMethod.Inner, new[] { "PAEQLOGNO", "PAEQLOGNO" }));
 			// Left join so distributions with an equipment ID missing from the equipment master
 			// are still returned.
-			tables.Add(new TableMetadata("PA00701", EquipmentLogDistributionDataType, JoinMethod.LeftJoin, new[] { "PAEQUIPTID", "PAEQUIPTID" }));
+			tables.Add(new TableMetadata("PA00701", EquipmentLogDistributionDataType, JoinMethod.Left, new[] { "PAEQUIPTID", "PAEQUIPTID" }));
 
             
             return tables;

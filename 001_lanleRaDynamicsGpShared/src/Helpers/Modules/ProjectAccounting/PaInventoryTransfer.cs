@@ -66,13 +66,13 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
         {
             List<FieldMetadata> fields = new List<FieldMetadata>()
             {
-                new FieldMetadata("paInventoryTransfer", "PAIV_Document_No", "IV document number", FieldType.text, fieldColumnNumber: 1, isKeyField: true),
-                new FieldMetadata("paInventoryTransfer", "PAIV_Transfer_Type", "IV transfer type", FieldType.listItem, isVisibleColumn: true) { ListItems = new List<FieldListItemMetadata> { new FieldListItemMetadata(1, "Standard"), new FieldListItemMetadata(2, "Return"), new FieldListItemMetadata(3, "Return from project") } },
-                new FieldMetadata("paInventoryTransfer", "PADOCDT", "Document date", FieldType.datetime, isVisibleColumn: true),
-                new FieldMetadata("paInventoryTransfer", "LOCNCODE", "Location code", FieldType.text, isVisibleColumn: true),
-                new FieldMetadata("paInventoryTransfer", "PATQTY", "Total quantity", FieldType.integer, isVisibleColumn: true),
-                new FieldMetadata("paInventoryTransfer", "PAtotcosts", "Total costs", FieldType.currency, isVisibleColumn: true),
-                new FieldMetadata("paInventoryTransfer", "PATACRV", "Total accrued revenues", FieldType.currency, isVisibleColumn: true),
+                new FieldMetadata("paInventoryTransfer", "PAIV_Document_No", "IV document number", FieldType.text, keyNumber: 1, defaultField: true),
+                new FieldMetadata("paInventoryTransfer", "PAIV_Transfer_Type", "IV transfer type", FieldType.listItem, defaultField: true) { ListItems = new List<FieldListItemMetadata> { new FieldListItemMetadata(1, "Standard"), new FieldListItemMetadata(2, "Return"), new FieldListItemMetadata(3, "Return from project") } },
+                new FieldMetadata("paInventoryTransfer", "PADOCDT", "Document date", FieldType.datetime, defaultField: true),
+                new FieldMetadata("paInventoryTransfer", "LOCNCODE", "Location code", FieldType.text, defaultField: true),
+                new FieldMetadata("paInventoryTransfer", "PATQTY", "Total quantity", FieldType.integer, defaultField: true),
+                new FieldMetadata("paInventoryTransfer", "PAtotcosts", "Total costs", FieldType.currency, defaultField: true),
+                new FieldMetadata("paInventoryTransfer", "PATACRV", "Total accrued revenues", FieldType.currency, defaultField: true),
                 new FieldMetadata("paInventoryTransfer", "PAPD", "Post date", FieldType.datetime),
                 new FieldMetadata("paInventoryTransfer", "USERID", "User ID", FieldType.text),
                 new FieldMetadata("paInventoryTransfer", "BACHNUMB", "Batch number", FieldType.text),

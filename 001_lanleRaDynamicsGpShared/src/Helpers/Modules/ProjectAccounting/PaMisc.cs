@@ -48,14 +48,14 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             tables.Add(new TableMetadata("PA00801"));
             // A left join keeps items whose PAMISCCID has no matching class row, and for those
             // items PAMCN comes back null.
-            tables.Add(new TableMetadata("PA40801", "PA00801", JoinMethod.LeftJoin, "PAMISCCID", "PAMISCCID"));
+            tables.Add(new TableMetadata("PA40801", "PA00801", JoinMethod.Left, "PAMISCCID", "PAMISCCID"));
             return tables;
         }
         public static RelationshipMetadataResponse GetRelationships()
         {
             RelationshipMetadataResponse response = new RelationshipMetadataResponse();
             response.Relationships = new List<RelationshipMetadata>() {
-                new RelationshipMetadata("Miscellaneous logs", "pa-misc-log", RelationshipType.Link, true, "PSMISCID", "PSMISCID")
+                new RelationshipMetadata("Miscellaneous logs", "pa-misc-log", RelationshipType.OneToMany, true, "PSMISCID", "PSMISCID")
             };
             return response;
         }
@@ -63,8 +63,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
         {
             List<FieldMetadata> fields = new List<FieldMetadata>()
             {
-                new FieldMetadata("PA00801", "PSMISCID", "Miscellaneous ID", FieldType.text, fieldColumnNumber: 1, isKeyField: true),
-                new FieldMetadata("PA00801", "PAMISCEN", "Name", FieldType.text, isVisibleColumn: true),
+                new FieldMetadata("PA00801", "PSMISCID", "Miscellaneous ID", FieldType.text, keyNumber: 1, defaultField: true),
+                new FieldMetadata("PA00801", "PAMISCEN", "Name", FieldType.text, defaultField: true),
                 new FieldMetadata("PA00801", "PAinactive", "Inactive", FieldType.boolean),
                 new FieldMetadata("PA00801", "PAMISCCID", "Miscellaneous class ID", FieldType.text),
                 new FieldMetadata("PA00801", "PAUnit_of_Measure", "Unit of measure", FieldType.text),

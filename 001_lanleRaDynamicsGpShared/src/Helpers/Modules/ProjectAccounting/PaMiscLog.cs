@@ -33,7 +33,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             var tables = new List<TableMetadata>();
 
             tables.Add(new TableMetadata(GetMiscLogView(), "paMiscLog"));
-            tables.Add(new TableMetadata("PA00801", "paMiscLog", JoinMethod.LEFT, ["PSMISCID", "PSMISCID"]));
+            tables.Add(new TableMetadata("PA00801", "paMiscLog", JoinMethod.Left, ["PSMISCID", "PSMISCID"]));
 
             return tables;
         }
@@ -95,8 +95,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             {
                 Relationships = new List<RelationshipMetadata>
                 {
-                    new RelationshipMetadata("Lines", "pa-misc-log-line", RelationshipType.MANY, true, ["PAMISCLDOCNO", "PAMISCLDOCNO"]),
-                    new RelationshipMetadata("Distributions", "pa-misc-log-distribution", RelationshipType.MANY, true, ["PAMISCLDOCNO", "PAMISCLDOCNO"])
+                    new RelationshipMetadata("Lines", "pa-misc-log-line", RelationshipType.OneToMany, true, ["PAMISCLDOCNO", "PAMISCLDOCNO"]),
+                    new RelationshipMetadata("Distributions", "pa-misc-log-distribution", RelationshipType.OneToMany, true, ["PAMISCLDOCNO", "PAMISCLDOCNO"])
                 }
             };
         }

@@ -25,12 +25,12 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             // Left-joins the account master with ACTINDX equal to this row's DSTINDX, so a
             // distribution whose account index has no match still shows, without description or
             // alias.
-            tables.Add(new TableMetadata("GL00100", "paMiscLogDistribution", JoinMethod.LEFT, ["ACTINDX", "DSTINDX"]));
+            tables.Add(new TableMetadata("GL00100", "paMiscLogDistribution", JoinMethod.Left, ["ACTINDX", "DSTINDX"]));
             // Inner join: a distribution with no parent log in either the work or history table is
             // dropped. This join is also what supplies the "paMiscLog" alias that
             // GetSplitQueryRestrictions filters on.
-            tables.Add(new TableMetadata(GetMiscLogView(), "paMiscLog", "paMiscLogDistribution", JoinMethod.INNER, ["PAMISCLDOCNO", "PAMISCLDOCNO"]));
-            tables.Add(new TableMetadata("PA00801", "paMiscLogDistribution", JoinMethod.LEFT, ["PSMISCID", "PSMISCID"]));
+            tables.Add(new TableMetadata(GetMiscLogView(), "paMiscLog", "paMiscLogDistribution", JoinMethod.Inner, ["PAMISCLDOCNO", "PAMISCLDOCNO"]));
+            tables.Add(new TableMetadata("PA00801", "paMiscLogDistribution", JoinMethod.Left, ["PSMISCID", "PSMISCID"]));
 
             return tables;
         }

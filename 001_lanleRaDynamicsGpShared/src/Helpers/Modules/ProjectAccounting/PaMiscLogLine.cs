@@ -428,7 +428,7 @@ public static class PaMiscLogLine
         // its note, or the form will point to the wrong place.
         return new List<FormMetadata>()
         {
-            ModuleHelper.GetEditNoteForm("Edit miscellaneous log line note", uriPath: "pa-misc-log-line", uriPathNote: "pa-misc-log-line-note"),
+            ModuleHelper.GetEditNoteForm("Edit miscellaneous log line note", entity: "pa-misc-log-line", action: "pa-misc-log-line-note"),
         };
     }
 

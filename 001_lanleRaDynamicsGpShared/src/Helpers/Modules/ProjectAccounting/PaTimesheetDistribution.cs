@@ -96,14 +96,14 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
             // empty string, so a missing account never yields null.
             List<FieldMetadata> results =
             [
-                new FieldMetadata("paTimesheetDistribution", "PATSNO", "Timesheet number", FieldType.Text, order: 1, disableSort: true),
-                new FieldMetadata("", "Account number", FieldType.Text, pivot: true)
+                new FieldMetadata("paTimesheetDistribution", "PATSNO", "Timesheet number", FieldType.Text, keyNumber: 1, defaultField: true),
+                new FieldMetadata("", "Account number", FieldType.Text, defaultField: true)
                 {
                     Script = "isnull((select top 1 rtrim(ACTNUMST) from GL00105 where ACTINDX = paTimesheetDistribution.DSTINDX),'')",
                     ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.Sql)
                 },
-                new FieldMetadata("GL00100", "ACTDESCR", "Description", FieldType.Text, pivot: true),
-                new FieldMetadata("paTimesheetDistribution", "DISTTYPE", "Type", FieldType.List, pivot: true)
+                new FieldMetadata("GL00100", "ACTDESCR", "Description", FieldType.Text, defaultField: true),
+                new FieldMetadata("paTimesheetDistribution", "DISTTYPE", "Type", FieldType.List, defaultField: true)
                 {
                     ListItems =
                     [
@@ -117,15 +117,15 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                         new FieldListItemMetadata(8, "Rounding"),
                     ]
                 },
-                new FieldMetadata("paTimesheetDistribution", "DistRef", "Distribution reference", FieldType.Text, pivot: true),
-                new FieldMetadata("paTimesheetDistribution", "DEBITAMT", "Debit amount", FieldType.Money, pivot: true),
-                new FieldMetadata("paTimesheetDistribution", "CRDTAMNT", "Credit amount", FieldType.Money, pivot: true),
-                new FieldMetadata("paTimesheetDistribution", "DSTSQNUM", "Sequence number", FieldType.Number, 2, pivot: false)
+                new FieldMetadata("paTimesheetDistribution", "DistRef", "Distribution reference", FieldType.Text, defaultField: true),
+                new FieldMetadata("paTimesheetDistribution", "DEBITAMT", "Debit amount", FieldType.Money, defaultField: true),
+                new FieldMetadata("paTimesheetDistribution", "CRDTAMNT", "Credit amount", FieldType.Money, defaultField: true),
+                new FieldMetadata("paTimesheetDistribution", "DSTSQNUM", "Sequence number", FieldType.Number, 2, defaultField: false)
                 {
                     DecimalPlaces = 0,
                     SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.Count)
                 },
-                new FieldMetadata("paTimesheetDistribution", "DSTINDX", "Account index", FieldType.Number, pivot: false)
+                new FieldMetadata("paTimesheetDistribution", "DSTINDX", "Account index", FieldType.Number, defaultField: false)
                 {
                     DecimalPlaces = 0,
                     SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.Count)
@@ -134,13 +134,13 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                 new FieldMetadata("paTimesheetDistribution", "USERID", "User ID", FieldType.Text),
                 new FieldMetadata("paTimesheetDistribution", "EMPLOYID", "Employee ID", FieldType.Text),
                 new FieldMetadata("paTimesheetDistribution", "CURNCYID", "Currency ID", FieldType.Text),
-                new FieldMetadata("paTimesheetDistribution", "CURRNIDX", "Currency index", FieldType.Integer, pivot: false)
+                new FieldMetadata("paTimesheetDistribution", "CURRNIDX", "Currency index", FieldType.Integer, defaultField: false)
                 {
                     SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.Count)
                 },
                 new FieldMetadata("paTimesheetDistribution", "ORCRDAMT", "Originating credit amount", FieldType.Money),
                 new FieldMetadata("paTimesheetDistribution", "ORDBTAMT", "Originating debit amount", FieldType.Money),
-                new FieldMetadata("paTimesheetDistribution", "Status", "Status", FieldType.List, pivot: false)
+                new FieldMetadata("paTimesheetDistribution", "Status", "Status", FieldType.List, defaultField: false)
                 {
                     ListItems =
                     [

@@ -26,14 +26,14 @@ public static class PaTimesheetLine
         // The inner join drops any line whose PATSNO has no header row in either the open or
         // posted header table. The join is on PATSNO alone, so every header row with that number
         // pairs with the line.
-        tables.Add(new TableMetadata(GetTimesheetView(), "paTimesheet", "paTimesheetLine", JoinMethod.InnerJoin,
+        tables.Add(new TableMetadata(GetTimesheetView(), "paTimesheet", "paTimesheetLine", JoinMethod.Inner,
             "PATSNO", "PATSNO"));
         // The employee, project and cost-category joins are left joins, so a line still appears
         // when its ID has no match. The fields taken from those tables are then null for that
         // line.
-        tables.Add(new TableMetadata("UPR00100", "paTimesheetLine", JoinMethod.LeftJoin, "EMPLOYID", "EMPLOYID"));
-        tables.Add(new TableMetadata("PA01201", "paTimesheetLine", JoinMethod.LeftJoin, "PAPROJNUMBER", "PAPROJNUMBER"));
-        tables.Add(new TableMetadata("PA01001", "paTimesheetLine", JoinMethod.LeftJoin, "PACOSTCATID", "PACOSTCATID"));
+        tables.Add(new TableMetadata("UPR00100", "paTimesheetLine", JoinMethod.Left, "EMPLOYID", "EMPLOYID"));
+        tables.Add(new TableMetadata("PA01201", "paTimesheetLine", JoinMethod.Left, "PAPROJNUMBER", "PAPROJNUMBER"));
+        tables.Add(new TableMetadata("PA01001", "paTimesheetLine", JoinMethod.Left, "PACOSTCATID", "PACOSTCATID"));
         return tables;
     }
 

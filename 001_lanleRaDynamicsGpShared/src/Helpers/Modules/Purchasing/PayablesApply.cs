@@ -26,7 +26,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
             tables.Add(new TableMetadata(GetTransactionView(), "PmTrx"));
 
             // TABLE: PM00200
-            tables.Add(new TableMetadata("PM00200", "PmTrx", JoinMethod.LeftOuter, "VENDORID", "VENDORID"));
+            tables.Add(new TableMetadata("PM00200", "PmTrx", JoinMethod.Left, "VENDORID", "VENDORID"));
 
             // TABLE: PmApply
             tables.Add(new TableMetadata(GetApplyView(), "PmApply", "PmTrx", JoinMethod.Inner, "VCHRNMBR", "VCHRNMBR", "VENDORID", "VENDORID", "DOCTYPE", "DOCTYPE"));

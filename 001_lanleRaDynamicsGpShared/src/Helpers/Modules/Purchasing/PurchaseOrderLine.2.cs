@@ -25,24 +25,24 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
             metadata.Add(new TableMetadata(GetPopLineView(), "svPOPLine"));
             // Left join, so a line with no header row in either header table still appears with
             // null header columns.
-            metadata.Add(new TableMetadata(GetPopHeaderView(version), "svPopHeader", "svPOPLine", JoinMethod.LeftJoin, new string[] { "PONUMBER", "PONUMBER" }));
-            metadata.Add(new TableMetadata("PM00200", "svPOPLine", JoinMethod.InnerJoin, new string[] { "VENDORID", "VENDORID" }));
-            metadata.Add(new TableMetadata("PM00201", "svPOPLine", JoinMethod.InnerJoin, new string[] { "VENDORID", "VENDORID" }));
-            metadata.Add(new TableMetadata("IV00101", "svPOPLine", JoinMethod.InnerJoin, new string[] { "ITEMNMBR", "ITEMNMBR" }));
+            metadata.Add(new TableMetadata(GetPopHeaderView(version), "svPopHeader", "svPOPLine", JoinMethod.Left, new string[] { "PONUMBER", "PONUMBER" }));
+            metadata.Add(new TableMetadata("PM00200", "svPOPLine", JoinMethod.Inner, new string[] { "VENDORID", "VENDORID" }));
+            metadata.Add(new TableMetadata("PM00201", "svPOPLine", JoinMethod.Inner, new string[] { "VENDORID", "VENDORID" }));
+            metadata.Add(new TableMetadata("IV00101", "svPOPLine", JoinMethod.Inner, new string[] { "ITEMNMBR", "ITEMNMBR" }));
             // Customer tables join to svPopHeader rather than svPOPLine, because CUSTNMBR is
             // selected only in the header views. Being inner joins, they drop lines whose header
             // customer has no RM00101 or RM00103 row, and lines with no header at all.
-            metadata.Add(new TableMetadata("RM00101", "svPopHeader", JoinMethod.InnerJoin, new string[] { "CUSTNMBR", "CUSTNMBR" }));
-            metadata.Add(new TableMetadata("RM00103", "svPopHeader", JoinMethod.InnerJoin, new string[] { "CUSTNMBR", "CUSTNMBR" }));
+            metadata.Add(new TableMetadata("RM00101", "svPopHeader", JoinMethod.Inner, new string[] { "CUSTNMBR", "CUSTNMBR" }));
+            metadata.Add(new TableMetadata("RM00103", "svPopHeader", JoinMethod.Inner, new string[] { "CUSTNMBR", "CUSTNMBR" }));
             // An inner join to the work header table POP10100 keeps only lines whose PO number has
             // a work header, even though svPopHeader above also includes history headers.
-            metadata.Add(new TableMetadata("POP10100", "svPOPLine", JoinMethod.InnerJoin, new string[] { "PONUMBER", "PONUMBER" }));
+            metadata.Add(new TableMetadata("POP10100", "svPOPLine", JoinMethod.Inner, new string[] { "PONUMBER", "PONUMBER" }));
             // POP10110 holds only the work lines, so with an inner join on PONUMBER and ORD,
             // history lines from POP30110 have no match here.
-            metadata.Add(new TableMetadata("POP10110", "svPOPLine", JoinMethod.InnerJoin, new string[] { "PONUMBER", "PONUMBER", "ORD", "ORD" }));
+            metadata.Add(new TableMetadata("POP10110", "svPOPLine", JoinMethod.Inner, new string[] { "PONUMBER", "PONUMBER", "ORD", "ORD" }));
             // The join keys pair POLNENUM in the summary with ORD in svPOPLine; the key array
             // holds alternating pairs, as on the POP10110 entry.
-            metadata.Add(new TableMetadata(popLineTimePhaseSummarySelectSql, "POP10500", "svPOPLine", JoinMethod.InnerJoin, new string[] { "PONUMBER", "PONUMBER", "POLNENUM", "ORD" }));
+            metadata.Add(new TableMetadata(popLineTimePhaseSummarySelectSql, "POP10500", "svPOPLine", JoinMethod.Inner, new string[] { "PONUMBER", "PONUMBER", "POLNENUM", "ORD" }));
 
             return metadata;
         }

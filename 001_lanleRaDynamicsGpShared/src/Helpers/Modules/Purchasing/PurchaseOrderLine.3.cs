@@ -10,7 +10,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing;
 /// line, grouped as line, header, vendor, customer and item data; it holds no state and builds a
 /// new list on every call.
 /// </summary>
-public static class PurchaseOrderLine
+public static partial class PurchaseOrderLine
 {
     /// <summary>
     /// The version argument is never read, so every caller gets the same list whatever it passes;

@@ -208,8 +208,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
             // label of each computed field should match the name returned by GetFieldName.
             var fields = new List<FieldMetadata>()
             {
-                new FieldMetadata("svReceivingLine", "POPRCTNM", "POP receipt number", FieldType.String, displayOrder: 1, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "POPTYPE", "POP type", FieldType.NullableInt, isRestrictable: true)
+                new FieldMetadata("svReceivingLine", "POPRCTNM", "POP receipt number", FieldType.String, keyNumber: 1, defaultField: true),
+                new FieldMetadata("svReceivingLine", "POPTYPE", "POP type", FieldType.NullableInt, defaultField: true)
                 {
                     ListItems = new List<FieldListItemMetadata>()
                     {
@@ -218,14 +218,14 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
                         new FieldListItemMetadata(3, "Shipment/invoice")
                     }
                 },
-                new FieldMetadata("svReceivingLine", "ITEMNMBR", "Item number", FieldType.String, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "ITEMDESC", "Item description", FieldType.String, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "QTYSHPPD", "Quantity shipped", FieldType.Decimal, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "QTYINVCD", "Quantity invoiced", FieldType.Decimal, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "UNITCOST", "Unit cost", FieldType.Money, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "EXTDCOST", "Extended cost", FieldType.Money, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "VENDORID", "Vendor ID", FieldType.String, isRestrictable: true),
-                new FieldMetadata("svReceivingLine", "VENDNAME", "Vendor name", FieldType.String, isRestrictable: true),
+                new FieldMetadata("svReceivingLine", "ITEMNMBR", "Item number", FieldType.String, defaultField: true),
+                new FieldMetadata("svReceivingLine", "ITEMDESC", "Item description", FieldType.String, defaultField: true),
+                new FieldMetadata("svReceivingLine", "QTYSHPPD", "Quantity shipped", FieldType.Decimal, defaultField: true),
+                new FieldMetadata("svReceivingLine", "QTYINVCD", "Quantity invoiced", FieldType.Decimal, defaultField: true),
+                new FieldMetadata("svReceivingLine", "UNITCOST", "Unit cost", FieldType.Money, defaultField: true),
+                new FieldMetadata("svReceivingLine", "EXTDCOST", "Extended cost", FieldType.Money, defaultField: true),
+                new FieldMetadata("svReceivingLine", "VENDORID", "Vendor ID", FieldType.String, defaultField: true),
+                new FieldMetadata("svReceivingLine", "VENDNAME", "Vendor name", FieldType.String, defaultField: true),
                 new FieldMetadata("svReceivingLine", "RCPTLNNM", "Receipt line number", FieldType.Int, 2)
                 {
                     SummaryMethod = SummaryMethod.Sum.ToString()

@@ -21,13 +21,13 @@ public static class ReceivablesDistribution
         // so the order here matters.
         tables.Add(new TableMetadata(GetDistributionView(), "RmDist"));
         // Left joins keep distribution rows that have no matching account or document.
-        tables.Add(new TableMetadata("GL00100", "RmDist", JoinMethod.LEFT, ["ACTINDX", "DSTINDX"]));
+        tables.Add(new TableMetadata("GL00100", "RmDist", JoinMethod.Left, ["ACTINDX", "DSTINDX"]));
         // The join pairs list alternates this side and the other side, so RMDTYPAL and DOCNUMBR
         // both match between RmTrx and RmDist.
-        tables.Add(new TableMetadata(GetDocumentView(), "RmTrx", "RmDist", JoinMethod.LEFT, ["RMDTYPAL", "RMDTYPAL", "DOCNUMBR", "DOCNUMBR"]));
+        tables.Add(new TableMetadata(GetDocumentView(), "RmTrx", "RmDist", JoinMethod.Left, ["RMDTYPAL", "RMDTYPAL", "DOCNUMBR", "DOCNUMBR"]));
         // Joined through RmTrx, so customer names resolve only for distributions whose document is
         // found in one of the three document tables.
-        tables.Add(new TableMetadata("RM00101", "RmTrx", JoinMethod.LEFT, ["CUSTNMBR", "CUSTNMBR"]));
+        tables.Add(new TableMetadata("RM00101", "RmTrx", JoinMethod.Left, ["CUSTNMBR", "CUSTNMBR"]));
 
         return tables;
     }

@@ -7,7 +7,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales;
 /// <summary>
 /// Metadata for Sales Transaction Lines (i.e. e.SOP10200)
 /// </summary>
-public static class SalesTransactionLine
+public static partial class SalesTransactionLine
 {
     /// <summary>
     /// Returns the sales line metadata

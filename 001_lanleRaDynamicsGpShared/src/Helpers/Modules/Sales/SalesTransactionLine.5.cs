@@ -5,7 +5,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales;
 /// <summary>
 /// GP Sales Transaction Line helper.
 /// </summary>
-public static class SalesTransactionLine
+public static partial class SalesTransactionLine
 {
     public static List<FormMetadata> GetForms()
     {

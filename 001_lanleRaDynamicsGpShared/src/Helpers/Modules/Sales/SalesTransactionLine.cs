@@ -8,7 +8,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales
     /// Every answer comes from the constant table in GetFieldName. Adding a field means adding one
     /// arm there.
     /// </summary>
-    public static class SalesTransactionLine
+    public static partial class SalesTransactionLine
     {
         /// <summary>
         /// Returns a pair where Item1 is the table name and Item2 is the column name, for example

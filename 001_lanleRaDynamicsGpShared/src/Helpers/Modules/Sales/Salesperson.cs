@@ -37,7 +37,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales
             {
                 Relationships = new List<RelationshipMetadata>
                 {
-                    new RelationshipMetadata("Customers", "rm-customer", RelationshipType.Parent,
+                    new RelationshipMetadata("Customers", "rm-customer", RelationshipType.OneToMany,
                     true, new[] { "SLPRSNID", "SLPRSNID" })
                 }
             };
