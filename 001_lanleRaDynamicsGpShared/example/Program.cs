@@ -1,5 +1,6 @@
 using Bugsnag;
 using lanleRa.Microservice.Shared.Request;
+using lanleRa.Microservice.Shared.Response;
 using Microsoft.Extensions.DependencyInjection;
 using Newtonsoft.Json;
 
@@ -36,6 +37,14 @@ public static class Program
             "action" => await connector.Action(Request<ActionRequest>()),
             _ => "Usage: validate|metadata|query|search|count|splitquery|validatecalculation|validatescript|download|action [request.json]"
         };
+
+        // a host streams a downloaded file; here its content is printed as base64
+        if (response is FileContentResponse { Content: { } content } file)
+        {
+            using var bytes = new MemoryStream();
+            await content.CopyToAsync(bytes);
+            response = new { file.Status, file.FileName, file.ContentType, Content = Convert.ToBase64String(bytes.ToArray()) };
+        }
 
         Console.WriteLine(response as string ?? JsonConvert.SerializeObject(response, Formatting.Indented));
         return response is string ? 2 : 0;

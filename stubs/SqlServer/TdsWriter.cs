@@ -543,6 +543,8 @@ public static class Conv
     public static DateTime ToDateTime(object v) => v switch
     {
         DateTime d => d, DateTimeOffset o => o.DateTime,
+        // A time alone (a time value stored in a datetime column) falls on 1900-01-01, as in SQL Server.
+        string s when TimeSpan.TryParseExact(s.Trim(), ["hh\\:mm", "hh\\:mm\\:ss", "hh\\:mm\\:ss\\.FFFFFFF"], Inv, out var t) => new DateTime(1900, 1, 1) + t,
         string s when TryDate(s, out var d) => d,
         long l => new DateTime(1900, 1, 1).AddDays(l), double d => new DateTime(1900, 1, 1).AddDays(d),
         _ => throw new SqlError(241, "Conversion failed when converting date and/or time from character string."),

@@ -108,8 +108,10 @@ public static class ActionHelper
         if (!string.IsNullOrWhiteSpace(definition.Name))
             scope[definition.Name] = values;
 
-        // A default fills a field only when the request leaves it missing or blank.
-        foreach (var defaultValue in definition.DefaultValues.Where(item => item.Name != null && !HasValue(values, item.Name)))
+        // A default sets its field whether or not the request sends it, as the definitions pin
+        // update flags and tie child rows to their parent's keys; one that yields no value leaves
+        // the field as sent.
+        foreach (var defaultValue in definition.DefaultValues.Where(item => item.Name != null))
         {
             var value = await GetDefaultValue(db, defaultValue, values, scope);
             if (value != null)

@@ -213,7 +213,7 @@ internal static class ActionKeyHelper
 
 			query.Restrictions.Add(new()
 			{
-				Conjunctive = query.Restrictions.Count == 0 ? RestrictionConjunctive.And : RestrictionConjunctive.Or,
+				Conjunctive = RestrictionConjunctive.And,
 				Field = new() { TableName = field.TableName, Name = field.Field, Type = GetFieldType(field) },
 				Type = RestrictionType.Equals,
 				Value = new(GetText(value))

@@ -93,13 +93,13 @@ public static class ModuleHelper
         // leaves an empty comparison value.
         var safeType = type?.Replace("'", "''");
         // A blank address code joins on Master_ID alone; otherwise ADRSCODE is added as a second
-        // join key.
+        // join key. Left joins, so a record with no email row still appears.
         if (string.IsNullOrWhiteSpace(addressCode))
             return new TableMetadata($"select * from SY01200 with (NOLOCK) where Master_Type = '{safeType}'", 
-                alias, joinToTable, JoinMethod.Inner, "Master_ID", masterId);
+                alias, joinToTable, JoinMethod.Left, "Master_ID", masterId);
         else
             return new TableMetadata($"select * from SY01200 with (NOLOCK) where Master_Type = '{safeType}'", 
-                alias, joinToTable, JoinMethod.Inner, "Master_ID", masterId, "ADRSCODE", addressCode);
+                alias, joinToTable, JoinMethod.Left, "Master_ID", masterId, "ADRSCODE", addressCode);
     }
 
     public static FormMetadata GetEditNoteForm(string name, string entity, string action) => new FormMetadata
