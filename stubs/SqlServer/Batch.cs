@@ -12,14 +12,14 @@ namespace SqlServer.StandIn;
 abstract record Stmt;
 sealed record Simple(int A, int B) : Stmt;
 sealed record Block(List<Stmt> Body) : Stmt;
-sealed record IfStmt(int A, int B, Stmt Then, Stmt? Else, bool Loop) : Stmt;
+sealed record IfStmt(int A, int B, Stmt Then, Stmt? Else) : Stmt;
 
 /// <summary>Splits a token list into statements; T-SQL needs no semicolons, so a statement ends where the next one starts.</summary>
 sealed class Parser(List<Tok> t)
 {
     static readonly HashSet<string> Starters = new(StringComparer.OrdinalIgnoreCase)
-        { "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "IF", "WHILE", "BEGIN", "EXEC", "EXECUTE", "PRINT", "RETURN", "CREATE", "DROP",
-          "ALTER", "TRUNCATE", "USE", "RAISERROR", "THROW", "COMMIT", "ROLLBACK", "MERGE", "BREAK", "CONTINUE", "GRANT" };
+        { "SELECT", "INSERT", "UPDATE", "DELETE", "SET", "DECLARE", "IF", "BEGIN", "EXEC", "EXECUTE", "RETURN", "CREATE", "DROP",
+          "USE", "COMMIT", "ROLLBACK" };
     int i;
 
     public List<Stmt> All()
@@ -41,9 +41,7 @@ sealed class Parser(List<Tok> t)
         bool next(string w) => i + 1 < t.Count && t[i + 1].Is(w);
         if (k.Is("BEGIN") && !next("TRAN") && !next("TRANSACTION") && !next("DISTRIBUTED"))
         {
-            bool isCatch = next("CATCH");
             i++;
-            if (i < t.Count && (t[i].Is("TRY") || t[i].Is("CATCH"))) i++;
             var body = new List<Stmt>();
             while (i < t.Count && !t[i].Is("END"))
             {
@@ -51,10 +49,9 @@ sealed class Parser(List<Tok> t)
                 body.Add(One());
             }
             i++;
-            if (i < t.Count && (t[i].Is("TRY") || t[i].Is("CATCH"))) i++;
-            return new Block(isCatch ? [] : body);
+            return new Block(body);
         }
-        if (k.Is("IF") || k.Is("WHILE"))
+        if (k.Is("IF"))
         {
             int a = ++i, depth = 0;
             for (; i < t.Count; i++)
@@ -68,8 +65,8 @@ sealed class Parser(List<Tok> t)
             int save = i;
             while (i < t.Count && t[i].IsOp(";")) i++;
             Stmt? els = null;
-            if (k.Is("IF") && i < t.Count && t[i].Is("ELSE")) { i++; els = One(); } else i = save;
-            return new IfStmt(a, b, then, els, k.Is("WHILE"));
+            if (i < t.Count && t[i].Is("ELSE")) { i++; els = One(); } else i = save;
+            return new IfStmt(a, b, then, els);
         }
         int s = i;
         i = End(i);
@@ -79,7 +76,7 @@ sealed class Parser(List<Tok> t)
     int End(int s)
     {
         var k = t[s];
-        if ((k.Is("CREATE") || k.Is("ALTER")) && s + 1 < t.Count && (t[s + 1].Is("PROC") || t[s + 1].Is("PROCEDURE") || t[s + 1].Is("FUNCTION") || t[s + 1].Is("TRIGGER")))
+        if (k.Is("CREATE") && s + 1 < t.Count && (t[s + 1].Is("PROC") || t[s + 1].Is("PROCEDURE")))
             return t.Count;
         bool insert = k.Is("INSERT"), update = k.Is("UPDATE"), cte = k.Is("WITH"), body = false, set = false;
         int depth = 0, cases = 0;
@@ -120,7 +117,6 @@ sealed class Parser(List<Tok> t)
 sealed record Result(List<(string Name, SqlType Type)> Cols, List<object?[]> Rows);
 sealed record ProcArg(string? Name, object? Value, bool Output, SqlType? Type, string? TargetVar);
 sealed class ReturnSignal(object? value) : Exception { public object? Value { get; } = value; }
-sealed class LoopSignal(bool brk) : Exception { public bool Break { get; } = brk; }
 
 /// <summary>One connection's database session: runs T-SQL batches and RPC calls against SQLite and writes TDS tokens.</summary>
 sealed class Engine : IDisposable, ITranslateContext
@@ -577,15 +573,8 @@ sealed class Engine : IDisposable, ITranslateContext
         switch (s)
         {
             case Block b: foreach (var x in b.Body) Exec(t, x); break;
-            case IfStmt f when !f.Loop:
+            case IfStmt f:
                 if (EvalBool(t, f.A, f.B)) Exec(t, f.Then); else if (f.Else != null) Exec(t, f.Else);
-                break;
-            case IfStmt w:
-                for (int guard = 0; EvalBool(t, w.A, w.B) && guard < 1_000_000; guard++)
-                {
-                    try { Exec(t, w.Then); }
-                    catch (LoopSignal l) { if (l.Break) break; }
-                }
                 break;
             case Simple x: ExecSimple(t, x.A, x.B); break;
         }
@@ -638,24 +627,7 @@ sealed class Engine : IDisposable, ITranslateContext
                 return;
             case "UPDATE": Query(Translate(t, a, b), 0xC5); return;
             case "DELETE": Query(Translate(t, a, b), 0xC4); return;
-            case "PRINT": Tds.Message(_out, false, 0, 1, 0, Conv.ToStr(EvalScalar(t, a + 1, b) ?? "")); return;
             case "RETURN": throw new ReturnSignal(b > a + 1 ? EvalScalar(t, a + 1, b) : null);
-            case "BREAK": case "CONTINUE": throw new LoopSignal(kw == "BREAK");
-            case "RAISERROR":
-                {
-                    var args = Lexer.Split(t, a + 2, Lexer.Match(t, a + 1, b));
-                    var msg = Conv.ToStr(EvalScalar(t, args[0].A, args[0].B) ?? "");
-                    long sev = args.Count > 1 && EvalScalar(t, args[1].A, args[1].B) is long l ? l : 16;
-                    if (sev >= 11) throw new SqlError(50000, msg, (byte)Math.Min(sev, 16));
-                    Tds.Message(_out, false, 50000, 1, (byte)sev, msg);
-                    return;
-                }
-            case "THROW":
-                {
-                    var args = Lexer.Split(t, a + 1, b);
-                    if (args.Count < 2) throw new SqlError(50000, "THROW without arguments is not supported here.");
-                    throw new SqlError((int)Conv.ToLong(EvalScalar(t, args[0].A, args[0].B)!), Conv.ToStr(EvalScalar(t, args[1].A, args[1].B) ?? ""));
-                }
             case "BEGIN": case "COMMIT": case "ROLLBACK":
                 try { RunPlain(kw == "BEGIN" ? "BEGIN" : kw); } catch (SqlError) { }
                 return;
@@ -663,9 +635,6 @@ sealed class Engine : IDisposable, ITranslateContext
                 Open(t[a + 1].Value);
                 Tds.EnvChange(_out, 1, Database, Database);
                 return;
-            case "TRUNCATE": Query("DELETE FROM " + Translate(t, a + 2, b), 0); return;
-            case "GRANT": case "SAVE": return;
-            case "ALTER" when t[a + 1].Is("PROC") || t[a + 1].Is("PROCEDURE"): CreateProc(t, a + 2, b); return;
             case "DROP" when t[a + 1].Is("PROC") || t[a + 1].Is("PROCEDURE"):
                 if (HasProcTable()) RunPlain("DELETE FROM main.__procedures WHERE name = @__n", new() { ["@__n"] = t[b - 1].Value });
                 return;
@@ -902,7 +871,7 @@ sealed class Engine : IDisposable, ITranslateContext
 
     bool HasProcTable() => Run("SELECT 1 FROM main.sqlite_master WHERE name = '__procedures'", out _)!.Rows.Count > 0;
 
-    /// <summary>CREATE/ALTER PROCEDURE: keeps the parameter list and body (as T-SQL text) in main.__procedures.</summary>
+    /// <summary>CREATE PROCEDURE: keeps the parameter list and body (as T-SQL text) in main.__procedures.</summary>
     void CreateProc(List<Tok> t, int a, int b)
     {
         int i = a;
