@@ -1,6 +1,3 @@
-using Microsoft.Data.SqlClient;
-using SqlServer.StandIn;
-
 namespace Backend.Tests;
 
 /// <summary>
@@ -8,15 +5,10 @@ namespace Backend.Tests;
 /// stand-in, created through SqlClient. Catalog rows flagged SystemDatabase = 1 are hidden from the
 /// entity list and serve the company-scope error cases.
 /// </summary>
-public sealed class SlDatabase : IDisposable
+public sealed class SlDatabase : StandInDatabase
 {
-    private readonly string _folder = Directory.CreateTempSubdirectory("sl").FullName;
-    private readonly TdsServer _server;
-
     public SlDatabase()
     {
-        _server = new TdsServer(0, _folder, "sa", "Secret");
-        _server.Start();
         Run("SLSYS", """
             CREATE TABLE QVCatalog (QueryViewName char(30), ViewDescription char(60), CreatedBy char(20), SystemDatabase smallint NOT NULL,
                 Module char(2), SQLView char(60), CompanyColumn char(30), ColumnsRemovedMoved varchar(1000), NoteColumns varchar(255));
@@ -49,25 +41,7 @@ public sealed class SlDatabase : IDisposable
     }
 
     /// <summary>The request's Service: the stand-in's address and the system database.</summary>
-    public Dictionary<string, string> Service => new() { ["Server"] = "127.0.0.1", ["Port"] = _server.Port.ToString(), ["Database"] = "SLSYS" };
+    public Dictionary<string, string> Service => new() { ["Server"] = "127.0.0.1", ["Port"] = Port.ToString(), ["Database"] = "SLSYS" };
 
     public Dictionary<string, string> Credentials => new() { ["Username"] = "sa", ["Password"] = "Secret" };
-
-    public SqlConnection Connect(string database) =>
-        new($"Data Source=127.0.0.1,{_server.Port};Initial Catalog={database};User ID=sa;Password=Secret;TrustServerCertificate=True");
-
-    private void Run(string database, string sql)
-    {
-        using var connection = Connect(database);
-        connection.Open();
-        using var command = new SqlCommand(sql, connection);
-        command.ExecuteNonQuery();
-    }
-
-    public void Dispose()
-    {
-        _server.Dispose();
-        SqlConnection.ClearAllPools();
-        Directory.Delete(_folder, true);
-    }
 }
