@@ -1,4 +1,3 @@
-using System.Net;
 using System.Net.Http.Json;
 
 namespace Backend.Tests;
@@ -19,16 +18,6 @@ public class GatewayTests : IClassFixture<GatewayFactory>
 
         Assert.StartsWith("Your SQL Server gateway (v", text);
         Assert.EndsWith(") is up and running", text);
-    }
-
-    [Fact]
-    public async Task ValidateNeedsTheConfiguredBasicCredentials()
-    {
-        var anonymous = await _factory.CreateClient().PostAsJsonAsync("/api/Validate", new { });
-        var signedIn = await _factory.CreateSignedInClient().PostAsJsonAsync("/api/Validate", new { });
-
-        Assert.Equal(HttpStatusCode.Unauthorized, anonymous.StatusCode);
-        Assert.Contains("\"status\":\"valid\"", await signedIn.Content.ReadAsStringAsync());
     }
 
     [Fact]

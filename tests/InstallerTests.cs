@@ -7,19 +7,26 @@ using Newtonsoft.Json.Linq;
 
 namespace Backend.Tests;
 
-public class InstallerTests
+public class InstallerTests : IClassFixture<GatewayDatabase>
 {
+    private readonly GatewayDatabase _database;
+
+    public InstallerTests(GatewayDatabase database)
+    {
+        _database = database;
+    }
+
     [Fact]
     public async Task TheExampleWritesSettingsThatChooseTheSchemeAndDecryptInTheGateway()
     {
-        var basic = Install("AUTH_TOKEN=");
+        var basic = Install("AUTH_TOKEN=", "GP_PASSWORD=Secret");
         using (var gateway = new GatewayFactory(basic))
         {
             var response = await gateway.CreateSignedInClient().PostAsJsonAsync("/api/Validate", new { });
-            Assert.Equal(HttpStatusCode.OK, response.StatusCode);
+            Assert.Equal("valid", (string)JObject.Parse(await response.Content.ReadAsStringAsync())["status"]);
         }
 
-        var token = Install("AUTH_TOKEN=tok123");
+        var token = Install("AUTH_TOKEN=tok123", "GP_PASSWORD=p;w=d");
         using (var gateway = new GatewayFactory(token))
         {
             var withToken = gateway.CreateClient();
@@ -33,14 +40,14 @@ public class InstallerTests
     }
 
     /// <summary>Runs the installer's example under Mono into a scratch copy of the gateway's folder.</summary>
-    private static string Install(string token)
+    private string Install(string token, string password)
     {
         var folder = Directory.CreateTempSubdirectory().FullName;
         Directory.CreateDirectory(Path.Combine(folder, "Syntax"));
         File.Copy(Path.Combine(GatewayFactory.Root, "003_lanleRaSqlServerApi", "Syntax", "SqlServer.json"), Path.Combine(folder, "Syntax", "SqlServer.json"));
         var example = Path.Combine(GatewayFactory.Root, "006_GatewayInstaller", "example", "bin", "Debug", "net48", "GatewayInstaller.Example.exe");
         var start = new ProcessStartInfo("mono") { RedirectStandardError = true };
-        foreach (var argument in new[] { example, "APP_SETTINGS=" + Path.Combine(folder, "appsettings.json"), "AUTH_BASIC_USERNAME=admin", "AUTH_BASIC_PASSWORD=secret", token, "GP_SERVER=localhost,14330", "GP_DATABASE=GPDB", "GP_USERNAME=sa", "GP_PASSWORD=p;w=d" })
+        foreach (var argument in new[] { example, "APP_SETTINGS=" + Path.Combine(folder, "appsettings.json"), "AUTH_BASIC_USERNAME=admin", "AUTH_BASIC_PASSWORD=secret", token, $"GP_SERVER=localhost,{_database.Port}", "GP_DATABASE=GPDB", "GP_USERNAME=sa", password })
         {
             start.ArgumentList.Add(argument);
         }

@@ -167,6 +167,9 @@ sealed class Engine : IDisposable, ITranslateContext
         _conn.Open();
         _db = _conn.Handle!;
         raw.sqlite3_busy_timeout(_db, 15000);
+        // A quoted name that matches no column is an error, as in SQL Server, not a string literal.
+        raw.sqlite3_db_config(_db, raw.SQLITE_DBCONFIG_DQS_DML, 0, out _);
+        raw.sqlite3_db_config(_db, raw.SQLITE_DBCONFIG_DQS_DDL, 0, out _);
         Database = Path.GetFileNameWithoutExtension(path);
         Register();
         RunPlain("PRAGMA journal_mode=WAL");
@@ -420,7 +423,7 @@ sealed class Engine : IDisposable, ITranslateContext
     {
         string After(string prefix) => msg[(msg.IndexOf(prefix, StringComparison.Ordinal) + prefix.Length)..];
         if (msg.Contains("no such table: ")) return new(208, $"Invalid object name '{After("no such table: ").Replace("main.", "")}'.");
-        if (msg.Contains("no such column: ")) return new(207, $"Invalid column name '{After("no such column: ")}'.");
+        if (msg.Contains("no such column: ")) return new(207, $"Invalid column name '{After("no such column: ").Split(" - ")[0].Trim('"')}'.");
         if (msg.Contains("no such function: ")) return new(195, $"'{After("no such function: ")}' is not a recognized built-in function name.", 15);
         if (msg.Contains("syntax error") && msg.StartsWith("near \"")) return new(102, $"Incorrect syntax near '{msg[6..msg.IndexOf('"', 6)]}'.", 15);
         if (msg == "incomplete input") return new(102, "Incorrect syntax near the end of the statement.", 15);

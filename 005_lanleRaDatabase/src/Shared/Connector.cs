@@ -104,7 +104,7 @@ public partial class Connector
             try
             {
                 var dataset = await GetDataSet(query, bugsnag);
-                return (dataset != null, "Something went wrong");
+                return (dataset != null, dataset == null ? "Something went wrong" : null);
             }
             catch (Exception ex)
             {
