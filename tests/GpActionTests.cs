@@ -16,6 +16,8 @@ public class GpActionTests(GpActionDatabase gp) : IClassFixture<GpActionDatabase
         var actions = (await gp.Metadata<ActionMetadataResponse>(MetadataType.Action, "rm-customer")).Actions;
         Assert.Contains(actions, a => a.Action == "rm-customer-note" && a.Entity == "rm-customer");
         Assert.All(actions, a => Assert.Equal("rm-customer", a.Entity));
+        Assert.Contains((await gp.Metadata<ActionMetadataResponse>(MetadataType.Action, "srv-rma")).Actions, a => a.Action == "taFSRMAMaster-create" && a.Name == "Create rma");
+        Assert.Contains((await gp.Metadata<ActionMetadataResponse>(MetadataType.Action, "srv-rma-line")).Actions, a => a.Action == "taFSRMALine-create" && a.Name == "Create rma line");
         var fields = (await gp.Metadata<FieldMetadataResponse>(MetadataType.ActionField, "rm-customer", "rm-customer-note")).Fields;
         Assert.Equal(["CUSTNMBR", "Note", "Append", "AddDate"], fields.Select(f => f.Field));
         // Return fields: the entity's keys the action takes, or those a lookup can fill.

@@ -44,7 +44,7 @@ public class GpConnectorTests(GpCompanyDatabase gp) : IClassFixture<GpCompanyDat
         Assert.IsType<T>(await gp.Connector.Metadata(new MetadataRequest { Service = gp.Service, Credentials = gp.Credentials, Company = "TWO", Type = type, Entity = entity, RemoveEmpty = removeEmpty }));
 
     [Fact]
-    public async Task Validate_reads_the_company_list_and_refuses_a_wrong_password()
+    public async Task Validate_reads_the_company_list_and_refuses_a_wrong_password_or_an_empty_list()
     {
         Assert.Equal("valid", (await gp.Connector.Validate(new ValidateRequest { Service = gp.Service, Credentials = gp.Credentials })).Status);
         var wrong = gp.Credentials;
@@ -52,6 +52,10 @@ public class GpConnectorTests(GpCompanyDatabase gp) : IClassFixture<GpCompanyDat
         var response = await gp.Connector.Validate(new ValidateRequest { Service = gp.Service, Credentials = wrong });
         Assert.Equal("invalid", response.Status);
         Assert.Contains("Login failed", response.Message);
+        gp.Run("EMPTYSYS", "CREATE TABLE SY01500 (CMPANYID smallint, CMPNYNAM char(65), INTERID char(5))");
+        var empty = gp.Service;
+        empty["Database"] = "EMPTYSYS";
+        Assert.Equal("No companies found", (await gp.Connector.Validate(new ValidateRequest { Service = empty, Credentials = gp.Credentials })).Message);
     }
 
     [Fact]

@@ -23,11 +23,11 @@ public sealed class SlDatabase : StandInDatabase
             INSERT INTO Company VALUES ('0070', 'Other Co', 'SLAPP');
             """);
         Run("SLAPP", """
-            CREATE TABLE Customer (CustId char(15), Name char(60), CpnyID char(10), Phone char(30), Balance float, NoteID int);
-            INSERT INTO Customer VALUES ('C100', 'Abbott Inc', '0060', '555-0100', 120.5, 1);
-            INSERT INTO Customer VALUES ('C200', 'O''Neil Co', '0060', '555-0200', 0, 0);
-            INSERT INTO Customer VALUES ('C300', 'Abacus Ltd', '0070', '555-0300', 50, 0);
-            INSERT INTO Customer VALUES ('C400', 'Zeta Corp', '0060', '555-0400', 0, 0);
+            CREATE TABLE Customer (CustId char(15), Name char(60), CpnyID char(10), Phone char(30), Balance float, NoteID int, Hold smallint);
+            INSERT INTO Customer VALUES ('C100', 'Abbott Inc', '0060', '555-0100', 120.5, 1, 0);
+            INSERT INTO Customer VALUES ('C200', 'O''Neil Co', '0060', '555-0200', 0, 0, 0);
+            INSERT INTO Customer VALUES ('C300', 'Abacus Ltd', '0070', '555-0300', 50, 0, 0);
+            INSERT INTO Customer VALUES ('C400', 'Zeta Corp', '0060', '555-0400', 0, 0, 0);
             CREATE VIEW QQ_Customer AS SELECT CustId AS [Customer ID], Name, CpnyID, Phone, Balance, NoteID FROM Customer;
             CREATE TABLE Mixed (CpnyID char(10), CmpnyID char(10));
             CREATE TABLE Both (CpnyID char(10), CmpnyID char(10));

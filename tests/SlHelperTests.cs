@@ -14,9 +14,9 @@ public class SlHelperTests(SlDatabase sl) : IClassFixture<SlDatabase>
 {
     private const string Company = "SLAPP:0060";
 
-    private Task<object?> Metadata(MetadataType type, string entity = null, string company = null) =>
+    private Task<object?> Metadata(MetadataType type, string entity = null, string company = null, bool removeEmptyNumbers = false) =>
         MetadataHelper.GetMetadata(Path.Combine(AppContext.BaseDirectory, "Metadata"),
-            new MetadataRequest { Type = type, Entity = entity, Company = company, Service = sl.Service, Credentials = sl.Credentials });
+            new MetadataRequest { Type = type, Entity = entity, Company = company, RemoveEmptyNumbers = removeEmptyNumbers, Service = sl.Service, Credentials = sl.Credentials });
 
     [Fact]
     public async Task Static_metadata_connector_relationships_favorites()
@@ -55,7 +55,10 @@ public class SlHelperTests(SlDatabase sl) : IClassFixture<SlDatabase>
     public async Task Field_metadata_of_a_table_types_columns_by_sql_type()
     {
         var fields = Assert.IsType<FieldMetadataResponse>(await Metadata(MetadataType.Field, "table-Customer", Company)).Fields;
-        Assert.Equal(["CustId:String", "Name:String", "CpnyID:String", "Phone:String", "Balance:Numeric", "NoteID:Long"], fields.Select(f => f.Field + ":" + f.Type));
+        Assert.Equal(["CustId:String", "Name:String", "CpnyID:String", "Phone:String", "Balance:Numeric", "NoteID:Long", "Hold:Long"], fields.Select(f => f.Field + ":" + f.Type));
+        // Removing blank numbers keeps the integer column that holds values and drops the one that is always 0.
+        var nonBlank = Assert.IsType<FieldMetadataResponse>(await Metadata(MetadataType.Field, "table-Customer", Company, removeEmptyNumbers: true)).Fields;
+        Assert.Equal(["CustId", "Name", "CpnyID", "Phone", "Balance", "NoteID"], nonBlank.Select(f => f.Field));
     }
 
     [Fact]

@@ -47,7 +47,7 @@ namespace lanleRa.DynamicsGp.Shared
             {
                 return await GetActionMetadata(request);
             }
-            // Only a non-blank Action selects the per-action field metadata; a TypeAttribute
+            // Only a non-blank Action selects the per-action field metadata; an ActionField
             // request without one falls through to the general metadata lookup below.
             if (request.Type == MetadataType.ActionField && !string.IsNullOrWhiteSpace(request.Action))
             {

@@ -322,7 +322,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers
         /// Opens a closed connection and closes it again after loading. Only the first result set
         /// is captured. The command timeout is 1000 seconds.
         /// </summary>
-        public static object GetDataSet(DbConnection db, string sql)
+        public static object GetDataSet(DbConnection db, string sql, params (string Name, object Value)[] parameters)
         {
             try
             {
@@ -333,6 +333,13 @@ namespace lanleRa.DynamicsGp.Shared.Helpers
                 {
                     cmd.CommandText = sql;
                     cmd.CommandTimeout = 1000;
+                    foreach (var (name, value) in parameters)
+                    {
+                        var parameter = cmd.CreateParameter();
+                        parameter.ParameterName = name;
+                        parameter.Value = value;
+                        cmd.Parameters.Add(parameter);
+                    }
 
                     var ds = new DataSet();
                     var table = new DataTable();

@@ -47,7 +47,7 @@ public static class ValidateHelper
             table.Load(reader);
             records.Tables.Add(table);
             db.Close();
-            return records == null || records.Tables.Count == 0 ? "No companies found" : null;
+            return records == null || records.Tables.Count == 0 || records.Tables[0].Rows.Count == 0 ? "No companies found" : null;
         }
         catch (Exception e)
         {

@@ -44,7 +44,7 @@ public static class CalculatedFieldHelper
 
         // The response body must be JSON with a Data property; a successful reply without it or
         // with invalid JSON throws here instead of falling back.
-        return new JArray(JObject.Parse(calculateResponse.Content!)["Data"]!);
+        return (JArray)JObject.Parse(calculateResponse.Content!)["Data"]!;
     }
     
     /// <summary>
@@ -79,7 +79,8 @@ public static class CalculatedFieldHelper
 
     private static RestRequest GetCalculatedFieldRequest(List<Dictionary<string, object>> data, List<QueryFieldModel> calculatedFields, List<QueryFieldModel> nonCalculatedFields)
     {
-        // Both request builders must stay in step, since they differ only in how Data is typed.
+        // Both request builders must stay in step, since they differ only in how Data is typed and
+        // so written.
         var calculateRequest = new RestRequest("api/Calculate", Method.Post);
 
         var fields = nonCalculatedFields.Select(field => new CalculationServiceField
@@ -137,7 +138,8 @@ public static class CalculatedFieldHelper
             Data = data
         };
 
-        calculateRequest.AddJsonBody(request);
+        // Written by Newtonsoft: RestSharp's System.Text.Json would write the JArray rows as empty arrays.
+        calculateRequest.AddJsonBody(JsonConvert.SerializeObject(request));
 
         return calculateRequest;
     }

@@ -49,8 +49,6 @@ public class ActionMetadata
     public string? ConfirmationButton { get; set; }
     public string? CancelButton { get; set; }
 
-    public string? DisplayName { get; set; }
-
     /// <summary>
     /// Other names for Action (ActionId), Entity (ParentEntityId, Parent) and Type (ActionType).
     /// </summary>

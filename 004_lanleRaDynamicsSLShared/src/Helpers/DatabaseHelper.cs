@@ -201,15 +201,14 @@ public static class DatabaseHelper
         }
 
         var fieldType = GetFieldType(type);
-        // Only date, numeric and string types are checked. Types that map to DateOnly, Int or Long
-        // are always dropped once any flag is set.
+        // Date, number and string types are checked; other types (DateOnly) are always kept.
         return fieldType switch
         {
             lanleRa.Microservice.Shared.Enums.FieldType.DateTime => !removeBlankDates || HasNonEmptyDates(db, table, field),
-            lanleRa.Microservice.Shared.Enums.FieldType.Numeric => !removeBlankNumbers || HasNonEmptyNumbers(db, table, field),
+            lanleRa.Microservice.Shared.Enums.FieldType.Numeric or lanleRa.Microservice.Shared.Enums.FieldType.Int or lanleRa.Microservice.Shared.Enums.FieldType.Long => !removeBlankNumbers || HasNonEmptyNumbers(db, table, field),
             lanleRa.Microservice.Shared.Enums.FieldType.String => !removeBlankStrings || HasNonEmptyStrings(db, table, field),
             lanleRa.Microservice.Shared.Enums.FieldType.Varchar => !removeBlankStrings || HasNonEmptyStrings(db, table, field),
-            _ => false,
+            _ => true,
         };
     }
 

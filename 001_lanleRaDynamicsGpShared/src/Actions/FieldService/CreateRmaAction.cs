@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
 {
     /// <summary>
-    /// The first argument must stay equal to the Name returned by GetActionMetadata, and the second
+    /// The first argument must stay equal to the Action returned by GetActionMetadata, and the second
     /// to its Parent. The attribute and the metadata spell these strings separately, so renaming
     /// one without the other leaves the route and the described action with different identifiers.
     /// </summary>
@@ -25,13 +25,13 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
         /// </summary>
         public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
         {
-            // Name and Parent repeat the strings in the EntityAction attribute above and must
-            // change together with them. DisplayName is the only value here that can be reworded
+            // Action and Parent repeat the strings in the EntityAction attribute above and must
+            // change together with them. Name is the only value here that can be reworded
             // freely without touching the attribute.
             return new ActionMetadata
             {
-                DisplayName = "Create rma",
-                Name = "taFSRMAMaster-create",
+                Name = "Create rma",
+                Action = "taFSRMAMaster-create",
                 Parent = "srv-rma",
                 Type = nameof(ActionType.Document)
             };

@@ -10,7 +10,7 @@ using System.Threading.Tasks;
 namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
 {
     /// <summary>
-    /// Must match the Name returned by GetActionMetadata below, and the second argument must match
+    /// Must match the Action returned by GetActionMetadata below, and the second argument must match
     /// its Parent. These strings are repeated rather than shared, so a rename has to touch both
     /// places.
     /// </summary>
@@ -25,12 +25,12 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
         /// </summary>
         public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
         {
-            // Name and Parent must stay equal to the first two EntityAction arguments on the
-            // class. DisplayName is free text shown to people and has no such tie.
+            // Action and Parent must stay equal to the first two EntityAction arguments on the
+            // class. Name is free text shown to people and has no such tie.
             return new ActionMetadata
             {
-                DisplayName = "Create rma line",
-                Name = "taFSRMALine-create",
+                Name = "Create rma line",
+                Action = "taFSRMALine-create",
                 Parent = "srv-rma-line",
                 Type = nameof(ActionType.Document)
             };

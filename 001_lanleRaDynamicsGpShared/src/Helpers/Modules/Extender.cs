@@ -35,10 +35,10 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
             var prefix = string.IsNullOrWhiteSpace(database) ? "" : $"[{database.Replace("]", "]]")}]..";
             var isForm = extenderType == ExtenderTypeForm;
             var sql = isForm
-                ? $"select * from {prefix}EXT20200 where Extender_Form_ID = {DatabaseHelper.FormatString(extenderId)}"
-                : $"select * from {prefix}EXT20100 where Extender_Window_ID = {DatabaseHelper.FormatString(extenderId)}";
+                ? $"select * from {prefix}EXT20200 where Extender_Form_ID = @ExtenderId"
+                : $"select * from {prefix}EXT20100 where Extender_Window_ID = @ExtenderId";
 
-            var setup = GetRows(db, sql, bugsnag);
+            var setup = GetRows(db, sql, bugsnag, ("@ExtenderId", extenderId));
 
             if (setup == null || setup.Rows.Count == 0)
             {
@@ -80,7 +80,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
                 return fields;
             }
 
-            var definitions = GetRows(db, $"select Field_ID, FIELDNAM, FIELDTYPE from {prefix}EXT20010 where Field_ID in ({string.Join(", ", fieldIds)})", bugsnag);
+            var definitions = GetRows(db, $"select Field_ID, FIELDNAM, FIELDTYPE from {prefix}EXT20010 where Field_ID in ({string.Join(", ", fieldIds.Select((_, i) => "@Field" + i))})", bugsnag,
+                fieldIds.Select((id, i) => ("@Field" + i, (object)id)).ToArray());
 
             if (definitions == null)
             {
@@ -134,9 +135,9 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
             return $"select {string.Join(", ", columns)} from {prefix}{records} R where R.{idColumn} = {DatabaseHelper.FormatString(extenderId)}";
         }
 
-        private static DataTable GetRows(DbConnection db, string sql, Bugsnag.IClient bugsnag)
+        private static DataTable GetRows(DbConnection db, string sql, Bugsnag.IClient bugsnag, params (string Name, object Value)[] parameters)
         {
-            var result = DatabaseHelper.GetDataSet(db, sql);
+            var result = DatabaseHelper.GetDataSet(db, sql, parameters);
 
             if (result is Exception ex)
             {

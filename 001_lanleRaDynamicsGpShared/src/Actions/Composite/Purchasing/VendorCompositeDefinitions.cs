@@ -3,7 +3,6 @@ using lanleRa.Microservice.Shared.Enums;
 using lanleRa.Microservice.Shared.Response;
 using Action = lanleRa.DynamicsGp.Shared.Models.ActionDefinition;
 using ActionDefaultValue = lanleRa.DynamicsGp.Shared.Models.ActionDefinitionDefaultValue;
-using ActionParameter = lanleRa.DynamicsGp.Shared.Models.ActionDefinitionParameter;
 
 namespace lanleRa.DynamicsGp.Shared.Actions.Composite.Purchasing;
 
