@@ -80,7 +80,7 @@ public static class CalculatedFieldHelper
     private static RestRequest GetCalculatedFieldRequest(List<Dictionary<string, object>> data, List<QueryFieldModel> calculatedFields, List<QueryFieldModel> nonCalculatedFields)
     {
         // Both request builders must stay in step, since they differ only in how Data is typed and
-        // so written.
+        // so in how the body is written.
         var calculateRequest = new RestRequest("api/Calculate", Method.Post);
 
         var fields = nonCalculatedFields.Select(field => new CalculationServiceField
