@@ -20,17 +20,17 @@ internal static class FieldServiceCallCompositeDefinitions
   }
 
   /// <summary>
-  /// Gets the definition for updating an existing call header (taFSServiceCallMaster with UpdateIfExisting set).
+  /// Gets the definition for updating an existing call header (taFSServiceCallMaster with UpdateIfExists set).
   /// </summary>
   /// <returns>The action definition for call master (update).</returns>
   public static ActionDefinition GetUpdateActionDefinition()
   {
     // Update reuses the same action name as add; the only difference is the constant
-    // UpdateIfExisting default of true, so every call through this definition is sent with update
+    // UpdateIfExists default of true, so every call through this definition is sent with update
     // turned on whether or not the caller supplies that field.
     return new ActionDefinition(actionName: "taFSServiceCallMaster")
     {
-      DefaultValues = new List<ActionDefinitionDefaultValue> { new ActionDefinitionDefaultValue(name: "UpdateIfExisting", type: ActionDefinitionDefaultValue.ActionDefinitionDefaultValueType.Constant, true) }
+      DefaultValues = new List<ActionDefinitionDefaultValue> { new ActionDefinitionDefaultValue(name: "UpdateIfExists", type: ActionDefinitionDefaultValue.ActionDefinitionDefaultValueType.Constant, true) }
     };
   }
 
