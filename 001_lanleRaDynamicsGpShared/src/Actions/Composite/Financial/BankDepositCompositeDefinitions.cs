@@ -64,7 +64,7 @@ internal static class BankDepositCompositeDefinitions
             new("CheckCount", "Check count", FieldType.Number),
             new("CreditCardTotal", "Credit card total", FieldType.Currency),
             new("CreditCardCount", "Credit card count", FieldType.Number),
-            new("CurrencyAmount", "Currency total", FieldType.Number),
+            new("CurrencyAmount", "Currency total", FieldType.Currency),
             new("CurrencyCount", "Currency count", FieldType.Number),
             new("CoinAmount", "Coin amount", FieldType.Currency),
             new("XCHGRATE", "Exchange rate", FieldType.Decimal) { DecimalPlaces = 5 },
