@@ -43,11 +43,11 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.Financial
                 "CMRECNUM"
             };
 
-            // A script action rather than a procedure: the helper builds it against CM20300,
+            // A script action rather than a procedure: the helper builds it against CM20200,
             // matching on the key fields and writing through NOTEINDX.
             return new ActionDefinition
             {
-                Script = ModuleHelper.GetNoteActionScript("CM20300", keyFields, "NOTEINDX"),
+                Script = ModuleHelper.GetNoteActionScript("CM20200", keyFields, "NOTEINDX"),
                 Type = ActionDefinition.ActionType.Script
             };
         }
