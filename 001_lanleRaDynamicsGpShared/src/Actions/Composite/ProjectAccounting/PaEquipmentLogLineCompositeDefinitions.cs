@@ -35,7 +35,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
         public static ActionDefinition GetNoteActionDefinition()
         {
             // The note script matches on three key fields including LNITMSEQ and writes through
-            // PAbillnoteidx, but the note field list below supplies only the first two.
+            // PAbillnoteidx; the note field list below supplies all three.
             return new ActionDefinition
             {
                 Script = ModuleHelper.GetNoteActionScript(
@@ -131,8 +131,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
         /// </summary>
         public static FieldMetadataResponse GetNoteActionFields()
         {
-            // This list offers PAEQLTRX and PAEQLOGNO but no LNITMSEQ, while the note script above
-            // keys on all three.
+            // This list offers PAEQLTRX, PAEQLOGNO and LNITMSEQ, matching the three keys the note
+            // script above uses.
             return new FieldMetadataResponse
             {
                 Fields = new List<FieldMetadata>
@@ -149,6 +149,10 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Composite.ProjectAccounting
                         }
                     },
                     new FieldMetadata("PAEQLOGNO", "Equipment log number", Microservice.Shared.Enums.FieldType.String, false)
+                    {
+                        Required = true
+                    },
+                    new FieldMetadata("LNITMSEQ", "Line item sequence", Microservice.Shared.Enums.FieldType.Int, false)
                     {
                         Required = true
                     },
