@@ -172,7 +172,7 @@ internal static class PaMiscLogCompositeDefinitions
                 false),
             new FieldMetadata("PATACRV",
                 "Total accrued revenues",
-                FieldType.Sequence,
+                FieldType.Currency,
                 false),
             new FieldMetadata("XCHGRATE",
                 "Exchange rate",
