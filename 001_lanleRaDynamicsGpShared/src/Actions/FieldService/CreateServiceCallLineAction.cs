@@ -29,7 +29,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
         /// </summary>
         public override async Task<List<FieldMetadata>> GetFields(MetadataRequest request)
         {
-            // I_vLINITMTYP is declared as TinyInt, yet its choice values are the letters A, E, L
+            // I_vLINITMTYP is declared as a text field, and its choice values are the letters A, E, L
             // and P; any value sent for it comes from this choice list, not from a number.
             // I_vSVC_Address_Option allows 0 to 4, and 0 is the choice for labor, additional
             // charge and expense lines.
@@ -39,7 +39,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                 new("I_vCALLNBR", "Call number"),
                 new("I_vEQPLINE", "Equipment sequence line", FieldType.Int),
                 new("I_vLNITMSEQ", "Line item sequence", FieldType.Int),
-                new("I_vLINITMTYP", "Type of service call line", FieldType.TinyInt) { ListItems = new() { new("A", "Additional Charge"), new("E", "Expense"), new("L", "Labor"), new("P", "Parts") } },
+                new("I_vLINITMTYP", "Type of service call line") { ListItems = new() { new("A", "Additional Charge"), new("E", "Expense"), new("L", "Labor"), new("P", "Parts") } },
                 new("I_vSRVSTAT", "Status of the service call line"),
                 new("I_vTECHID", "Primary technician"),
                 new("I_vCUSTNMBR", "Customer number"),
