@@ -40,7 +40,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
                 new FieldMetadata("I_vCUSTNMBR", "Customer number", FieldType.String, false),
                 new FieldMetadata("I_vADRSCODE", "Address code", FieldType.String, false),
                 new FieldMetadata("I_vEQPLINE", "Equipment sequence line", FieldType.Number, false),
-                new FieldMetadata("I_vLINITMTYP", "Type of service call line", FieldType.Integer, false) { ListItems = [new("A", "Additional Charge"), new("E", "Expense"), new("L", "Labor"), new("P", "Parts")] },
+                new FieldMetadata("I_vLINITMTYP", "Type of service call line", FieldType.String, false) { ListItems = [new("A", "Additional Charge"), new("E", "Expense"), new("L", "Labor"), new("P", "Parts")] },
                 new FieldMetadata("I_vLNITMSEQ", "Line item sequence", FieldType.Number, false),
                 new FieldMetadata("I_vQTYTYPE", "Qty type", FieldType.Integer, false) { ListItems = [new("1", "On Hand"), new("2", "Returned"), new("3", "In Use"), new("4", "In Service"), new("5", "Damaged")] },
                 new FieldMetadata("I_vITEMNMBR", "Item number", FieldType.String, false),
