@@ -36,9 +36,9 @@ namespace lanleRa.DynamicsGp.Shared.Actions.FieldService
             // number and record type, they pick out a line within a call.
             returnValue.Add(new FieldMetadata("I_vEQPLINE", "Equipment sequence line", FieldType.Number, false));
             returnValue.Add(new FieldMetadata("I_vLNITMSEQ", "Line item sequence", FieldType.Number, false));
-            // The choices here are the single letters A, E, L and P, while the field type is Int.
+            // The choices here are the single letters A, E, L and P, and the field type is String.
             // A client building a request should send these letter values as listed.
-            returnValue.Add(new FieldMetadata("I_vLINITMTYP", "Type of service call line", FieldType.Int, false)
+            returnValue.Add(new FieldMetadata("I_vLINITMTYP", "Type of service call line", FieldType.String, false)
             {
                 ListItems = new List<FieldListItemMetadata>
                 {
