@@ -45,7 +45,7 @@ public class UpdateEmployeeClassAction : GpBaseAction
             new FieldMetadata("I_vSUTASTAT", "Suta state", FieldType.Text, false),
             new FieldMetadata("I_vWRKRCOMP", "Workers comp", FieldType.Text, false),
             new FieldMetadata("I_vMINETPAY", "Minimum net pay", FieldType.Number, false),
-            new FieldMetadata("I_vWKHRPRYR", "Work hours per year", FieldType.Boolean, false),
+            new FieldMetadata("I_vWKHRPRYR", "Work hours per year", FieldType.Number, false),
             new FieldMetadata("I_vWCACFPAY", "Which cash account for pay", FieldType.Dropdown, false)
             {
                 ListItems = new List<FieldListItemMetadata>
