@@ -41,8 +41,8 @@ namespace lanleRa.DynamicsGp.Shared.Actions.ProjectAccounting
                     ListItems = new List<FieldListItemMetadata>
                     {
                         new FieldListItemMetadata("1", "Taxable"),
-                        new FieldListItemMetadata("2", "Based on customer"),
-                        new FieldListItemMetadata("3", "Nontaxable"),
+                        new FieldListItemMetadata("2", "Nontaxable"),
+                        new FieldListItemMetadata("3", "Based on customer"),
                     },
                 },
                 new FieldMetadata("I_vPAbilltaxscheduleid", "PA billing tax schedule ID", FieldType.Text, false),
