@@ -187,7 +187,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.PurchaseOrders
                         new FieldListItemMetadata("9", "None"),
                     }
                 },
-                new FieldMetadata("I_vDYSTINCR", "Days to increment", FieldType.Boolean, false),
+                new FieldMetadata("I_vDYSTINCR", "Days to increment", FieldType.Int64, false),
                 new FieldMetadata("I_vRATEVARC", "Rate variance", FieldType.Amount, false),
                 new FieldMetadata("I_vTRXDTDEF", "Transaction date default", FieldType.List, false)
                 {
@@ -206,7 +206,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.PurchaseOrders
                         new FieldListItemMetadata("1", "Divide"),
                     }
                 },
-                new FieldMetadata("I_vPRVDSLMT", "Previous days limit", FieldType.Boolean, false),
+                new FieldMetadata("I_vPRVDSLMT", "Previous days limit", FieldType.Int64, false),
                 new FieldMetadata("I_vDATELMTS", "Date limits", FieldType.List, false)
                 {
                     ListItems = new List<FieldListItemMetadata>()
