@@ -35,7 +35,7 @@ public class UnapplyReceivableAction : GpBaseAction
         new FieldMetadata("I_vDOCNUMBR", "Document number", FieldType.text, false)
     {      },
         new FieldMetadata("I_vRMDTYPAL", "RM document type-all", FieldType.list, false)
-    {      ListItems = new List<FieldListItemMetadata> { new FieldListItemMetadata("1", "Sales/invoice"), new FieldListItemMetadata("3", "Debit memo"), new FieldListItemMetadata("5", "Service/repair"), new FieldListItemMetadata("8", "Returns"), } },
+    {      ListItems = new List<FieldListItemMetadata> { new FieldListItemMetadata("7", "Credit memo"), new FieldListItemMetadata("8", "Returns"), new FieldListItemMetadata("9", "Payments"), } },
         new FieldMetadata("I_vAPTODCTY", "Apply to document type", FieldType.list, false)
     {      ListItems = new List<FieldListItemMetadata> { new FieldListItemMetadata("1", "Sales/invoice"), new FieldListItemMetadata("3", "Debit memo"), new FieldListItemMetadata("4", "Finance charge"), new FieldListItemMetadata("5", "Service/repair"), new FieldListItemMetadata("6", "Warranty"), } },
         new FieldMetadata("I_vAPTODCNM", "Apply to document number", FieldType.text, false)
