@@ -220,7 +220,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers
                     result = !removeBlankStrings || HasNonEmptyStrings(db, table, field);
                     break;
                 case FieldType.Description:
-                    result = !removeBlankStrings || HasNonEmptyStrings(db, table, field);
+                    result = !removeBlankStrings || HasNonEmptyText(db, table, field);
                     break;
                 // Int, Bool, Time and Base64Binary columns are never checked for data.
                 default:
@@ -295,6 +295,16 @@ namespace lanleRa.DynamicsGp.Shared.Helpers
 
             // A null result covers both "no matching row" and "query failed". A column whose only
             // match is NULL would also read as empty.
+            var results = GetSingleValue(db, sql);
+            return results != null;
+        }
+
+        private static bool HasNonEmptyText(DbConnection db, string table, string field)
+        {
+            var column = QuoteIdentifier(field);
+            // text and ntext do not accept rtrim directly, so the value is cast first.
+            var sql = $"select top 1 1 from {QuoteIdentifier(table)} where rtrim(cast({column} as nvarchar(max))) != ''";
+
             var results = GetSingleValue(db, sql);
             return results != null;
         }
