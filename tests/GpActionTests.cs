@@ -1,5 +1,7 @@
 using lanleRa.Microservice.Shared.Enums;
+using lanleRa.Microservice.Shared.Request;
 using lanleRa.Microservice.Shared.Response;
+using Newtonsoft.Json.Linq;
 
 namespace Backend.Tests;
 
@@ -64,6 +66,10 @@ public class GpActionTests(GpActionDatabase gp) : IClassFixture<GpActionDatabase
         // Without Append the note is replaced; the record's existing index is kept.
         await gp.Action("rm-customer-note", """{"CUSTNMBR":"ADAMPARK0001","Note":"Replaced"}""");
         Assert.Equal(["Replaced"], gp.Rows("select TXTFIELD from SY03900 where NOTEINDX = 5"));
+        // In a company with no notes yet, the first note gets index 1.
+        gp.Run("NOTES", "CREATE TABLE RM00101 (CUSTNMBR char(15), NOTEINDX numeric(19,5)); INSERT INTO RM00101 VALUES ('AARONFIT0001', NULL); CREATE TABLE SY03900 (NOTEINDX numeric(19,5), DATE1 datetime, TIME1 datetime, TXTFIELD text);");
+        await gp.Connector.Action(new ActionRequest { Action = "rm-customer-note", Company = "NOTES", Data = JObject.Parse("""{"CUSTNMBR":"AARONFIT0001","Note":"First note"}"""), Service = gp.Service, Credentials = gp.Credentials });
+        Assert.Equal(1m, Assert.Single(gp.Run("NOTES", "select r.NOTEINDX from RM00101 r inner join SY03900 n on n.NOTEINDX = r.NOTEINDX")));
     }
 
     [Fact]

@@ -39,9 +39,9 @@ public static class ModuleHelper
         // inserted, and the record pointed at it.
         sql.AppendLine("if @NoteIndex is null");
         sql.AppendLine("begin");
-        // max(NOTEINDX) + 1 yields null when SY03900 is empty, so the insert then gets a null
-        // index.
-        sql.AppendLine($"select @NoteIndex = max(NOTEINDX) + 1 from SY03900");
+        // max(NOTEINDX) yields null when SY03900 is empty, so isnull starts the first index
+        // at 1.
+        sql.AppendLine($"select @NoteIndex = isnull(max(NOTEINDX), 0) + 1 from SY03900");
         sql.AppendLine("insert into SY03900 (NOTEINDX, DATE1, TIME1, TXTFIELD) values (@NoteIndex, convert(date, getdate()), convert(time(0), getdate()), @Note)");
         sql.Append($"update {table} set {noteIndexField} = @NoteIndex where ");
         sql.AppendLine(string.Join(" and ", whereParts));
