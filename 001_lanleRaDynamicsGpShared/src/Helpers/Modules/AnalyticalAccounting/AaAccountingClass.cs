@@ -15,9 +15,9 @@ public static class AaAccountingClass
         return fieldNumber switch
         {
             22158 => new Tuple<string, string>(az, "aaAccountClass"),
-            22160 => new Tuple<string, string>(az, "aaAccountClassDescr2"),
-            22162 => new Tuple<string, string>(az, "aaAccountClassDescr"),
-            22170 => new Tuple<string, string>(az, "aaAccountClassID"),
+            22160 => new Tuple<string, string>(az, "aaAcctClassDescr2"),
+            22162 => new Tuple<string, string>(az, "aaAcctClassDescr"),
+            22170 => new Tuple<string, string>(az, "aaAcctClassID"),
             _ => null
         };
     }
