@@ -10,8 +10,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.AnalyticalAccounting
     public static class AaTree
     {
         /// <summary>
-        /// Field 22183 maps to aaTreeIncludesAllRecords, while the field list below uses
-        /// aaTreeInclAllRec; the two names do not match.
+        /// Field 22183 maps to aaTreeInclAllRec, the same name the field list below uses.
         /// </summary>
         public static System.Tuple<string, string> GetFieldName(int fieldNumber)
         {
@@ -21,7 +20,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.AnalyticalAccounting
                 22128 => new System.Tuple<string, string>("AAG00400", "aaTrxDim"),
                 22181 => new System.Tuple<string, string>("AAG00600", "aaTreeMain"),
                 22182 => new System.Tuple<string, string>("AAG00600", "aaLinkType"),
-                22183 => new System.Tuple<string, string>("AAG00600", "aaTreeIncludesAllRecords"),
+                22183 => new System.Tuple<string, string>("AAG00600", "aaTreeInclAllRec"),
                 22184 => new System.Tuple<string, string>("AAG00600", "aaTreeDescr"),
                 22185 => new System.Tuple<string, string>("AAG00600", "aaTreeID"),
                 22186 => new System.Tuple<string, string>("AAG00600", "aaTree"),
