@@ -22,7 +22,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.AnalyticalAccounting
                 22142 => new System.Tuple<string, string>("AAG00400", "aaTrxDimDescr"),
                 22145 => new System.Tuple<string, string>("AAG00400", "aaTrxDimDescr2"),
                 22147 => new System.Tuple<string, string>("AAG00400", "aaTrxDimID"),
-                22157 => new System.Tuple<string, string>("AAG00400", "aaAddCodesOnTheFly"),
+                22157 => new System.Tuple<string, string>("AAG00400", "aaAddCodesOnFly"),
                 22159 => new System.Tuple<string, string>("AAG00400", "aaOrder"),
                 _ => null,
             };
