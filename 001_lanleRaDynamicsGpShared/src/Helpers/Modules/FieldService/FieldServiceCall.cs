@@ -1839,8 +1839,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                 Label = "Technician",
                 Field = "TECHID",
                 LookupEntity = "srv-tech",
-                LookupDisplayField = "TECHID",
-                LookupValueField = "NAME"
+                LookupDisplayField = "NAME",
+                LookupValueField = "TECHID"
             });
             assignTechForm.Parameters.Add(new FormParameterMetadata("Record type", "SRVRECTYPE", true));
             assignTechForm.Parameters.Add(new FormParameterMetadata("Call number", "CALLNBR", true));
@@ -1977,11 +1977,11 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
         /// </summary>
         public static async Task<List<QueryRestrictionModel>> GetSplitQueryRestrictions(DbConnection db)
         {
-            // Only the earliest and latest entry dates are read here; rows whose DOCDATE is the
+            // Only the earliest and latest entry dates are read here; rows whose ENTDTE is the
             // 1900-01-01 placeholder are left out of both bounds, so blank-dated rows cannot
             // stretch the range back to that year.
-            const string workSql = "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC00200 where DOCDATE <> '1900-01-01'";
-            const string historySql = "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC30200 where DOCDATE <> '1900-01-01'";
+            const string workSql = "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC00200 where ENTDTE <> '1900-01-01'";
+            const string historySql = "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC30200 where ENTDTE <> '1900-01-01'";
 
             // The two queries are awaited one after the other on the same connection, because a
             // single DbConnection generally cannot run overlapping commands.

@@ -260,10 +260,10 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
         /// </summary>
         public static async Task<List<QueryRestrictionModel>> GetSplitQueryRestrictions(DbConnection db)
         {
-            // Rows whose DOCDATE is 1900-01-01 are left out of the min and max. The range itself
-            // is taken from ENTDTE, not DOCDATE.
-            var workStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC00200 where DOCDATE <> '1900-01-01'");
-            var historyStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC30200 where DOCDATE <> '1900-01-01'");
+            // Rows whose ENTDTE is 1900-01-01 are left out of the min and max, so blank-dated rows
+            // cannot stretch the range back to that year.
+            var workStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC00200 where ENTDTE <> '1900-01-01'");
+            var historyStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC30200 where ENTDTE <> '1900-01-01'");
 
             // When one table yields no dates, its side is null here, and the other table alone
             // decides that bound.
