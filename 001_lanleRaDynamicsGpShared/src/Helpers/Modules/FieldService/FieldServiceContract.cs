@@ -1262,13 +1262,13 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
         public static async Task<List<QueryRestrictionModel>> GetSplitQueryRestrictions(DbConnection db)
         {
             // The open and history tables are scanned separately because each sits on its own side
-            // of the union view. Rows whose DOCDATE equals 1900-01-01 are left out of the min and
+            // of the union view. Rows whose ENTDTE equals 1900-01-01 are left out of the min and
             // max.
-            var workStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC00600 where DOCDATE <> '1900-01-01'");
+            var workStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC00600 where ENTDTE <> '1900-01-01'");
             // Same bounds as above, taken from the history table. Either result may be null, for
             // example when a table has no qualifying rows, and the null-conditional access below
             // allows for that.
-            var historyStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC30600 where DOCDATE <> '1900-01-01'");
+            var historyStartEnd = await QueryHelper.GetStartEndDates(db, "select min(ENTDTE) as StartDate, max(ENTDTE) as EndDate from SVC30600 where ENTDTE <> '1900-01-01'");
 
             // The earliest start over both tables wins. For example, an open minimum of March 2019
             // and a history minimum of June 2015 give June 2015, so history months are never cut
