@@ -47,14 +47,14 @@ public static class Mda
     /// </summary>
     public static List<TableMetadata> GetTables()
     {
-        // DTA10100 is joined on four pairs of columns given as parent then child: series, account
-        // index, sequence number and group ID. The inner joins drop lines without a matching group
+        // DTA10100 is joined on five pairs of columns given as parent then child: series, reference,
+        // account index, sequence number and group ID. The inner joins drop lines without a matching group
         // row or account.
         List<TableMetadata> tables = new List<TableMetadata>
         {
             new TableMetadata("DTA10200"),
             new TableMetadata("DTA10100", "DTA10200", JoinMethod.Inner,
-                new[] { "DTASERIES", "DTASERIES", "ACTINDX", "ACTINDX", "SEQNUMBR", "SEQNUMBR", "GROUPID", "GROUPID" }),
+                new[] { "DTASERIES", "DTASERIES", "DTAREF", "DTAREF", "ACTINDX", "ACTINDX", "SEQNUMBR", "SEQNUMBR", "GROUPID", "GROUPID" }),
             new TableMetadata("GL00100", "DTA10200", JoinMethod.Inner, "ACTINDX", "ACTINDX")
         };
         // The account number script reads GL00100.ACTINDX, so removing the GL00100 join would
