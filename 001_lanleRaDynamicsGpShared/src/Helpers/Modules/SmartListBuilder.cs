@@ -436,7 +436,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
         {
             // Removes the four-character "slb-" prefix added in GetEntities.
             var smartListId = entity.Substring(4);
-            var db = DatabaseHelper.GetDbConnection(null, service, credentials);
+            using var db = DatabaseHelper.GetDbConnection(null, service, credentials);
 
             // Field types like an index are saved in SmartList as integers so they need looked up
             var keys = GetKeys(db, smartListId, service["Database"]);

@@ -73,7 +73,7 @@ public static class Financial
     {
         // The connection is built from the service and credentials only; the first argument is
         // passed as null.
-        var connection = DatabaseHelper.GetDbConnection(null, service, credentials);
+        using var connection = DatabaseHelper.GetDbConnection(null, service, credentials);
         // Unknown entities get an empty response rather than null.
         return entity switch
         {

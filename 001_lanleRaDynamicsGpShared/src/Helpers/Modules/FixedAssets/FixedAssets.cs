@@ -39,7 +39,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FixedAssets
         /// </summary>
         public static FieldMetadataResponse GetFields(string entity, Dictionary<string, string> service, Dictionary<string, string> credentials)
         {
-            DbConnection conn = DatabaseHelper.GetDbConnection(null, service, credentials);
+            using DbConnection conn = DatabaseHelper.GetDbConnection(null, service, credentials);
 
             return entity switch
             {

@@ -113,7 +113,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Inventory
         {
             // The first argument is passed as null; the meaning of that argument depends on
             // DatabaseHelper.
-            var db = DatabaseHelper.GetDbConnection(null, service, credentials);
+            using var db = DatabaseHelper.GetDbConnection(null, service, credentials);
             switch (entity)
             {
                 case "iv-item":

@@ -54,7 +54,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Payroll
         {
             // The connection is opened before the entity is checked, so an unknown entity still
             // builds one; only the employee handler receives it.
-            var db = DatabaseHelper.GetDbConnection(null, service, credentials);
+            using var db = DatabaseHelper.GetDbConnection(null, service, credentials);
 
             return entity switch
             {
