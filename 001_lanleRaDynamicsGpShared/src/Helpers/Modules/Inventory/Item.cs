@@ -100,7 +100,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Inventory
 				23174 => new Tuple<string, string>("IV00101", "CNTRYORGN"),
 				23177 => new Tuple<string, string>("IV00115", "MANUFACTURER"),
 				23178 => new Tuple<string, string>("IV00115", "MNFCTRITMNMBR"),
-				23179 => new Tuple<string, string>("IV00101", "ITEMDESC"),
+				23179 => new Tuple<string, string>("IV00115", "ITEMDESC"),
 				23180 => new Tuple<string, string>("IV00115", "PRIMARYITEM"),
 				_ => null
 			};
