@@ -90,7 +90,7 @@ public static class LandedCostGroup
                 },
                 new FieldMetadata("", "Tolerance percentage", FieldType.Percent, false)
                 {
-                    Script = "IV41100.Tolerance_Percentage / 10000",
+                    Script = "IV41100.Tolerance_Percentage / 10000.0",
                     ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL)
                 }
         };
