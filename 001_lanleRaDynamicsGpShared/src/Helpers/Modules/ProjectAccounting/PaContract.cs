@@ -513,7 +513,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                     }
                 },
 
-                new FieldMetadata("", "Commission percent", FieldType.Number, false) { Script = "PA01101.COMPRCNT / 10000", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
+                new FieldMetadata("", "Commission percent", FieldType.Number, false) { Script = "PA01101.COMPRCNT / 10000.0", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
 
                 new FieldMetadata("PA01101", "COMAPPTO", "Commission applied to", FieldType.ListItem, false)
                 {
@@ -524,9 +524,9 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                     }
                 },
 
-                new FieldMetadata("", "Cost percent completed", FieldType.Number, false) { Script = "PA01101.PACostPcntCompleted / 10000", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
-                new FieldMetadata("", "Quantity percent completed", FieldType.Number, false) { Script = "PA01101.PAQuantityPcntCompleted / 10000", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
-                new FieldMetadata("", "Discount percent", FieldType.Number, false) { Script = "PA01101.DSCPCTAM / 10000", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
+                new FieldMetadata("", "Cost percent completed", FieldType.Number, false) { Script = "PA01101.PACostPcntCompleted / 10000.0", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
+                new FieldMetadata("", "Quantity percent completed", FieldType.Number, false) { Script = "PA01101.PAQuantityPcntCompleted / 10000.0", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
+                new FieldMetadata("", "Discount percent", FieldType.Number, false) { Script = "PA01101.DSCPCTAM / 10000.0", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL) },
                 new FieldMetadata("PA01101", "PA_RestrictCustomerList", "Restrict to customer list", FieldType.Boolean, false),
                 new FieldMetadata("PA01141", "PAchangeorderdocounter", "Next change order number", FieldType.String, false),
                 new FieldMetadata("PA01141", "PATRKCHGORDS", "Track change orders", FieldType.Boolean, false),
