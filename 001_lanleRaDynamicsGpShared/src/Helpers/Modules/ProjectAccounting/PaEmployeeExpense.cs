@@ -184,7 +184,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                 new FieldMetadata("paEmployeeExpense", "ORFRTAMT", "Originating freight amount", FieldType.Currency, false),
                 new FieldMetadata("paEmployeeExpense", "FRTTXAMT", "Freight tax amount", FieldType.Currency, false),
                 new FieldMetadata("paEmployeeExpense", "ORFRTTAX", "Originating freight tax amount", FieldType.Currency, false),
-                new FieldMetadata("paEmployeeExpense", "MSCSCHID", "Misc schedule ID", FieldType.Currency, false),
+                new FieldMetadata("paEmployeeExpense", "MSCSCHID", "Misc schedule ID", FieldType.String, false),
                 new FieldMetadata("paEmployeeExpense", "MSCCHAMT", "Misc charges amount", FieldType.Currency, false),
                 new FieldMetadata("paEmployeeExpense", "OMISCAMT", "Originating misc charges amount", FieldType.Currency, false),
                 new FieldMetadata("paEmployeeExpense", "MSCTXAMT", "Misc tax amount", FieldType.Currency, false),
@@ -251,7 +251,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                     new FieldMetadata("", "Percent discount", FieldType.Percent, false)
                     {
                         ScriptLanguage = ScriptLanguage.SQL.ToString(),
-                        Script = @"paEmployeeExpense.PRCTDISC / 10000"
+                        Script = @"paEmployeeExpense.PRCTDISC / 10000.0"
                     },
                 new FieldMetadata("paEmployeeExpense", "NOTEINDX", "Note index", FieldType.Decimal, false) { DecimalPlaces = 0, SummaryMethod = SummaryMethod.none.ToString() },
                     new FieldMetadata("", "Note", FieldType.Script, false)
