@@ -170,7 +170,10 @@ public static class PaEmployeeExpenseDistribution
 			new ("paEmployeeExpenseDistribution", "USERID", "User ID", FieldType.String),
 			new ("paEmployeeExpenseDistribution", "EMPLOYID", "Employee ID", FieldType.String),
 			new ("paEmployeeExpenseDistribution", "CURNCYID", "Currency ID", FieldType.String),
-			new ("paEmployeeExpenseDistribution", "CURRNIDX", "Currency index", FieldType.Bool),
+			new ("paEmployeeExpenseDistribution", "CURRNIDX", "Currency index", FieldType.Int)
+			{
+				DecimalPlaces = 0, SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.None)
+			},
 			new ("paEmployeeExpenseDistribution", "ORCRDAMT", "Originating credit amount",
 				FieldType.Currency),
 			new ("paEmployeeExpenseDistribution", "ORDBTAMT", "Originating debit amount",
