@@ -250,7 +250,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
         {
             // Date ranges come from the three document stages, not the distribution tables, since
             // splitting is applied on PmTrx.DOCDATE.
-            Tuple<DateTime, DateTime>? workStartEnd = await QueryHelper.GetStartEndDates(db, "PM10400", "DOCDATE");
+            Tuple<DateTime, DateTime>? workStartEnd = await QueryHelper.GetStartEndDates(db, "PM10000", "DOCDATE");
             Tuple<DateTime, DateTime>? openStartEnd = await QueryHelper.GetStartEndDates(db, "PM20000", "DOCDATE");
             Tuple<DateTime, DateTime>? histStartEnd = await QueryHelper.GetStartEndDates(db, "PM30200", "DOCDATE");
 
