@@ -86,7 +86,7 @@ public static class Purchasing
     /// </summary>
     public static FieldMetadataResponse? GetFields(string entity, string version, Dictionary<string, string> service, Dictionary<string, string> credentials)
     {
-        var db = DatabaseHelper.GetDbConnection(null, service, credentials);
+        using var db = DatabaseHelper.GetDbConnection(null, service, credentials);
         return entity switch
         {
             "pm-vendor" => Vendor.GetFields(db),
