@@ -88,8 +88,8 @@ public static class ReceivablesDistribution
         // DocumentStatus 1, 2 and 3 mark work, open and history rows and must match the Document
         // status list values in GetFields.
         sb.Append("select 1 as DocumentStatus, CUSTNMBR, DOCNUMBR, RMDTYPAL, DOCDATE, ");
-        // Work and open rows carry no posting or void data, so fixed placeholder dates and a void
-        // status of 0 fill the columns the history select reads from RM30101.
+        // Work rows carry no posting or void data, so fixed placeholder dates and a void
+        // status of 0 fill the columns the open and history selects read from their tables.
         sb.Append("'1900-01-01' as POSTDATE, '1900-01-01' as GLPOSTDT, 0 as VOIDSTTS, '1900-01-01' as VOIDDATE ");
         sb.Append("from RM10301");
 
@@ -101,7 +101,7 @@ public static class ReceivablesDistribution
         StringBuilder sb = new StringBuilder();
 
         sb.Append("select 2 as DocumentStatus, CUSTNMBR, DOCNUMBR, RMDTYPAL, DOCDATE, ");
-        sb.Append("'1900-01-01' as POSTDATE, '1900-01-01' as GLPOSTDT, 0 as VOIDSTTS, '1900-01-01' as VOIDDATE ");
+        sb.Append("POSTDATE, GLPOSTDT, VOIDSTTS, VOIDDATE ");
         sb.Append("from RM20101");
 
         return sb.ToString();
