@@ -185,7 +185,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales
         {
             // The connection is opened before the switch but used only for customer fields; every
             // other branch, including the default, never touches it.
-            DbConnection dbConnection = DatabaseHelper.GetDbConnection(null, service, credentials);
+            using (DbConnection dbConnection = DatabaseHelper.GetDbConnection(null, service, credentials))
             switch (entity)
             {
                 case "rm-customer":
