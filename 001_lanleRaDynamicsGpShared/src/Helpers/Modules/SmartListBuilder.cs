@@ -328,7 +328,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
 
                 // Each matched table uses only the field mappings recorded for that matched table
                 // number.
-                builder.Append($" union all select {GetMatchedFieldSql(tableNumber, matchedTable.TableNumber, matchedFields, fields)} from {matchedTable.TableName}");
+                builder.Append($" union all select {GetMatchedFieldSql(tableNumber, matchedTable.MatchedTableNumber, matchedFields, fields)} from {matchedTable.TableName}");
             }
 
             return builder.ToString();
@@ -1192,15 +1192,15 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules
             if (string.IsNullOrWhiteSpace(field.TXTFIELD))
             {
                 // Example: a stored 12345 becomes 1.2345 after dividing by 10000.
-                return $"T{field.Table_Number}.{field.FieldName} / 10000";
+                return $"T{field.Table_Number}.{field.FieldName} / 10000.0";
             }
 
             if (field.Table_Number == 0)
             {
-                return field.TXTFIELD + " / 10000";
+                return field.TXTFIELD + " / 10000.0";
             }
 
-            return $"T{field.Table_Number}.{field.TXTFIELD} / 10000";
+            return $"T{field.Table_Number}.{field.TXTFIELD} / 10000.0";
         }
 
         private static void AddListItems(DbConnection db, string databaseName, string smartListId, int tableNumber, int fieldNumber, FieldMetadata field)
