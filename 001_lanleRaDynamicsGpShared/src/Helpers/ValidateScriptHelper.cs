@@ -51,8 +51,10 @@ public static class ValidateScriptHelper
             "drop table", "drop database", "alter table", "create database", "backup database",
             "create table", "truncate table", "truncate database", "dbcc writepage", "delete ", "update ", "insert "
         };
+        var normalizedScript = string.Join(" ",
+            validate.Script.ToLowerInvariant().Split((char[])null, StringSplitOptions.RemoveEmptyEntries));
         foreach (var word in disallowedWords)
-            if (validate.Script.ToLowerInvariant().Contains(word))
+            if (normalizedScript.Contains(word))
                 return new ValidateResponse(false, message: $"Script cannot contain '{word.Trim()}' statements");
 
         try
