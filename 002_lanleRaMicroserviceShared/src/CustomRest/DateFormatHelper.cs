@@ -3,8 +3,8 @@ namespace lanleRa.Microservice.Shared.CustomRest
     public class DateFormatHelper
     {
         /// <summary>
-        /// A new UTC value is built on every read. DateTime subtraction ignores Kind, so a Local or
-        /// Unspecified value is measured as if it were UTC.
+        /// A new UTC value is built on every read. DateTime subtraction ignores Kind, so Local values
+        /// are converted to UTC first and an Unspecified value is measured as if it were UTC.
         /// </summary>
         private static DateTime EpochDate => new DateTime(1970, 1, 1, 0, 0, 0, DateTimeKind.Utc);
         /// <summary>
@@ -13,6 +13,7 @@ namespace lanleRa.Microservice.Shared.CustomRest
         /// </summary>
         internal static long ToEpochSeconds(DateTime value)
         {
+            if (value.Kind == DateTimeKind.Local) value = value.ToUniversalTime();
             return (long)(value - EpochDate).TotalSeconds;
         }
         /// <summary>
@@ -20,6 +21,7 @@ namespace lanleRa.Microservice.Shared.CustomRest
         /// </summary>
         internal static long ToEpochMilliseconds(DateTime value)
         {
+            if (value.Kind == DateTimeKind.Local) value = value.ToUniversalTime();
             return (long)(value - EpochDate).TotalMilliseconds;
         }
         internal static DateTime FromEpochSeconds(float value)
@@ -31,12 +33,12 @@ namespace lanleRa.Microservice.Shared.CustomRest
             return EpochDate.AddMilliseconds(value);
         }
         /// <summary>
-        /// float.Parse uses the current culture, so the decimal separator depends on the host. Null
+        /// double.Parse uses the current culture, so the decimal separator depends on the host. Null
         /// or non-numeric text throws.
         /// </summary>
         internal static DateTime FromEpochSeconds(string value)
         {
-            return EpochDate.AddSeconds(float.Parse(value));
+            return EpochDate.AddSeconds(double.Parse(value));
         }
         /// <summary>
         /// Only whole milliseconds are accepted, because the text is parsed as a long. A fraction
