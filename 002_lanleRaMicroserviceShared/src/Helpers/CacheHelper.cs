@@ -150,9 +150,10 @@ namespace lanleRa.Microservice.Shared.Helpers
 		private static Stream CompressStream(string data)
 		{
 			MemoryStream memory = new MemoryStream();
-			BinaryWriter binaryWriter = new BinaryWriter(new GZipStream(memory, CompressionMode.Compress), Encoding.UTF8);
+			BinaryWriter binaryWriter = new BinaryWriter(new GZipStream(memory, CompressionMode.Compress, true), Encoding.UTF8);
 			binaryWriter.Write(data.ToCharArray());
 			binaryWriter.Flush();
+			binaryWriter.Dispose();
 			memory.Seek(0, SeekOrigin.Begin);
 			return memory;
 		}
