@@ -91,12 +91,13 @@ namespace lanleRa.Microservice.Shared.Helpers
 			}
 
 			var dt = (DateTime)value;
-			if (dt.Kind != DateTimeKind.Utc)
+			// From UTC only UTC dates are converted; from another zone, the dates that carry no zone.
+			if (dt.Kind != (from.Equals(TimeZoneInfo.Utc) ? DateTimeKind.Utc : DateTimeKind.Unspecified))
 			{
 				return value;
 			}
 
-			return TimeZoneInfo.ConvertTime(dt, from, to);
+			return TimeZoneInfo.ConvertTime(DateTime.SpecifyKind(dt, DateTimeKind.Unspecified), from, to);
 		}
 
 		/// <summary>
