@@ -154,7 +154,7 @@ namespace lanleRa.Microservice.Shared.Helpers
 				return response.Data;
 			}
 
-			return data;
+			throw new InvalidOperationException($"Filter service failed: {serverResponse.StatusDescription} {serverResponse.Content}", serverResponse.ErrorException);
 		}
 
 	}
