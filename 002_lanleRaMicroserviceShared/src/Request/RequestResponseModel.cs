@@ -19,16 +19,20 @@ namespace lanleRa.Microservice.Shared.Request
             foreach (var parameter in request.Parameters)
             {
                 // Parameter types other than header, query string and body are skipped. A null
-                // Value would throw at ToString.
+                // body Value would throw at ToString.
                 switch (parameter.Type)
                 {
                     case ParameterType.HttpHeader:
-                        // Dictionary.Add throws an ArgumentException when a header or query
-                        // parameter name repeats.
-                        Headers.Add(parameter.Name, parameter.Value.ToString());
+                        // Values of a repeated header or query parameter name are joined with
+                        // commas; a null Value is stored as null.
+                        Headers[parameter.Name] = Headers.TryGetValue(parameter.Name, out var header)
+                            ? header + "," + parameter.Value
+                            : parameter.Value?.ToString();
                         break;
                     case ParameterType.QueryString:
-                        Parameters.Add(parameter.Name, parameter.Value.ToString());
+                        Parameters[parameter.Name] = Parameters.TryGetValue(parameter.Name, out var existing)
+                            ? existing + "," + parameter.Value
+                            : parameter.Value?.ToString();
                         break;
                     case ParameterType.RequestBody:
                         // If several body parameters exist, only the last one is kept.
