@@ -48,6 +48,15 @@ namespace lanleRa.Microservice.Shared.Response
 			DateTranslationMethod = field.DateTranslationMethod;
 			Return = field.Return;
             DoNotInstall = field.DoNotInstall;
+			Class = field.Class;
+			ListItemRestrictions = field.ListItemRestrictions;
+			DimensionField = field.DimensionField;
+			DimensionId = field.DimensionId;
+			UseLookupForListItems = field.UseLookupForListItems;
+			ListItemEntity = field.ListItemEntity;
+			ListItemValueField = field.ListItemValueField;
+			ListItemDisplayField = field.ListItemDisplayField;
+			Schema = field.Schema;
 			DisplayName = field.DisplayName;
 			Description = field.Description;
 			Label = field.Label;
