@@ -30,13 +30,17 @@ namespace lanleRa.Microservice.Shared.Response
 				switch (item.Type)
 				{
 					case ParameterType.HttpHeader:
-						// Dictionary.Add throws on a repeated name, so two headers or query
-						// parameters with the same name fail here; a null Value also throws.
-						Headers.Add(item.Name, item.Value.ToString());
+						// Values of a repeated header or query parameter name are joined with
+						// commas; a null Value is stored as null.
+						Headers[item.Name] = Headers.TryGetValue(item.Name, out var header)
+							? header + "," + item.Value
+							: item.Value?.ToString();
 						break;
 
 					case ParameterType.QueryString:
-						Parameters.Add(item.Name, item.Value.ToString());
+						Parameters[item.Name] = Parameters.TryGetValue(item.Name, out var existing)
+							? existing + "," + item.Value
+							: item.Value?.ToString();
 						break;
 
 					case ParameterType.RequestBody:
