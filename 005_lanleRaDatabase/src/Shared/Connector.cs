@@ -121,15 +121,31 @@ public partial class Connector
             return false;
         }
 
-        var dataset = await GetDataSet(script, bugsnag);
-        return dataset != null;
+        try
+        {
+            return await GetDataSet(script, bugsnag) != null;
+        }
+        catch (Exception ex)
+        {
+            ErrorMessage = ex.Message;
+            return false;
+        }
     }
 
     public async Task<ValidateResponse> ValidateCalculation(string entity, string script, IClient bugsnag)
     {
         var querySql = QueryHelper.GetCalculationQuerySql(entity, script, Database, Syntax, Schema);
 
-        var dataset = await GetDataSet(querySql, bugsnag, entity: entity);
+        List<JObject>? dataset;
+        try
+        {
+            dataset = await GetDataSet(querySql, bugsnag, entity: entity);
+        }
+        catch (Exception ex)
+        {
+            ErrorMessage = ex.Message;
+            dataset = null;
+        }
 
         return dataset == null
             ? new ValidateResponse(false, ErrorMessage)
@@ -634,7 +650,7 @@ public partial class Connector
                                 line[column.ColumnName] = JToken.FromObject(datetime);
                                 break;
                             case "int" or "int64":
-                                var integer = reader.GetInt32(column.ColumnOrdinal.Value);
+                                var integer = Convert.ToInt64(reader.GetValue(column.ColumnOrdinal.Value));
                                 if (fieldTypes == null)
                                 {
                                     line[column.ColumnName] = JToken.FromObject(integer);
@@ -848,7 +864,7 @@ public partial class Connector
                             break;
                         case 2:
                             order = string.Format(Syntax.OrderBy.Format, year);
-                            field = $"year({quotedField}) as year";
+                            field = string.Format(Syntax.Alias, year, "year");
                             break;
                     }
                     break;
