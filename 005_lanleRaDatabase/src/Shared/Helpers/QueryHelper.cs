@@ -444,7 +444,7 @@ public static class QueryHelper
                 continue;
             }
 
-            whereClause.Append(GetWhereConjunctive(restriction.Conjunctive, syntax));
+            whereClause.Append(whereClause.Length > 0 ? GetWhereConjunctive(restriction.Conjunctive, syntax) : string.Empty);
             whereClause.Append(item);
         }
 
@@ -507,7 +507,11 @@ public static class QueryHelper
                 return string.Format(GetWhereComparison(restriction.Type, syntax), fieldSql);
             default:
                 var value = GetWhereValue(restriction.Value, restriction.Field, restriction.Type, syntax);
-                if (caseInsensitive)
+                if (caseInsensitive
+                    && !restriction.Field.IsNumeric
+                    && restriction.Field.Type != FieldType.Date
+                    && restriction.Field.Type != FieldType.DateTime
+                    && restriction.Value.Type == RestrictionValueType.Constant)
                 {
                     value = value?.ToUpper();
                     return string.Format(GetWhereComparison(restriction.Type, syntax), $"UPPER({fieldSql})", value);
