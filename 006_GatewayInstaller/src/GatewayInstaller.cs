@@ -44,6 +44,7 @@ namespace GatewayInstaller
         // Override the 'Install' method.
         public override void Install(IDictionary savedState)
         {
+            base.Install(savedState);
             string appSettingPath = Context.Parameters["APP_SETTINGS"];
             string password = Encrypt(Context.Parameters["AUTH_BASIC_PASSWORD"],"ENCRYPTION_KEY_PLACEHOLDER");
             string username = Context.Parameters["AUTH_BASIC_USERNAME"];
