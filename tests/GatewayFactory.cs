@@ -16,7 +16,7 @@ public class GatewayFactory : WebApplicationFactory<Program>
     public static readonly string Root = FindRoot();
     private readonly string _contentRoot;
 
-    public GatewayFactory() : this(Path.Combine(Root, "003_lanleRaSqlServerApi"))
+    public GatewayFactory() : this(Path.Combine(Root, "lanleRa.SqlServer.Api"))
     {
     }
 

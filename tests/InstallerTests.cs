@@ -44,8 +44,8 @@ public class InstallerTests : IClassFixture<GatewayDatabase>
     {
         var folder = Directory.CreateTempSubdirectory().FullName;
         Directory.CreateDirectory(Path.Combine(folder, "Syntax"));
-        File.Copy(Path.Combine(GatewayFactory.Root, "003_lanleRaSqlServerApi", "Syntax", "SqlServer.json"), Path.Combine(folder, "Syntax", "SqlServer.json"));
-        var example = Path.Combine(GatewayFactory.Root, "006_GatewayInstaller", "example", "bin", "Debug", "net48", "GatewayInstaller.Example.exe");
+        File.Copy(Path.Combine(GatewayFactory.Root, "lanleRa.SqlServer.Api", "Syntax", "SqlServer.json"), Path.Combine(folder, "Syntax", "SqlServer.json"));
+        var example = Path.Combine(GatewayFactory.Root, "GatewayInstaller", "example", "bin", "Debug", "net48", "GatewayInstaller.Example.exe");
         var start = new ProcessStartInfo("mono") { RedirectStandardError = true };
         foreach (var argument in new[] { example, "APP_SETTINGS=" + Path.Combine(folder, "appsettings.json"), "AUTH_BASIC_USERNAME=admin", "AUTH_BASIC_PASSWORD=secret", token, $"GP_SERVER=localhost,{_database.Port}", "GP_DATABASE=GPDB", "GP_USERNAME=sa", password })
         {
