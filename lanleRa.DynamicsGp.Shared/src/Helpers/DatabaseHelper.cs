@@ -220,7 +220,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers
                     result = !removeBlankStrings || HasNonEmptyStrings(db, table, field);
                     break;
                 case FieldType.Description:
-                    result = !removeBlankStrings || HasNonEmptyText(db, table, field);
+                    result = !removeBlankStrings || HasNonEmptyStrings(db, table, field, isText: true);
                     break;
                 // Int, Bool, Time and Base64Binary columns are never checked for data.
                 default:
@@ -286,25 +286,16 @@ namespace lanleRa.DynamicsGp.Shared.Helpers
             return count > 0;
         }
 
-        private static bool HasNonEmptyStrings(DbConnection db, string table, string field)
+        private static bool HasNonEmptyStrings(DbConnection db, string table, string field, bool isText = false)
         {
             var column = QuoteIdentifier(field);
             // rtrim makes all-space values count as blank. NULL values also fail the != comparison
-            // and are skipped.
-            var sql = $"select top 1 {column} from {QuoteIdentifier(table)} where rtrim({column}) != ''";
+            // and are skipped. text and ntext do not accept rtrim directly, so they are cast first.
+            var value = isText ? $"cast({column} as nvarchar(max))" : column;
+            var sql = $"select top 1 {column} from {QuoteIdentifier(table)} where rtrim({value}) != ''";
 
             // A null result covers both "no matching row" and "query failed". A column whose only
             // match is NULL would also read as empty.
-            var results = GetSingleValue(db, sql);
-            return results != null;
-        }
-
-        private static bool HasNonEmptyText(DbConnection db, string table, string field)
-        {
-            var column = QuoteIdentifier(field);
-            // text and ntext do not accept rtrim directly, so the value is cast first.
-            var sql = $"select top 1 1 from {QuoteIdentifier(table)} where rtrim(cast({column} as nvarchar(max))) != ''";
-
             var results = GetSingleValue(db, sql);
             return results != null;
         }
