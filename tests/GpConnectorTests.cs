@@ -73,7 +73,7 @@ public class GpConnectorTests(GpCompanyDatabase gp) : IClassFixture<GpCompanyDat
     public async Task Entity_metadata_lists_the_modules_and_the_smartlists()
     {
         var entities = (await Metadata<EntityMetadataResponse>(MetadataType.Entity)).Entities;
-        Assert.Equal(106, entities.Count);
+        Assert.Equal(107, entities.Count);
         var smartList = entities.Single(e => e.Entity.StartsWith("slb-"));
         Assert.Equal(("slb-CUSTBAL", "Customer balances", "Sales"), (smartList.Entity, smartList.Name, smartList.Group));
     }
@@ -119,6 +119,24 @@ public class GpConnectorTests(GpCompanyDatabase gp) : IClassFixture<GpCompanyDat
     {
         var request = Query("slb-CUSTBAL", [F("T1", "CUSTNMBR"), F("T2", "CUSTBLNC")], R(F("T2", "CUSTBLNC"), RestrictionType.GreaterThan, "100"));
         Assert.Equal(["AARON=1500.5", "ALLEN=250"], (await Rows(request)).Select(r => $"{r["CUSTNMBR"]}={r["CUSTBLNC"]}").Order());
+    }
+
+    [Fact]
+    public async Task Query_of_module_views_keeps_their_own_rows_and_divides_stored_percentages()
+    {
+        // A sales line is in the work or the history tables, never both, and its item may be one not kept in inventory.
+        var lines = await Rows(Query("rm-sales-line-item", [F("svSOPLine", "SOPNUMBE"), F("svSOPLine", "ITEMNMBR")]));
+        Assert.Equal(["INV0001=ITEM-B", "ORD0001=ITEM-A", "ORD0001=SERVICE"], lines.Select(r => $"{r["SOPNUMBE"]}={r["ITEMNMBR"]}").Order());
+        // Customers without change orders add no rows.
+        Assert.Equal(["CO-0001"], (await Rows(Query("pa-change-order", [F("paChangeOrder", "PACHGORDNO")]))).Select(r => (string)r["PACHGORDNO"]));
+        // A percentage stored as 2500 is 0.25, as the field's script is sent back.
+        var percent = (await Metadata<FieldMetadataResponse>(MetadataType.Field, "mfg-bom")).Fields.Single(f => f.Name == "Option percent");
+        var bom = await Rows(Query("mfg-bom", [F("EXPV1001", "PPN_I"), new QueryFieldModel { Name = percent.Name, Script = percent.Script }]));
+        Assert.Equal(0.25, (double)Assert.Single(bom)["Option percent"]);
+        // A designer list's inner join to a table none of its fields name can't be mapped, so the query fails instead of dropping it.
+        var designer = await gp.Connector.Query(Query("sld-1", [F("RM00101", "CUSTNMBR")]));
+        Assert.Equal("error", designer.Status);
+        Assert.Contains("'RM_Customer_MSTR_SUM' has no unambiguous physical mapping", designer.ErrorDescription);
     }
 
     [Fact]

@@ -56,7 +56,7 @@ internal static class DesignerDefinition
                     throw Unsupported("incomplete join definition.");
                 continue;
             }
-            if (ResolveAll(toLogical).Count == 0) continue;
+            if (joinType != 3 && ResolveAll(toLogical).Count == 0) continue;
             if (joinType != 3) throw Unsupported($"join type '{joinType}' is not supported.");
 
             var to = Physical(toLogical);

@@ -91,7 +91,7 @@ public static class AaDimensionBalance
                     ScriptLanguage = ScriptLanguage.Sql.ToString()
                 },
                 new FieldMetadata("", "Assignment percentage", FieldType.Percentage) {
-                    Script = "AAG30002.aaAssignedPercent / 10000",
+                    Script = "AAG30002.aaAssignedPercent / 10000.0",
                     ScriptLanguage = ScriptLanguage.Sql.ToString()
                 }
             }

@@ -77,7 +77,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.AnalyticalAccounting
                 },
                 new FieldMetadata(string.Empty, "Assignment percentage", FieldType.Float, false)
                 {
-                    Script = "AAG30002.aaAssignedPercent / 10000",
+                    Script = "AAG30002.aaAssignedPercent / 10000.0",
                     ScriptLanguage = System.Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL)
                 }
             ];

@@ -1550,7 +1550,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                     false
                 )
                 {
-                    Script = "srvServiceCall.LABPCT / 10000",
+                    Script = "srvServiceCall.LABPCT / 10000.0",
                     ScriptLanguage = System.Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.InnerApply)
                 },
                 new FieldMetadata(
@@ -1560,7 +1560,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                     false
                 )
                 {
-                    Script = "srvServiceCall.PARTPCT / 10000",
+                    Script = "srvServiceCall.PARTPCT / 10000.0",
                     ScriptLanguage = System.Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.InnerApply)
                 },
                 new FieldMetadata(
@@ -1570,7 +1570,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                     false
                 )
                 {
-                    Script = "srvServiceCall.MISCPCT / 10000",
+                    Script = "srvServiceCall.MISCPCT / 10000.0",
                     ScriptLanguage = System.Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.InnerApply)
                 },
                 new FieldMetadata(

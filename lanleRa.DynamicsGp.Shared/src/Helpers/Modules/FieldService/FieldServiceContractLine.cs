@@ -498,14 +498,14 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.FieldService
                     new FieldListItemMetadata(12, "December"),
                 } },
                 new FieldMetadata("", "Decimal places", FieldType.Id, false) { Script = "DECPLACS - 1", ScriptLanguage = ScriptLanguage.SQL.ToString(), SummaryMethod = SummaryMethod.None.ToString() },
-                new FieldMetadata("", "Discount percent amount", FieldType.Decimal, false) { Script = "srvContractLine.DSCPCTAM / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Part percent", FieldType.Decimal, false) { Script = "srvContractLine.PARTPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Labor percent", FieldType.Decimal, false) { Script = "srvContractLine.LABPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Misc percent", FieldType.Decimal, false) { Script = "srvContractLine.MISCPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "PM misc percent", FieldType.Decimal, false) { Script = "srvContractLine.PMMSCPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "PM part percent", FieldType.Decimal, false) { Script = "srvContractLine.PMPRTPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "PM labor percent", FieldType.Decimal, false) { Script = "srvContractLine.PMLABPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Commission percent", FieldType.Decimal, false) { Script = "srvContractLine.COMPRCNT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Discount percent amount", FieldType.Decimal, false) { Script = "srvContractLine.DSCPCTAM / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Part percent", FieldType.Decimal, false) { Script = "srvContractLine.PARTPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Labor percent", FieldType.Decimal, false) { Script = "srvContractLine.LABPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Misc percent", FieldType.Decimal, false) { Script = "srvContractLine.MISCPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "PM misc percent", FieldType.Decimal, false) { Script = "srvContractLine.PMMSCPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "PM part percent", FieldType.Decimal, false) { Script = "srvContractLine.PMPRTPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "PM labor percent", FieldType.Decimal, false) { Script = "srvContractLine.PMLABPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Commission percent", FieldType.Decimal, false) { Script = "srvContractLine.COMPRCNT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
             };
 
             // Status is added after the main list and describes the constant column that each of

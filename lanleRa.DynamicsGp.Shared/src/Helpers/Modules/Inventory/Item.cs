@@ -303,7 +303,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Inventory
 				new FieldMetadata("", "Item shipping weight", FieldType.Decimal, false) { Script = "convert(numeric(18,2),IV00101.ITEMSHWT) / 100", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.T_SQL), SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.None) },
 				new FieldMetadata("", "Decimal places quantities", FieldType.Integer, false) { Script = "IV00101.DECPLQTY - 1", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.T_SQL), SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.None) },
 				new FieldMetadata("", "Decimal places currency", FieldType.Integer, false) { Script = "IV00101.DECPLCUR - 1", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.T_SQL), SummaryMethod = Enum.GetName(typeof(SummaryMethod), SummaryMethod.None) },
-				new FieldMetadata("", "Tolerance percentage", FieldType.Float, false) { Script = "IV00101.Tolerance_Percentage / 10000", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.T_SQL) },
+				new FieldMetadata("", "Tolerance percentage", FieldType.Float, false) { Script = "IV00101.Tolerance_Percentage / 10000.0", ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.T_SQL) },
 				new FieldMetadata("IV00101", "MINSHELF1", "Minimum shelf life 1", FieldType.Integer, false),
 				new FieldMetadata("IV00101", "MINSHELF2", "Minimum shelf life 2", FieldType.Integer, false),
 				new FieldMetadata("InternetInformation", "INET2", "Home page", FieldType.Url, false),

@@ -78,7 +78,7 @@ public static class LandedCost
                 },
                 new FieldMetadata("", "Tolerance percentage", FieldType.Percent, false)
                 {
-                    Script = "IV41100.Tolerance_Percentage / 10000",
+                    Script = "IV41100.Tolerance_Percentage / 10000.0",
                     ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.SQL)
                 },
                 new FieldMetadata("", "Originating amount", FieldType.Currency, false)

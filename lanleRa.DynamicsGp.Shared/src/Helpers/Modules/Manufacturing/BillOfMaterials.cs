@@ -193,8 +193,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Manufacturing
                         new FieldListItemMetadata(2, "Manufacturing order due date")
                     }
                 },
-                new FieldMetadata("", "Option percent", FieldType.Double, defaultField: false) { Script = "EXPV1001.OPTPERCENT_I / 10000", ScriptLanguage = ScriptLanguage.Sql.ToString() },
-                new FieldMetadata("", "Scrap percentage", FieldType.Double, defaultField: false) { Script = "EXPV1001.SCRAPPERCENT_I / 10000", ScriptLanguage = ScriptLanguage.Sql.ToString() }
+                new FieldMetadata("", "Option percent", FieldType.Double, defaultField: false) { Script = "EXPV1001.OPTPERCENT_I / 10000.0", ScriptLanguage = ScriptLanguage.Sql.ToString() },
+                new FieldMetadata("", "Scrap percentage", FieldType.Double, defaultField: false) { Script = "EXPV1001.SCRAPPERCENT_I / 10000.0", ScriptLanguage = ScriptLanguage.Sql.ToString() }
             };
 
             // The list is wrapped in the response type that callers expect, and it is built anew

@@ -258,7 +258,7 @@ public static class PaBilling
                     new FieldListItemMetadata(3, "Base on customers"),
                 }
             },
-            new FieldMetadata("", "Discount percent", FieldType.Calculated, false) { Script = "paBilling.DSCPCTAM / 10000", ScriptLanguage = ScriptLanguage.CSharp.ToString() },
+            new FieldMetadata("", "Discount percent", FieldType.Calculated, false) { Script = "paBilling.DSCPCTAM / 10000.0", ScriptLanguage = ScriptLanguage.CSharp.ToString() },
             new FieldMetadata("paBilling", "Status", "Status", FieldType.List, false)
             {
                 ListItems = new List<FieldListItemMetadata>

@@ -35,13 +35,13 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                 )
             );
 
-            // This join is Right, not Left like the contract join, so the rows kept depend on
-            // customer rows as well as on change orders.
+            // Left like the contract join, so a change order with no matching customer row still
+            // appears, with empty customer fields.
             tables.Add(
                 new TableMetadata(
                     table: "RM00101",
                     joinToTable: "paChangeOrder",
-                    joinMethod: JoinMethod.Right,
+                    joinMethod: JoinMethod.Left,
                     joinFields: new string[] { "CUSTNMBR", "CUSTNMBR" }
                 )
             );

@@ -116,10 +116,10 @@ public static class PaCostCategory
             //Formulas
             new FieldMetadata("", "Decimal places quantity", FieldType.Integer, false) { Script = "PA01001.DECPLQTY - 1", ScriptLanguage = nameof(ScriptLanguage.AbsSql), SummaryMethod = nameof(SummaryMethod.None) },
             new FieldMetadata("", "Decimal places currency", FieldType.Integer, false) { Script = "PA01001.DECPLCUR - 1", ScriptLanguage = nameof(ScriptLanguage.AbsSql), SummaryMethod = nameof(SummaryMethod.None) },
-            new FieldMetadata("", "Profit percent - CP", FieldType.Percent, false) { Script = "PA01001.PAProfitPercentCP / 10000", ScriptLanguage = nameof(ScriptLanguage.AbsSql) },
-            new FieldMetadata("", "Profit percent - FP", FieldType.Percent, false) { Script = "PA01001.PAFFProfitPercent / 10000", ScriptLanguage = nameof(ScriptLanguage.AbsSql) },
-            new FieldMetadata("", "Profit percent - TM", FieldType.Percent, false) { Script = "PA01001.PATMProfitPercent / 10000", ScriptLanguage = nameof(ScriptLanguage.AbsSql) },
-            new FieldMetadata("", "Overhead percentage", FieldType.Percent, false) { Script = "PA01001.PAOverheaPercentage / 10000", ScriptLanguage = nameof(ScriptLanguage.AbsSql) }
+            new FieldMetadata("", "Profit percent - CP", FieldType.Percent, false) { Script = "PA01001.PAProfitPercentCP / 10000.0", ScriptLanguage = nameof(ScriptLanguage.AbsSql) },
+            new FieldMetadata("", "Profit percent - FP", FieldType.Percent, false) { Script = "PA01001.PAFFProfitPercent / 10000.0", ScriptLanguage = nameof(ScriptLanguage.AbsSql) },
+            new FieldMetadata("", "Profit percent - TM", FieldType.Percent, false) { Script = "PA01001.PATMProfitPercent / 10000.0", ScriptLanguage = nameof(ScriptLanguage.AbsSql) },
+            new FieldMetadata("", "Overhead percentage", FieldType.Percent, false) { Script = "PA01001.PAOverheaPercentage / 10000.0", ScriptLanguage = nameof(ScriptLanguage.AbsSql) }
         ];
 
         // The response carries only the field list. Primary key and report order come from the

@@ -134,22 +134,22 @@ public static class PaEquipment
             },
             new FieldMetadata("", "Markup percent - TM", FieldType.Multiply)
             {
-                Script = "PA00701.PATMProfitPercent / 10000",
+                Script = "PA00701.PATMProfitPercent / 10000.0",
                 ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.Calculated),
             },
             new FieldMetadata("", "Profit percent - CP", FieldType.Multiply)
             {
-                Script = "PA00701.PAProfitPercentCP / 10000",
+                Script = "PA00701.PAProfitPercentCP / 10000.0",
                 ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.Calculated),
             },
             new FieldMetadata("", "Profit percent - FP", FieldType.Multiply)
             {
-                Script = "PA00701.PAFFProfitPercent / 10000",
+                Script = "PA00701.PAFFProfitPercent / 10000.0",
                 ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.Calculated),
             },
             new FieldMetadata("", "Profit percent - TM", FieldType.Multiply)
             {
-                Script = "PA00701.PATMProfitPercent / 10000",
+                Script = "PA00701.PATMProfitPercent / 10000.0",
                 ScriptLanguage = Enum.GetName(typeof(ScriptLanguage), ScriptLanguage.Calculated),
             },
             new FieldMetadata("PA00701", "PANOTEINDEX", "Note index", FieldType.Increment)

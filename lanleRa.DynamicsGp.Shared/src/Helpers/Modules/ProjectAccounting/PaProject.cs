@@ -506,11 +506,11 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.ProjectAccounting
                 {
                     ListItems = new List<FieldListItemMetadata> { new FieldListItemMetadata(value: 1, label: "Standard"), new FieldListItemMetadata(value: 2, label: "N/C"), new FieldListItemMetadata(value: 3, label: "N/B") }
                 },
-                new FieldMetadata("", "Commission percent", FieldType.FLOAT_MONEY, false) { Script = "PA01201.COMPRCNT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Discount percent", FieldType.FLOAT_MONEY, false) { Script = "PA01201.DSCPCTAM / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Retention percent", FieldType.FLOAT_MONEY, false) { Script = "PA01201.PA_Retention_Percent / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Cost percent completed", FieldType.FLOAT_MONEY, false) { Script = "PA01201.PACostPcntCompleted / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-                new FieldMetadata("", "Quantity percent completed", FieldType.FLOAT_MONEY, false) { Script = "PA01201.PAQuantityPcntCompleted / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Commission percent", FieldType.FLOAT_MONEY, false) { Script = "PA01201.COMPRCNT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Discount percent", FieldType.FLOAT_MONEY, false) { Script = "PA01201.DSCPCTAM / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Retention percent", FieldType.FLOAT_MONEY, false) { Script = "PA01201.PA_Retention_Percent / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Cost percent completed", FieldType.FLOAT_MONEY, false) { Script = "PA01201.PACostPcntCompleted / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+                new FieldMetadata("", "Quantity percent completed", FieldType.FLOAT_MONEY, false) { Script = "PA01201.PAQuantityPcntCompleted / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
                 new FieldMetadata(table: "RM00101", field: "CUSTNAME", name: "Customer name", type: FieldType.STRING, defaultField: false),
             };
 

@@ -253,8 +253,8 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
                         new FieldListItemMetadata(2, "Closed")
                     }
                 },
-                new FieldMetadata("", "Discount percent amount", FieldType.Decimal, false) { Script = "svPopHeader.DSCPCTAM / 10000", ScriptLanguage = nameof(ScriptLanguage.SQL) },
-                new FieldMetadata("", "Trade discount percent (precise)", FieldType.Decimal, false) { Script = "svPopHeader.TRDPCTPR / 10000", ScriptLanguage = nameof(ScriptLanguage.SQL) }
+                new FieldMetadata("", "Discount percent amount", FieldType.Decimal, false) { Script = "svPopHeader.DSCPCTAM / 10000.0", ScriptLanguage = nameof(ScriptLanguage.SQL) },
+                new FieldMetadata("", "Trade discount percent (precise)", FieldType.Decimal, false) { Script = "svPopHeader.TRDPCTPR / 10000.0", ScriptLanguage = nameof(ScriptLanguage.SQL) }
             };
 
             return new FieldMetadataResponse

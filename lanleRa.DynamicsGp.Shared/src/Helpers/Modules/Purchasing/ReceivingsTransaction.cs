@@ -138,7 +138,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
                 new FieldMetadata("svReceiving", "PYMTRMID", "Payment terms ID", FieldType.String),
                 new FieldMetadata("", "Discount percent", FieldType.Percent)
                 {
-                    Script = "svReceiving.DSCPCTAM / 10000",
+                    Script = "svReceiving.DSCPCTAM / 10000.0",
                     ScriptLanguage = ScriptLanguage.SQL.ToString()
                 },
                 new FieldMetadata("svReceiving", "DSCDLRAM", "Discount amount", FieldType.Currency),

@@ -281,7 +281,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Purchasing
                         new FieldListItemMetadata(3, "Destination")
                     }
                 },
-                new FieldMetadata("", "Minimum payment percent", FieldType.Decimal, false) { Script = "PM00200.MINPYPCT / 10000", ScriptLanguage = nameof(ScriptLanguage.SQL) },
+                new FieldMetadata("", "Minimum payment percent", FieldType.Decimal, false) { Script = "PM00200.MINPYPCT / 10000.0", ScriptLanguage = nameof(ScriptLanguage.SQL) },
                 new FieldMetadata("Email", "INET1", "Email address", FieldType.Email, false)
             };
 

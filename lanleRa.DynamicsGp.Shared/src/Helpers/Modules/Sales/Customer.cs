@@ -251,9 +251,9 @@ public static class Customer
             new FieldMetadata("RM00101", "Post_Results_To", "Post results to", FieldType.List, false) { ListItems = new List<FieldListItemMetadata>() { new FieldListItemMetadata(0, "Receivables/discount account"), new FieldListItemMetadata(1, "Sales offset account") } },
             new FieldMetadata("RM00101", "ORDERFULFILLDEFAULT", "Order fulfillment shortage default", FieldType.List, false) { ListItems = new List<FieldListItemMetadata>() { new FieldListItemMetadata(1, "None"), new FieldListItemMetadata(2, "Back order remaining"), new FieldListItemMetadata(3, "Cancel remaining") } },
             new FieldMetadata("", "Priority", FieldType.String, false) { Script = "case RM00101.CUSTPRIORITY when 1 then 'None' else cast(RM00101.CUSTPRIORITY - 1 as varchar(3)) end", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-            new FieldMetadata("", "Minimum payment percent", FieldType.Percent, false) { Script = "RM00101.MINPYPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-            new FieldMetadata("", "Finance charge percent", FieldType.Percent, false) { Script = "RM00101.FNCHPCNT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
-            new FieldMetadata("", "Customer discount", FieldType.Percent, false) { Script = "RM00101.CUSTDISC / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Minimum payment percent", FieldType.Percent, false) { Script = "RM00101.MINPYPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Finance charge percent", FieldType.Percent, false) { Script = "RM00101.FNCHPCNT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Customer discount", FieldType.Percent, false) { Script = "RM00101.CUSTDISC / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
             new FieldMetadata("Email", "INET1", "Email address", FieldType.Email, false)
         };
 

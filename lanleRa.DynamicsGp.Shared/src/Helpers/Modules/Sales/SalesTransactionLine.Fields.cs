@@ -1069,19 +1069,19 @@ public static partial class SalesTransactionLine
 
             new FieldMetadata("", "Decimal places quantities", FieldType.Integer, false) { Script = "svSOPLine.DECPLQTY - 1", ScriptLanguage = ScriptLanguage.SQL.ToString(), SummaryMethod = SummaryMethod.Total.ToString() },
 
-            new FieldMetadata("", "Minimum payment percent", FieldType.Percent, false) { Script = "RM00101.MINPYPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Minimum payment percent", FieldType.Percent, false) { Script = "RM00101.MINPYPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
 
-            new FieldMetadata("", "Finance charge percent", FieldType.Percent, false) { Script = "RM00101.FNCHPCNT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Finance charge percent", FieldType.Percent, false) { Script = "RM00101.FNCHPCNT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
 
-            new FieldMetadata("", "Customer discount", FieldType.Percent, false) { Script = "RM00101.CUSTDISC / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Customer discount", FieldType.Percent, false) { Script = "RM00101.CUSTDISC / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
 
-            new FieldMetadata("", "Markdown percent", FieldType.Percent, false) { Script = "svSOPLine.MRKDNPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Markdown percent", FieldType.Percent, false) { Script = "svSOPLine.MRKDNPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
 
-            new FieldMetadata("", "Discount percent amount", FieldType.Percent, false) { Script = "svSOPTrx.DSCPCTAM / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Discount percent amount", FieldType.Percent, false) { Script = "svSOPTrx.DSCPCTAM / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
 
-            new FieldMetadata("", "Trade discount amount from sales transaction", FieldType.Percent, false) { Script = "svSOPTrx.TRDISAMT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Trade discount amount from sales transaction", FieldType.Percent, false) { Script = "svSOPTrx.TRDISAMT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
 
-            new FieldMetadata("", "Trade discount percent", FieldType.Percent, false) { Script = "svSOPTrx.TRDISPCT / 10000", ScriptLanguage = ScriptLanguage.SQL.ToString() },
+            new FieldMetadata("", "Trade discount percent", FieldType.Percent, false) { Script = "svSOPTrx.TRDISPCT / 10000.0", ScriptLanguage = ScriptLanguage.SQL.ToString() },
 
             new FieldMetadata("ShipToEmail", "INET1", "Ship to email address", FieldType.Email, false),
 

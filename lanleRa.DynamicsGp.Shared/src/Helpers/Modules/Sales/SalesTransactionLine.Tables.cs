@@ -30,7 +30,7 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales
                         "ASI_Document_Status", "ASI_Document_Status"),
                 new TableMetadata("RM00101", "svSOPTrx", JoinMethod.Left, "CUSTNMBR", "CUSTNMBR"),
                 new TableMetadata("RM00103", "svSOPTrx", JoinMethod.Left, "CUSTNMBR", "CUSTNMBR"),
-                new TableMetadata("IV00101", "svSOPLine", JoinMethod.Inner, "ITEMNMBR", "ITEMNMBR"),
+                new TableMetadata("IV00101", "svSOPLine", JoinMethod.Left, "ITEMNMBR", "ITEMNMBR"),
                 new TableMetadata("SOP10106",
                         "svSOPTrx",
                         JoinMethod.Inner,
@@ -38,19 +38,19 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales
                         "SOPNUMBE", "SOPNUMBE"),
                 new TableMetadata("SOP10100",
                         "svSOPTrx",
-                        JoinMethod.Inner,
+                        JoinMethod.Left,
                         "SOPTYPE", "SOPTYPE",
                         "SOPNUMBE", "SOPNUMBE"),
                 new TableMetadata("SOP30300",
                         "svSOPLine",
-                        JoinMethod.Inner,
+                        JoinMethod.Left,
                         "SOPTYPE", "SOPTYPE",
                         "SOPNUMBE", "SOPNUMBE",
                         "LNITMSEQ", "LNITMSEQ",
                         "CMPNTSEQ", "CMPNTSEQ"),
                 new TableMetadata("SOP10200",
                         "svSOPLine",
-                        JoinMethod.Inner,
+                        JoinMethod.Left,
                         "SOPTYPE", "SOPTYPE",
                         "SOPNUMBE", "SOPNUMBE",
                         "LNITMSEQ", "LNITMSEQ",
@@ -70,11 +70,11 @@ namespace lanleRa.DynamicsGp.Shared.Helpers.Modules.Sales
             {
                 // Rows are limited to DICTRYID 0 and MODULE1 11, and DOCTYPE and DOCNUMBR are
                 // matched to SOPTYPE and SOPNUMBE, so this behaves like a child of the header
-                // view. The inner join drops header rows that have no matching e-mail detail row.
+                // view. The left join keeps header rows that have no matching e-mail detail row.
                 tables.Add(new TableMetadata("select * from SY04910 where DICTRYID = 0 and MODULE1 = 11",
                         "EmailDetails",
                         "svSOPTrx",
-                        JoinMethod.Inner,
+                        JoinMethod.Left,
                         "DOCTYPE", "SOPTYPE",
                         "DOCNUMBR", "SOPNUMBE"));
             }
