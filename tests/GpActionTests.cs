@@ -20,6 +20,11 @@ public class GpActionTests(GpActionDatabase gp) : IClassFixture<GpActionDatabase
         Assert.All(actions, a => Assert.Equal("rm-customer", a.Entity));
         Assert.Contains((await gp.Metadata<ActionMetadataResponse>(MetadataType.Action, "srv-rma")).Actions, a => a.Action == "taFSRMAMaster-create" && a.Name == "Create rma");
         Assert.Contains((await gp.Metadata<ActionMetadataResponse>(MetadataType.Action, "srv-rma-line")).Actions, a => a.Action == "taFSRMALine-create" && a.Name == "Create rma line");
+        // Inserts report Create and updates Update, as their siblings on the entity do.
+        var transfers = (await gp.Metadata<ActionMetadataResponse>(MetadataType.Action, "iv-inventory-transaction")).Actions.Where(a => a.Action.StartsWith("taIVTransfer"));
+        Assert.Equal(["Create"], transfers.Select(a => a.Type).Distinct());
+        var itemUpdates = (await gp.Metadata<ActionMetadataResponse>(MetadataType.Action, "iv-item")).Actions.Where(a => a.Name.StartsWith("Update"));
+        Assert.Equal(["Update"], itemUpdates.Select(a => a.Type).Distinct());
         var fields = (await gp.Metadata<FieldMetadataResponse>(MetadataType.ActionField, "rm-customer", "rm-customer-note")).Fields;
         Assert.Equal(["CUSTNMBR", "Note", "Append", "AddDate"], fields.Select(f => f.Field));
         // Return fields: the entity's keys the action takes, or those a lookup can fill.

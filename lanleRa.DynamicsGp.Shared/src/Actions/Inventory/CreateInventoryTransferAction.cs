@@ -16,7 +16,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
         public override async Task<ActionMetadata> GetActionMetadata(MetadataRequest request)
         {
             // The name and entity must match the attribute.
-            return new ActionMetadata("taIVTransferHeaderInsert", "Create inventory transfer", ActionType.Write, "iv-inventory-transaction");
+            return new ActionMetadata("taIVTransferHeaderInsert", "Create inventory transfer", ActionType.Create, "iv-inventory-transaction");
         }
         /// <inheritdoc/>
         public override async Task<List<FieldMetadata>> GetFields(MetadataRequest request)

@@ -21,7 +21,7 @@ namespace lanleRa.DynamicsGp.Shared.Actions.Inventory
         /// </summary>
         public override async Task<ActionMetadata> GetActionMetadata(Microservice.Shared.Request.MetadataRequest request)
         {
-            return new ActionMetadata("taUpdateCreateItemRcd-update", "Update item", ActionType.Integration, "iv-item");
+            return new ActionMetadata("taUpdateCreateItemRcd-update", "Update item", ActionType.Update, "iv-item");
         }
 
         /// <summary>
