@@ -15,7 +15,7 @@ namespace Backend.Tests;
 public class MicroserviceSharedTests
 {
     [Fact]
-    public async Task Calculate_sends_the_rows_of_a_JArray_and_returns_the_calculated_rows()
+    public async Task Calculate_sends_the_rows_the_scripts_and_the_code_and_returns_the_calculated_rows()
     {
         var listener = new TcpListener(IPAddress.Loopback, 0);
         listener.Start();
@@ -27,32 +27,41 @@ public class MicroserviceSharedTests
         Environment.SetEnvironmentVariable("CalculatedFieldService", $"http://127.0.0.1:{port}/");
         Environment.SetEnvironmentVariable("CalculatedFieldServiceCode", "code");
 
+        // The service computes only with its access code, and only the formula it is sent.
         var answered = Task.Run(async () =>
         {
-            var context = await service.GetContextAsync();
-            using var reader = new StreamReader(context.Request.InputStream);
-            var body = JObject.Parse(await reader.ReadToEndAsync());
-            string answer;
-            try
+            for (var call = 0; call < 2; call++)
             {
-                var rows = body.GetValue("Data", StringComparison.OrdinalIgnoreCase)!.Select(row => (JObject)row).ToList();
-                rows.ForEach(row => row["Len"] = ((string)row["Name"]).Length);
-                answer = new JObject { ["Data"] = new JArray(rows) }.ToString();
+                var context = await service.GetContextAsync();
+                using var reader = new StreamReader(context.Request.InputStream);
+                var body = JObject.Parse(await reader.ReadToEndAsync());
+                string answer;
+                try
+                {
+                    JToken Get(JToken token, string name) => ((JObject)token).GetValue(name, StringComparison.OrdinalIgnoreCase)!;
+                    if (context.Request.QueryString["Code"] != "code" || (string)Get(Get(body, "Calculations")[0]!, "Script") != "len([Name])")
+                        throw new InvalidOperationException();
+                    var rows = Get(body, "Data").Select(row => (JObject)row).ToList();
+                    rows.ForEach(row => row["Len"] = ((string)row["Name"]).Length);
+                    answer = new JObject { ["Data"] = new JArray(rows) }.ToString();
+                }
+                catch (Exception)
+                {
+                    context.Response.StatusCode = 500;
+                    answer = "{}";
+                }
+                var bytes = Encoding.UTF8.GetBytes(answer);
+                await context.Response.OutputStream.WriteAsync(bytes);
+                context.Response.Close();
             }
-            catch (Exception)
-            {
-                context.Response.StatusCode = 500;
-                answer = "{}";
-            }
-            var bytes = Encoding.UTF8.GetBytes(answer);
-            await context.Response.OutputStream.WriteAsync(bytes);
-            context.Response.Close();
         });
 
-        var result = await CalculatedFieldHelper.Calculate(JArray.Parse("""[{"Name":"abc"},{"Name":"de"}]"""),
-            [new QueryFieldModel { Name = "Name" }, new QueryFieldModel { Name = "Len", Script = "len([Name])" }]);
+        List<QueryFieldModel> fields = [new QueryFieldModel { Name = "Name" }, new QueryFieldModel { Name = "Len", Script = "len([Name])" }];
+        var result = await CalculatedFieldHelper.Calculate(JArray.Parse("""[{"Name":"abc"},{"Name":"de"}]"""), fields);
+        var dictionaries = await CalculatedFieldHelper.Calculate([new Dictionary<string, object> { ["Name"] = "abc" }], fields);
         await answered;
 
         Assert.Equal("""[{"Name":"abc","Len":3},{"Name":"de","Len":2}]""", result.ToString(Formatting.None));
+        Assert.Equal(3L, dictionaries.Single()["Len"]);
     }
 }

@@ -29,8 +29,7 @@ public static class CalculatedFieldHelper
         var calculationService = new RestClient(Environment.GetEnvironmentVariable("CalculatedFieldService")!);
 
         var calculateRequest = GetCalculatedFieldRequest(data, calculatedFields, nonCalculatedFields);
-        // Only this overload adds the Code query parameter; the dictionary overload sends the
-        // request without it.
+        // The Code query parameter carries the service's access code.
         calculateRequest.AddQueryParameter("Code", Environment.GetEnvironmentVariable("CalculatedFieldServiceCode"));
 
         var calculateResponse = await calculationService.ExecuteAsync(calculateRequest);
@@ -64,7 +63,8 @@ public static class CalculatedFieldHelper
         var calculationService = new RestClient(Environment.GetEnvironmentVariable("CalculatedFieldService")!);
 
         var calculateRequest = GetCalculatedFieldRequest(data, calculatedFields, nonCalculatedFields);
-        
+        calculateRequest.AddQueryParameter("Code", Environment.GetEnvironmentVariable("CalculatedFieldServiceCode"));
+
         var calculateResponse = await calculationService.ExecuteAsync(calculateRequest);
 
         if (!calculateResponse.IsSuccessful)
@@ -90,13 +90,13 @@ public static class CalculatedFieldHelper
             FieldId = field.Name
         }).ToList();
 
-        // Language and Script are left at their defaults, so the calculation entries carry only
-        // name, display name and type id.
+        // Language is left at its default; the field's Script is the formula the service runs.
         var calculations = calculatedFields.Select(field => new CalculationServiceCalculation
         {
             DisplayName = field.DisplayName,
             Type = GetFieldTypeId(field.Type),
-            FieldId = field.Name
+            FieldId = field.Name,
+            Script = field.Script
         }).ToList();
         
         var request = new CalculationServiceCalculateRequest
@@ -127,7 +127,8 @@ public static class CalculatedFieldHelper
         {
             DisplayName = field.DisplayName,
             Type = GetFieldTypeId(field.Type),
-            FieldId = field.Name
+            FieldId = field.Name,
+            Script = field.Script
         }).ToList();
         
         var request = new CalculationServiceCalculateRequest_JArray
