@@ -36,10 +36,15 @@ public class SlHelperTests(SlDatabase sl) : IClassFixture<SlDatabase>
     }
 
     [Fact]
-    public async Task Company_metadata_pairs_database_and_company_id()
+    public async Task Company_metadata_pairs_database_and_company_id_and_a_failed_read_is_an_error()
     {
         var companies = Assert.IsType<CompanyMetadataResponse>(await Metadata(MetadataType.Company)).Companies;
         Assert.Equal(["Demo Co=SLAPP:0060", "Other Co=SLAPP:0070"], companies.Select(c => c.Name + "=" + c.Database));
+        // A database without the company list is an error, not an empty list.
+        var service = sl.Service;
+        service["Database"] = "SLAPP";
+        await Assert.ThrowsAsync<Microsoft.Data.SqlClient.SqlException>(() => MetadataHelper.GetMetadata(Path.Combine(AppContext.BaseDirectory, "Metadata"),
+            new MetadataRequest { Type = MetadataType.Company, Service = service, Credentials = sl.Credentials }));
     }
 
     [Fact]

@@ -49,7 +49,6 @@ public static class DatabaseHelper
             ? "select name from sysobjects where xtype = 'U'"
             : "select name from sysobjects where xtype in ('U', 'V')";
         var data = GetDataSet(db, sql);
-        // GetDataSet returns null on any failure, so an error shows up as an empty list.
         if (data == null)
         {
             return [];
@@ -317,10 +316,8 @@ public static class DatabaseHelper
         }
         catch (Exception)
         {
-            // Suppress
+            throw;
         }
-
-        return null;
     }
 
     /// <summary>
