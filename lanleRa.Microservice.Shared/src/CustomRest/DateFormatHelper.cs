@@ -24,11 +24,11 @@ namespace lanleRa.Microservice.Shared.CustomRest
             if (value.Kind == DateTimeKind.Local) value = value.ToUniversalTime();
             return (long)(value - EpochDate).TotalMilliseconds;
         }
-        internal static DateTime FromEpochSeconds(float value)
+        internal static DateTime FromEpochSeconds(double value)
         {
             return EpochDate.AddSeconds(value);
         }
-        internal static DateTime FromEpochMilliseconds(float value)
+        internal static DateTime FromEpochMilliseconds(double value)
         {
             return EpochDate.AddMilliseconds(value);
         }
