@@ -49,10 +49,6 @@ public static class DatabaseHelper
             ? "select name from sysobjects where xtype = 'U'"
             : "select name from sysobjects where xtype in ('U', 'V')";
         var data = GetDataSet(db, sql);
-        if (data == null)
-        {
-            return [];
-        }
 
         var tables = data.Tables[0].Rows
             .Cast<DataRow>()
@@ -66,10 +62,6 @@ public static class DatabaseHelper
     public static List<string> GetViews(SqlConnection db, bool removeEmpty)
     {
         var data = GetDataSet(db, "select name from sysobjects where xtype = 'V'");
-        if (data == null)
-        {
-            return [];
-        }
 
         var views = data.Tables[0].Rows
             .Cast<DataRow>()
@@ -296,28 +288,24 @@ public static class DatabaseHelper
 
     #region Execute SQL
 
-    public static DataSet? GetDataSet(SqlConnection db, string sql)
+    /// <summary>
+    /// A failed read throws, so callers report the error instead of an empty result.
+    /// </summary>
+    public static DataSet GetDataSet(SqlConnection db, string sql)
     {
-        try
+        // The connection is opened when closed and always closed after a successful fill, even
+        // if the caller opened it.
+        if (db.State == ConnectionState.Closed)
         {
-            // The connection is opened when closed and always closed after a successful fill, even
-            // if the caller opened it.
-            if (db.State == ConnectionState.Closed)
-            {
-                db.Open();
-            }
+            db.Open();
+        }
 
-            using var adapter = new SqlDataAdapter(sql, db);
-            adapter.SelectCommand.CommandTimeout = 1000;
-            var data = new DataSet();
-            adapter.Fill(data);
-            db.Close();
-            return data;
-        }
-        catch (Exception)
-        {
-            throw;
-        }
+        using var adapter = new SqlDataAdapter(sql, db);
+        adapter.SelectCommand.CommandTimeout = 1000;
+        var data = new DataSet();
+        adapter.Fill(data);
+        db.Close();
+        return data;
     }
 
     /// <summary>
